@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class cPushBall : MonoBehaviour
+{
+    public int _bouncePower = 30;
+
+    /// <summary>
+    /// Sets the ball's speed to the bounce power and keeps its direction.
+    /// </summary>
+    private void OnCollisionEnter2D(Collision2D other)
+    {
+        if (other.gameObject.layer == LayerMask.NameToLayer("MiniGame_Ball"))
+        {
+            cBall tempBall = other.gameObject.GetComponent<cBall>();
+            tempBall._AddPorce(_bouncePower);
+        }
+    }
+}
