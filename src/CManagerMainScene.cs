@@ -71,6 +71,9 @@ public class cManagerMainScene : MonoBehaviour
         //동일하게 라벨에 영향을 받는 버튼 객체
         cButtons _buttons;
 
+        // False keeps the button in the unaffordable state whatever the totals (a locked or maxed bar).
+        bool _addActive = true;
+
         //생성자
         public cLabel(int gold, _eMoney emoney, cButtons button )
         {
@@ -85,6 +88,11 @@ public class cManagerMainScene : MonoBehaviour
         public void _SetNeedGold(int gold)
         {
             this._gold = gold;
+        }
+
+        public void _AddActiveTF(bool active)
+        {
+            this._addActive = active;
         }
 
         //_gold 와 _emoney 값을 가지고 라벨 On/Off 를 조절하는 함수
@@ -139,7 +147,7 @@ public class cManagerMainScene : MonoBehaviour
             }
 
             //_gold 값이 -1 일때 무조건 라벨을 On
-            if (-1 == this._gold && this._buttons != null)
+            if ((-1 == this._gold || !this._addActive) && this._buttons != null)
             {
                 this._buttons._ChangeFalse();
             }

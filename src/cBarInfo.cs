@@ -138,7 +138,7 @@ public class cBarInfo : MonoBehaviour {
                 
             } else {
                 //돈이 부족
-                if (_barinfomation._money == _eMoney.Money) {
+                if (_barinfomation._money == _eMoney.Momey) {
                     // POPUP_Gold_UI
                     cManagerMainScene._GetInst()._shopManager._CreatePopupGoGold(cManagerMainScene._GetInst()._barManager.transform);
                 } else if (_barinfomation._money == _eMoney.Force) {

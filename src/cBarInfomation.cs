@@ -1,9 +1,8 @@
 using _MyUtill;
 using UnityEngine;
 using _Interface;
-using UnityEngine.EventSystems;
 
-[SerializeField]
+[System.Serializable]
 public abstract class cBarInfomation
 {
     protected int _openNeed;

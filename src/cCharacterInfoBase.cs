@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-[SerializeField]
+[System.Serializable]
 public class cCharacterInfoBase
 {
      protected cUpgreadMush[] _upgreadlist;

@@ -9,7 +9,7 @@ public class cEffectHide : MonoBehaviour {
     public float _time;
     private List<SpriteRenderer> _render = new List<SpriteRenderer>();
     public cBarteriaArbiter _arbiter;
-    public _eHideSTATE _state;
+    public _eHidestate _state;
     public float _distance;
     public float _AddRadius;
 
@@ -44,7 +44,7 @@ public class cEffectHide : MonoBehaviour {
                 _render.Add(Barrteria.GetChild(i).GetComponent<SpriteRenderer>());
             }
         }
-        _state=_eHideSTATE.Start;
+        _state=_eHidestate.Start;
         // Compared against a squared distance: radius 0.5 gives (0.5 + 1.5) * 5 = 10, so about
         // 3.16 units.
         _AddRadius=GetComponent<CircleCollider2D>().radius + 1.5f;
@@ -56,7 +56,7 @@ public class cEffectHide : MonoBehaviour {
             _render[i].color=new Color(1,1,1,1);
         }
         _arbiter=null;
-        _state=_eHideSTATE.Start;
+        _state=_eHidestate.Start;
         _time=0;
         _render.Clear();
         _distance=0;
@@ -67,7 +67,7 @@ public class cEffectHide : MonoBehaviour {
 
     private void Update() {
         switch(_state) {
-            case _eHideSTATE.Start:
+            case _eHidestate.Start:
                 if(_overlapCircles(_arbiter.transform.position)) {
                     _time+=Time.deltaTime;
                     for(int i=0;i<_render.Count;i++) {
@@ -78,13 +78,13 @@ public class cEffectHide : MonoBehaviour {
                     // alpha.
                     if(_render[_render.Count - 1].color.a<=0) {
                         _time=0;
-                        _state=_eHideSTATE.Idle;
+                        _state=_eHidestate.Idle;
                     }
                 } else if(!_overlapCircles(_arbiter.transform.position)) {
-                    _state=_eHideSTATE.End;
+                    _state=_eHidestate.End;
                 }
                 break;
-            case _eHideSTATE.Idle:
+            case _eHidestate.Idle:
                 if(_overlapCircles(_arbiter.transform.position)) {
 
                     for(int i=0;i<_render.Count;i++) {
@@ -92,11 +92,11 @@ public class cEffectHide : MonoBehaviour {
                     }
                 } else{
                     _time=0;
-                    _state=_eHideSTATE.End;
+                    _state=_eHidestate.End;
                 }
 
                 break;
-            case _eHideSTATE.End:
+            case _eHidestate.End:
                 if(!_overlapCircles(_arbiter.transform.position)) {
                     _time+=Time.deltaTime;
                     for(int i=0;i<_render.Count;i++) {
@@ -113,7 +113,7 @@ public class cEffectHide : MonoBehaviour {
                         gameObject.SetActive(false);
                     }
                 } else{
-                    _state=_eHideSTATE.Start;
+                    _state=_eHidestate.Start;
                 }
 
                 break;

@@ -1,7 +1,5 @@
 using UnityEngine;
-using DG.Tweening;
 using UnityEngine.SceneManagement;
-using UnityEngine.UI;
 
 /// <summary>
 /// Deck screen: eight battle-deck slots, with slots 4 to 7 locked until bought; placements persist

@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using UnityEngine;
-using UnityEngine.Purchasing;
-using UnityEngine.UI;
 using System.Xml.Serialization;
 using GoogleMobileAds.Api;
 using UnityEngine.SceneManagement;
@@ -581,7 +579,7 @@ public class cRoot : MonoBehaviour
                     cManagerMainScene._GetInst()._shopManager._PopupRewardRuby();
                 }
 
-                cManagerMainScene._GetInst()._LabelRuby.overrtext = cRoot._GetInst()._totalRuby.ToString();
+                cManagerMainScene._GetInst()._LabelRuby.text = cRoot._GetInst()._totalRuby.ToString();
                 cManagerMainScene._GetInst()._UpDateLabel();
                 _ispopup = false;
             }

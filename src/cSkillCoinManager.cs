@@ -1,7 +1,4 @@
 using UnityEngine;
-using DG;
-using DG.Tweening;
-using DG.Tweening.Plugins;
 
 //설명 : gold 스킬을 사용할 떄 gold 스킬을 생성하는 구역의 메니저입니다 ///
 

@@ -46,9 +46,9 @@ public class cTouchManager : MonoBehaviour
                             _notslotManager._SlotClose();
                             _isOpen = false;
                         }
-                        // A bar only starts moving up from NONE or DOWN, so touches while it is
+                        // A bar only starts moving up from IDLE or DOWN, so touches while it is
                         // already rising are ignored.
-                        if (hit.collider.GetComponent<cBarTouch>()._bar._state == _eBarState.NONE || hit.collider.GetComponent<cBarTouch>()._bar._state == _eBarState.DOWN)
+                        if (hit.collider.GetComponent<cBarTouch>()._bar._state == _eBarState.IDLE || hit.collider.GetComponent<cBarTouch>()._bar._state == _eBarState.DOWN)
                         {
                             hit.collider.GetComponent<cBarTouch>()._bar._state = _eBarState.UP;
                             hit.collider.GetComponent<cBarTouch>()._bar._TouchBar();

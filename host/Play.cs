@@ -1,0 +1,58 @@
+// The start of the game as the engine would run it: registers the scenes, places scene 0 and
+// drives frames; taps and label reading are how the player and the tests act on it.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
+
+namespace Host
+{
+    public static class Play
+    {
+        /// <summary>Starts the game from scene 0 on the save kept in that file (null: an empty store in memory).</summary>
+        public static void Start(string saveFile, Action<int> sceneLoaded = null)
+        {
+            Engine.Reset();
+            Engine.sceneLoaded += sceneLoaded;
+            PlayerPrefs.file = saveFile;
+            Engine.resourcesPath = Path.Combine(AppContext.BaseDirectory, "Resources");
+            Scenes.Register();
+            Engine.LoadNow(0);
+            Engine.Frame();
+        }
+
+        /// <summary>A touch on the active object of that name, as NGUI sends it; false when there is none or its collider is off.</summary>
+        public static bool Tap(string name)
+        {
+            GameObject target = Find(name);
+            if (target == null) return false;
+            BoxCollider box = target.GetComponent<BoxCollider>();
+            BoxCollider2D box2D = target.GetComponent<BoxCollider2D>();
+            if ((box != null && !box.enabled) || (box2D != null && !box2D.enabled)) return false;
+            Engine.SendMessage(target, "OnClick");
+            Engine.Frame();
+            return true;
+        }
+
+        public static void Wait(float seconds) { Engine.Run(seconds); }
+
+        /// <summary>The text of the active labels, in the order they were placed.</summary>
+        public static List<string> Labels()
+        {
+            List<string> texts = new List<string>();
+            foreach (GameObject go in Engine.Objects())
+            {
+                UILabel label = go.GetComponent<UILabel>();
+                if (label != null && !string.IsNullOrEmpty(label.text)) texts.Add(label.text);
+            }
+            return texts;
+        }
+
+        public static GameObject Find(string name)
+        {
+            GameObject found = null;
+            foreach (GameObject go in Engine.Objects()) if (go.name == name) found = go;
+            return found;
+        }
+    }
+}

@@ -1,0 +1,40 @@
+// `dotnet run --project host [SAVEFILE]`: runs the game and reads the player's commands from
+// standard input, one a line: tap NAME, wait SECONDS, show.
+using System;
+using System.Globalization;
+using UnityEngine;
+
+namespace Host
+{
+    public static class Program
+    {
+        public static int Main(string[] args)
+        {
+            Play.Start(args.Length > 0 ? args[0] : "game.prefs",
+                index => Console.WriteLine("scene " + index + (Scenes.Placed(index) ? string.Empty : " (not placed)")));
+            string line;
+            while ((line = Console.ReadLine()) != null)
+            {
+                string[] words = line.Trim().Split(' ', 2);
+                switch (words[0])
+                {
+                    case "tap":
+                        if (!Play.Tap(words.Length > 1 ? words[1] : string.Empty)) Console.WriteLine("nothing to tap: " + line);
+                        break;
+                    case "wait":
+                        Play.Wait(float.Parse(words[1], CultureInfo.InvariantCulture));
+                        break;
+                    case "show":
+                        foreach (string text in Play.Labels()) Console.WriteLine("  " + text.Replace("\n", "\n  "));
+                        break;
+                    case "":
+                        break;
+                    default:
+                        Console.WriteLine("unknown command: " + line);
+                        break;
+                }
+            }
+            return 0;
+        }
+    }
+}

@@ -1,0 +1,72 @@
+// The scenes as the build lists them, placed with the objects that the scripts read (blank art),
+// and the prefabs that they load. Scene files are not written; this is their stand-in.
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.Audio;
+
+namespace Host
+{
+    public static class Scenes
+    {
+        private static readonly Dictionary<int, Action> _scenes = new Dictionary<int, Action>
+        {
+            { 0, PlaceStart },
+            { 1, PlaceLoading },
+            { 6, PlaceIntro },
+        };
+
+        public static bool Placed(int index) { return _scenes.ContainsKey(index); }
+
+        public static void Register()
+        {
+            foreach (KeyValuePair<int, Action> scene in _scenes) Engine.RegisterScene(scene.Key, scene.Value);
+        }
+
+        public static GameObject Make(string name, Transform parent = null)
+        {
+            GameObject go = new GameObject(name);
+            if (parent != null) go.transform.parent = parent;
+            return go;
+        }
+
+        public static T Make<T>(string name, Transform parent = null) where T : Component
+        {
+            return Make(name, parent).AddComponent<T>();
+        }
+
+        /// <summary>A tappable button whose UIButton calls that method by name.</summary>
+        public static GameObject Button(string name, Transform parent, MonoBehaviour target, string method)
+        {
+            GameObject go = Make(name, parent);
+            go.AddComponent<BoxCollider>();
+            EventDelegate.Add(go.AddComponent<UIButton>().onClick, new EventDelegate(target, method));
+            return go;
+        }
+
+        // Scene 0: cRoot, kept across scenes with the popup stack, and the intro story.
+        private static void PlaceStart()
+        {
+            GameObject root = Make("Root");
+            root.AddComponent<cRoot>()._mixer = new AudioMixer();
+            root.AddComponent<cPopupAndBackKey>();
+            PlaceIntro();
+        }
+
+        // Scenes 0 and 6: the story box with its label, the skip button and the story's animation.
+        private static void PlaceIntro()
+        {
+            cIntro intro = Make<cIntro>("Intro");
+            UI2DSprite box = Make<UI2DSprite>("StoryBox", intro.transform);
+            intro._label = Make<UILabel>("StoryLabel", box.transform);
+            intro._Button_Skip = Button("Skip", intro.transform, intro, "_ChangeScene");
+            Make<StoryClip>("Story", intro.transform)._intro = intro;
+        }
+
+        // Scene 1: the loading tip.
+        private static void PlaceLoading()
+        {
+            Make<cLoding>("Loading")._label = Make<UILabel>("Tip");
+        }
+    }
+}

@@ -1,0 +1,10 @@
+/// <summary>
+/// Kind of the last damage a bacterium took.
+/// </summary>
+public enum _eEffectSTATE
+{
+    NULL,
+    ASH,
+    Fire,
+    Poison
+}

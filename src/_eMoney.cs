@@ -1,0 +1,9 @@
+/// <summary>
+/// Currencies.
+/// </summary>
+public enum _eMoney
+{
+    Momey,
+    Force,
+    Ruby
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The arbiter bacterium, which hides the bacteria near it.
+/// </summary>
+public class cBarteriaArbiter : cBarteriaBase
+{
+}

@@ -1,0 +1,10 @@
+/// <summary>
+/// Life state of a bacterium.
+/// </summary>
+public enum eBarteriaSTATE
+{
+    NULL,
+    Start,
+    Live,
+    Die
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// How an appear entry shows its bacteria.
+/// </summary>
+public enum eBarteriaShow
+{
+    Normal
+}
