@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 
 namespace Host
@@ -12,6 +13,7 @@ namespace Host
         /// <summary>Starts the game from scene 0 on the save kept in that file (null: an empty store in memory).</summary>
         public static void Start(string saveFile, Action<int> sceneLoaded = null)
         {
+            Relaunch();
             Engine.Reset();
             Engine.sceneLoaded += sceneLoaded;
             PlayerPrefs.file = saveFile;
@@ -19,6 +21,22 @@ namespace Host
             Scenes.Register();
             Engine.LoadNow(0);
             Engine.Frame();
+        }
+
+        // A start is a new launch of the app: the statics of the game and of the ad library begin anew.
+        private static void Relaunch()
+        {
+            List<Type> types = new List<Type>(typeof(cRoot).Assembly.GetTypes());
+            types.Add(typeof(GoogleMobileAds.Api.RewardBasedVideoAd));
+            foreach (Type type in types)
+            {
+                if (type.ContainsGenericParameters) continue;
+                foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+                {
+                    if (field.IsLiteral || field.IsInitOnly) continue;
+                    field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
+                }
+            }
         }
 
         /// <summary>A touch on the active object of that name, as NGUI sends it; false when there is none or its collider is off.</summary>
