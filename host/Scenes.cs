@@ -44,6 +44,8 @@ namespace Host
             return go;
         }
 
+        // Each scene's file adds its entry above: 2 Lobby.Place, 3 Stage.Place, 4 and 5 MiniGames.
+
         // Scene 0: cRoot, kept across scenes with the popup stack, and the intro story.
         private static void PlaceStart()
         {
