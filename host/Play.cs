@@ -18,9 +18,19 @@ namespace Host
             Engine.sceneLoaded += sceneLoaded;
             PlayerPrefs.file = saveFile;
             Engine.resourcesPath = Path.Combine(AppContext.BaseDirectory, "Resources");
+            Layers();
             Scenes.Register();
             Engine.LoadNow(0);
             Engine.Frame();
+        }
+
+        // The project's layer settings: the names that the scripts ask for, at the indices that
+        // they also use as numbers (9 the bacteria, 18 the effects; 8, 12 and 16 go by number only).
+        private static void Layers()
+        {
+            string[] named = { "Default", null, null, null, null, null, null, null, null, "Ground_MonsterLayer", "Ground_PlayerLayer",
+                "Wall_Layer", null, "Objects", "ObjectLayer", "Eye_Layer", null, "Shadow_Layer", "Effect_Layer", "MiniGame_Layer", "MiniGame_Ball" };
+            Array.Copy(named, Engine.layerNames, named.Length);
         }
 
         // A start is a new launch of the app: the statics of the game and of the ad library begin anew.
