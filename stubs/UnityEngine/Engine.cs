@@ -413,6 +413,7 @@ namespace UnityEngine
             {
                 if (c is Transform) continue;
                 Component made = (Component)Activator.CreateInstance(c.GetType());
+                Serialized(made);
                 made._go = go;
                 go._components.Add(made);
                 map[c] = made;
@@ -423,6 +424,24 @@ namespace UnityEngine
             }
             foreach (Component c in go._components) Added(c);
             return go;
+        }
+
+        // As Unity's serializer leaves them: a script's public lists, arrays and serializable
+        // objects are never null, but empty.
+        internal static void Serialized(Component c)
+        {
+            for (Type t = c.GetType(); t != null && t.Assembly != typeof(Engine).Assembly; t = t.BaseType)
+            {
+                foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
+                {
+                    Type ft = f.FieldType;
+                    if (f.IsInitOnly || f.GetValue(c) != null) continue;
+                    if (ft.IsArray) f.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0));
+                    else if ((ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>))
+                        || (ft.IsSerializable && !ft.IsAbstract && ft.IsClass && ft != typeof(string) && !typeof(Delegate).IsAssignableFrom(ft) && ft.GetConstructor(Type.EmptyTypes) != null))
+                        f.SetValue(c, Activator.CreateInstance(ft));
+                }
+            }
         }
 
         // Unity copies what it serializes: public fields of the scripts (and every field of the

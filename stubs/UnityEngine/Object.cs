@@ -89,6 +89,7 @@ namespace UnityEngine
         public Component AddComponent(Type componentType)
         {
             Component c = (Component)Activator.CreateInstance(componentType);
+            Engine.Serialized(c);
             c._go = this;
             _components.Add(c);
             Engine.Added(c);
