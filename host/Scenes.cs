@@ -46,12 +46,15 @@ namespace Host
 
         // Each scene's file adds its entry above: 2 Lobby.Place, 3 Stage.Place, 4 and 5 MiniGames.
 
-        // Scene 0: cRoot, kept across scenes with the popup stack, and the intro story.
+        // Scene 0: cRoot, kept across scenes with the popup stack (and its option popups for the
+        // stage and the mini games), and the intro story.
         private static void PlaceStart()
         {
             GameObject root = Make("Root");
             root.AddComponent<cRoot>()._mixer = new AudioMixer();
-            root.AddComponent<cPopupAndBackKey>();
+            cPopupAndBackKey popups = root.AddComponent<cPopupAndBackKey>();
+            popups._optionPopup = Engine.Asset(() => Make<cPopupOption>("PopupGameOption").gameObject);
+            popups._optionMiniPopup = Engine.Asset(() => Make<cPopupOption>("PopupMiniGameOption").gameObject);
             PlaceIntro();
         }
 

@@ -348,26 +348,18 @@ namespace UnityEngine
         {
             if (_prefabs.TryGetValue(path, out GameObject go)) return go;
             if (!_prefabBuilders.TryGetValue(path, out Func<GameObject> build)) return null;
-            _buildingAsset++;
-            try
-            {
-                go = build();
-            }
-            finally
-            {
-                _buildingAsset--;
-            }
+            go = Asset(build);
             _prefabs[path] = go;
             return go;
         }
 
-        /// <summary>Makes a blank asset object: missing art or a placeholder component.</summary>
-        internal static GameObject Asset(string name)
+        /// <summary>Builds a prefab: an asset, outside the scene, that comes alive only in its copies.</summary>
+        public static GameObject Asset(Func<GameObject> build)
         {
             _buildingAsset++;
             try
             {
-                return new GameObject(name);
+                return build();
             }
             finally
             {

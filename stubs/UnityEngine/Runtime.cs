@@ -140,8 +140,8 @@ namespace UnityEngine
             }
             Type type = systemTypeInstance ?? typeof(GameObject);
             string name = Path.GetFileName(path);
-            if (type == typeof(GameObject)) return Engine.Asset(name);
-            if (typeof(Component).IsAssignableFrom(type)) return Engine.Asset(name).AddComponent(type);
+            if (type == typeof(GameObject)) return Engine.Asset(() => new GameObject(name));
+            if (typeof(Component).IsAssignableFrom(type)) return Engine.Asset(() => new GameObject(name)).AddComponent(type);
             Object blank = (Object)Activator.CreateInstance(type);
             blank.name = name;
             return blank;
