@@ -13,6 +13,8 @@ namespace Host
         {
             { 0, PlaceStart },
             { 1, PlaceLoading },
+            { 4, MiniGames.PlaceBall },
+            { 5, MiniGames.PlaceDefence },
             { 6, PlaceIntro },
         };
 

@@ -1,0 +1,24 @@
+// Stand-in for an animation clip that plays as its object comes alive and, at its end, fires its
+// animation event: the named method of the scripts on the same object.
+using System.Collections;
+using UnityEngine;
+
+namespace Host
+{
+    public class ClipEvent : MonoBehaviour
+    {
+        public float _length;
+        public string _event;
+
+        private void Start()
+        {
+            StartCoroutine(_Play());
+        }
+
+        private IEnumerator _Play()
+        {
+            yield return new WaitForSeconds(_length);
+            Engine.SendMessage(gameObject, _event);
+        }
+    }
+}

@@ -1,0 +1,81 @@
+using System;
+using Host;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+namespace Game.Tests
+{
+    // The ball game (scene 4) and the defence game (scene 5).
+    public class MiniGameTests
+    {
+        private static string Label(string name) { return Play.Find(name).GetComponent<UILabel>().text; }
+
+        // Goes through loading to the mini game and lets its start animation end.
+        private static void Enter(_eGameRule game)
+        {
+            Play.Start(null);
+            cRoot._GetInst()._loadScene = game;
+            SceneManager.LoadScene(1);
+            Play.Wait(1.2f);
+            Assert.Equal((int)game, Engine.scene);
+            Play.Wait(3f);
+        }
+
+        [Fact]
+        public void BallsFallInBounceAndTheRoundEndsWhenOneFallsOut()
+        {
+            Enter(_eGameRule.BallGame);
+            Play.Wait(1.1f);
+            GameObject ball = Play.Find("Ball(Clone)");
+            Rigidbody2D body = ball.GetComponent<Rigidbody2D>();
+            Assert.True(body.simulated);
+            Assert.Null(ball.transform.parent);
+            Assert.Equal(15f, body.velocity.magnitude, 3);
+            Assert.Null(Play.Find("Warning(Clone)"));
+
+            Vector2 before = body.velocity;
+            Engine.SendMessage(ball, "OnCollisionEnter2D", new Collision2D(Play.Find("WallL"), Vector2.zero));
+            Assert.Equal(-before.x, body.velocity.x, 3);
+            Assert.Equal(before.y, body.velocity.y, 3);
+
+            Play.Wait(66f);
+            Assert.Equal("01:52", Label("Time"));
+            Engine.SendMessage(Play.Find("Out"), "OnTriggerEnter2D", ball.GetComponent<CircleCollider2D>());
+            Engine.Frame();
+            Assert.Equal(1, cBallGame._GetInst()._clearLavel);
+            Assert.Equal("01:07", Label("ClearTime"));
+            Assert.Equal("300", Label("RewardGoldLabel"));
+            Assert.Equal(1300f, cRoot._GetInst()._totalCoin);
+            Assert.Equal(5, cRoot._GetInst()._totalRuby);
+            Assert.Empty(Engine.errors);
+
+            Play.Tap("Home");
+            Play.Wait(1.1f);
+            Assert.Equal(2, Engine.scene);
+        }
+
+        [Fact]
+        public void SurvivingThreeMinutesEndsTheRoundAtTheTopLevel()
+        {
+            Enter(_eGameRule.Defence);
+            Assert.NotNull(Play.Find("air_1(Clone)") ?? Play.Find("air_2(Clone)") ?? Play.Find("air_3(Clone)"));
+            Play.Wait(181f);
+            Assert.NotNull(Play.Find("Clear"));
+            Assert.Equal(3, cDefenceGame._GetInst()._clearLavel);
+            Assert.Equal("03:00", Label("ClearTime"));
+            Assert.Equal(2000f, cRoot._GetInst()._totalCoin);
+            Assert.Equal("1", PlayerPrefs.GetString("KindLowClass"));
+            Assert.Equal(1, cRoot._GetInst()._listAch[7]._Count);
+        }
+
+        [Fact]
+        public void TheOptionButtonPausesTheRound()
+        {
+            Enter(_eGameRule.Defence);
+            Play.Tap("Option");
+            Assert.Equal(0f, Time.timeScale);
+            Assert.Equal("PopupMiniGameOption(Clone)", cPopupAndBackKey._GetInst()._stackObject.Peek().name);
+        }
+    }
+}
