@@ -13,6 +13,7 @@ namespace Host
         {
             { 0, PlaceStart },
             { 1, PlaceLoading },
+            { 2, Lobby.Place },
             { 6, PlaceIntro },
         };
 
