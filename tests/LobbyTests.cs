@@ -50,5 +50,72 @@ namespace Game.Tests
             Assert.True(Play.Tap("Gold"));
             Assert.Empty(Engine.errors);
         }
+
+        [Fact]
+        public void ATabSwapsItsSpritesMovesTheKitThereAndTakesItsMark()
+        {
+            Play.Start(null);
+            PlayerPrefs.SetString("1_1", "StageClear");
+            cCharacterInfoManager._GetInst()._isNewJob = true;
+            cManagerMainScene main = Lobby();
+            cButtonOnOff job = main._BottomButtonList[(int)_eScenePlace.Job], home = main._BottomButtonList[(int)_eScenePlace.Home];
+            Assert.Equal(3, job.transform.childCount);
+            Assert.True(Play.Tap("Job"));
+            Assert.Equal(_eScenePlace.Job, main._ePlace);
+            Assert.True(job._onObj.activeSelf && !job._offObj.activeSelf);
+            Assert.True(home._offObj.activeSelf && !home._onObj.activeSelf);
+            Assert.Equal(main._ScrollList[(int)_eScenePlace.Job].localPosition.x, main._scrollview.panel.clipOffset.x);
+            Assert.Same(main._jobManager._scrollView, main._BackPanel.scrollView);
+            Assert.Equal(2, job.transform.childCount);
+            Assert.False(cCharacterInfoManager._GetInst()._isNewJob);
+            Assert.Empty(Engine.errors);
+        }
+
+        [Fact]
+        public void EachMoneyChangeRecolorsThePriceButtonsButAMaxedPriceNeverTurnsAffordable()
+        {
+            Play.Start(null);
+            PlayerPrefs.SetString("1_1", "StageClear");
+            PlayerPrefs.SetString("SpikyKey", "0");
+            PlayerPrefs.SetString("LifeKey", "10");
+            cRoot._GetInst()._SetForce(100);
+            cManagerMainScene main = Lobby();
+            cFarm plotB = main._farmManager._listfarm[1];
+            cBarInfo sword = main._barManager._infoList[(int)_eBarNUMBER.Sword], spiky = main._barManager._infoList[(int)_eBarNUMBER.Spiky];
+            Assert.True(plotB._Button_BuyFalse.activeSelf && !plotB._Button_BuyTrue.activeSelf);
+            Assert.True(sword._OpenFalse.activeSelf);
+            Assert.True(spiky._UpGreadTrue.activeSelf);
+            Assert.True(main._shopManager._Life_Upgread_False.activeSelf);
+
+            cRoot._GetInst()._SetCoin(200000);
+            Assert.True(plotB._Button_BuyTrue.activeSelf && !plotB._Button_BuyFalse.activeSelf);
+            Assert.True(main._shopManager._Life_Upgread_False.activeSelf && !main._shopManager._Life_Upgread_True.activeSelf);
+            cRoot._GetInst()._SetRuby(250);
+            Assert.True(sword._OpenTrue.activeSelf && !sword._OpenFalse.activeSelf);
+            cRoot._GetInst()._SetForce(-80);
+            Assert.True(spiky._UpGreadFalse.activeSelf && !spiky._UpGreadTrue.activeSelf);
+            Assert.Equal("20", Label("ForceLabel"));
+        }
+
+        [Fact]
+        public void TheCountersAndTheNotEnoughGoldPopupMoveToTheShop()
+        {
+            cManagerMainScene main = ClearedLobby();
+            UIPanel shopView = main._shopManager._scrollview.panel;
+            Assert.True(Play.Tap("Ruby"));
+            Assert.Equal(_eScenePlace.Shop, main._ePlace);
+            Assert.Equal(main._ScrollList[(int)_eScenePlace.Shop].localPosition.x, main._scrollview.panel.clipOffset.x);
+            Assert.Equal(main._shopManager._TransformRuby.localPosition.y - 260f, shopView.clipOffset.y);
+
+            Assert.True(Play.Tap("MushRoom"));
+            Assert.True(Play.Tap("ButtonBuy(Clone)"));
+            Assert.Equal("PopupGoGold(Clone)", cPopupAndBackKey._GetInst()._stackObject.Peek().name);
+            Assert.True(Play.Tap("GoShop"));
+            Assert.Equal(_eScenePlace.Shop, main._ePlace);
+            Assert.Equal(main._shopManager._TransformGold.localPosition.y, shopView.clipOffset.y);
+            Assert.Empty(cPopupAndBackKey._GetInst()._stackObject);
+            Assert.Null(Play.Find("PopupGoGold(Clone)"));
+            Assert.Empty(Engine.errors);
+        }
     }
 }
