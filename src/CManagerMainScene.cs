@@ -356,13 +356,13 @@ public class cManagerMainScene : MonoBehaviour
 		//느낌표를 Destroy 해주면서 리스트에도 삭제 하여준다.
         for (int i = 0; i < this._listExclamation.Count; i++ )
         {
-            // RemoveAt shifts the next entry into slot i, and the loop then increments i, so two
-            // adjacent marks for the same place leave the second one in the list.
+            // i-- after RemoveAt keeps the loop from skipping the mark that shifted into slot i.
             if(this._listExclamation[i]._place == place)
             {
                 UnityEngine.Object.DestroyObject(this._listExclamation[i]._GetObj());
                 this._listExclamation[i] = null;
                 this._listExclamation.RemoveAt(i);
+                i--;
 
                 // Any mark removed for a place clears all of the new-character, new-bacteria and
                 // new-job flags, not only the one matching that place.

@@ -97,6 +97,39 @@ namespace Game.Tests
             Assert.Equal("20", Label("ForceLabel"));
         }
 
+        // As the achievement popup does when it opens (cPopupAchievement.Start).
+        private static void OpenAchievements(cManagerMainScene main)
+        {
+            foreach (cManagerMainScene.cExclamation mark in main._listExclamation.FindAll(m => m._place == _eScenePlace.Achievement)) Object.Destroy(mark._GetObj());
+            main._listExclamation.RemoveAll(m => m._place == _eScenePlace.Achievement);
+            Engine.Frame();
+        }
+
+        private static void ReachTier(cRoot.cAchievementInfo ach)
+        {
+            ach._Count = ach._listGift[ach._Level]._MaxCount - 1;
+            ach._AddCount();
+        }
+
+        [Fact]
+        public void AnAchievementTierMarksTheIconAndHomeOncePerPlaceAndHomeTakesItsMarks()
+        {
+            cManagerMainScene main = ClearedLobby();
+            Transform home = main._BottomButtonList[(int)_eScenePlace.Home].transform;
+            ReachTier(cRoot._GetInst()._listAch[0]);
+            ReachTier(cRoot._GetInst()._listAch[1]);
+            Assert.Equal(1, main._objAchievement.transform.childCount);
+            Assert.Equal(3, home.childCount);
+
+            // Two Home marks side by side: each time the achievement popup took the icon's mark.
+            OpenAchievements(main);
+            ReachTier(cRoot._GetInst()._listAch[2]);
+            OpenAchievements(main);
+            Assert.Equal(4, home.childCount);
+            Assert.True(Play.Tap("Home"));
+            Assert.Equal(2, home.childCount);
+        }
+
         [Fact]
         public void TheCountersAndTheNotEnoughGoldPopupMoveToTheShop()
         {
