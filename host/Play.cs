@@ -54,6 +54,13 @@ namespace Host
 
         public static void Wait(float seconds) { Engine.Run(seconds); }
 
+        /// <summary>A press of the phone's back key (Escape), seen during one frame.</summary>
+        public static void Back()
+        {
+            Input.PressKey(KeyCode.Escape);
+            Engine.Frame();
+        }
+
         /// <summary>The text of the active labels, in the order they were placed.</summary>
         public static List<string> Labels()
         {

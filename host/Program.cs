@@ -1,5 +1,5 @@
 // `dotnet run --project host [SAVEFILE]`: runs the game and reads the player's commands from
-// standard input, one a line: tap NAME, wait SECONDS, show.
+// standard input, one a line: tap NAME, wait SECONDS, back, show.
 using System;
 using System.Globalization;
 using UnityEngine;
@@ -20,6 +20,9 @@ namespace Host
                 {
                     case "tap":
                         if (!Play.Tap(words.Length > 1 ? words[1] : string.Empty)) Console.WriteLine("nothing to tap: " + line);
+                        break;
+                    case "back":
+                        Play.Back();
                         break;
                     case "wait":
                         Play.Wait(float.Parse(words[1], CultureInfo.InvariantCulture));

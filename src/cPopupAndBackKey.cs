@@ -16,6 +16,25 @@ public class cPopupAndBackKey : MonoBehaviour
     }
 
     /// <summary>
+    /// The back key closes the newest popup; with none open, the lobby rolls back what its place
+    /// holds.
+    /// </summary>
+    void Update()
+    {
+        if (Input.GetKeyDown(KeyCode.Escape))
+        {
+            if (_stackObject.Count >= 1)
+            {
+                Destroy(_stackObject.Pop());
+            }
+            else if (cManagerMainScene._GetInst() != null)
+            {
+                cManagerMainScene._GetInst()._BackKeyRollBack();
+            }
+        }
+    }
+
+    /// <summary>
     /// Takes the popup out of the stack wherever it lies, since a popup opened from it may sit
     /// above it, then destroys it.
     /// </summary>

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Host;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -148,6 +149,41 @@ namespace Game.Tests
             Assert.Equal(main._shopManager._TransformGold.localPosition.y, shopView.clipOffset.y);
             Assert.Empty(cPopupAndBackKey._GetInst()._stackObject);
             Assert.Null(Play.Find("PopupGoGold(Clone)"));
+            Assert.Empty(Engine.errors);
+        }
+
+        [Fact]
+        public void BackClosesTheNewestPopupThenDropsTheHeldCardOrTheFarmMode()
+        {
+            Play.Start(null);
+            PlayerPrefs.SetString("1_1", "StageClear");
+            string[] owned = { "Pipe", "Wind", "Spin", "Sticky" };
+            foreach (string card in owned) PlayerPrefs.SetString("GaugeKey" + card, "0");
+            for (int i = 1; i < 4; i++) PlayerPrefs.SetString("BattleDeck_" + i, i.ToString());
+            cManagerMainScene main = Lobby();
+            Stack<GameObject> stack = cPopupAndBackKey._GetInst()._stackObject;
+
+            Play.Tap("Option");
+            Play.Tap("ButtonBuy(Clone)");
+            Play.Back();
+            Assert.Equal("PopupOption(Clone)", stack.Peek().name);
+            Assert.Null(Play.Find("PopupGoGold(Clone)"));
+            Play.Back();
+            Assert.Empty(stack);
+
+            Play.Tap("MushRoom");
+            Play.Tap("Sticky");
+            Play.Tap("Use");
+            Assert.NotNull(main._mushroomWindow._choosetransform);
+            Play.Back();
+            Assert.Null(main._mushroomWindow._choosetransform);
+            Assert.Equal(_MushRoomBelong.CardDeck, main._mushroomWindow._infomanager._Cardlist[(int)_eMushRoomNUMBER.Sticky]._belong);
+
+            Play.Tap("Farm");
+            Play.Tap("FarmA");
+            Assert.True(main._farmManager._iscut);
+            Play.Back();
+            Assert.False(main._farmManager._iscut);
             Assert.Empty(Engine.errors);
         }
     }

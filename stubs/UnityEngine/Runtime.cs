@@ -22,15 +22,23 @@ namespace UnityEngine
         public Vector2 position;
     }
 
+    // Only the keys that the game reads.
+    public enum KeyCode { Escape }
+
     public static class Input
     {
         private static readonly List<Touch> _touches = new List<Touch>();
+        private static readonly List<KeyCode> _keysDown = new List<KeyCode>();
         private static bool _mouseDown;
 
         public static Vector3 mousePosition;
         public static int touchCount { get { return _touches.Count; } }
         public static Touch GetTouch(int index) { return _touches[index]; }
         public static bool GetMouseButtonDown(int button) { return button == 0 && _mouseDown; }
+        public static bool GetKeyDown(KeyCode key) { return _keysDown.Contains(key); }
+
+        /// <summary>The key goes down during the next frame (Escape is Android's back key).</summary>
+        public static void PressKey(KeyCode key) { _keysDown.Add(key); }
 
         /// <summary>A finger (and the mouse) goes down at this screen point during the next frame.</summary>
         public static void Press(Vector2 position)
@@ -43,6 +51,7 @@ namespace UnityEngine
         internal static void Clear()
         {
             _touches.Clear();
+            _keysDown.Clear();
             _mouseDown = false;
         }
     }
