@@ -186,5 +186,22 @@ namespace Game.Tests
             Assert.False(main._farmManager._iscut);
             Assert.Empty(Engine.errors);
         }
+
+        [Fact]
+        public void TheOptionPopupReplaysTheIntroWhichGoesOnToTheLobby()
+        {
+            int loaded = -1;
+            Play.Start(null, index => loaded = index);
+            Lobby();
+            Assert.True(Play.Tap("Option"));
+            Assert.Equal("PopupOption(Clone)", cPopupAndBackKey._GetInst()._stackObject.Peek().name);
+            Assert.True(Play.Tap("ReplayIntro"));
+            Assert.Equal(6, loaded);
+            for (int i = 0; i < 8; i++) Play.Tap("Story");
+            Play.Wait(1.2f);
+            Assert.Equal(2, loaded);
+            Assert.Empty(cPopupAndBackKey._GetInst()._stackObject);
+            Assert.Empty(Engine.errors);
+        }
     }
 }
