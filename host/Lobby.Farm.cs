@@ -42,7 +42,7 @@ namespace Host
             plot._money = number < cFarm._FarmNumber.G ? _eMoney.Momey : _eMoney.Ruby;
             plot._needMoney = FarmPrices[(int)number];
             plot._cover = Scenes.Make("Cover", t);
-            plot._BuyButton = Scenes.Make("Buy", t);
+            plot._BuyButton = Scenes.Make(plot.name + "Buy", t);
             plot._Button_BuyFalse = Scenes.Make("BuyFalse", plot._BuyButton.transform);
             plot._Button_BuyTrue = Scenes.Make("BuyTrue", plot._BuyButton.transform);
             plot._LabelButtomMoney = Scenes.Make<UILabel>("Price", plot._BuyButton.transform);

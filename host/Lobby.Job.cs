@@ -15,20 +15,21 @@ namespace Host
             jobs._scrollView.gameObject.AddComponent<UIPanel>();
             for (int i = 0; i < 3; i++)
             {
-                cJob job = Scenes.Make<cJob>(((cJobManager._eJobNumber)i).ToString(), jobs._scrollView.transform);
+                string name = ((cJobManager._eJobNumber)i).ToString();
+                cJob job = Scenes.Make<cJob>(name, jobs._scrollView.transform);
                 Transform t = job.transform;
                 t.localPosition = new Vector3(0f, -i * 400f);
                 job._number = (cJobManager._eJobNumber)i;
-                job._BorderClose = Scenes.Make("Closed", t);
-                job._stateLabel = Scenes.Make<UILabel>("Pay", t);
-                job._LabelTime = Scenes.Make<UILabel>("Time", t);
-                job._progress = Scenes.Make<UISprite>("Progress", t);
-                job._idleButton = Scenes.Make("Idle", t);
-                job._startButton = Scenes.Make("Start", t);
+                job._BorderClose = Scenes.Make(name + "Closed", t);
+                job._stateLabel = Scenes.Make<UILabel>(name + "Pay", t);
+                job._LabelTime = Scenes.Make<UILabel>(name + "Time", t);
+                job._progress = Scenes.Make<UISprite>(name + "Progress", t);
+                job._idleButton = Scenes.Make(name + "Idle", t);
+                job._startButton = Scenes.Make(name + "Start", t);
                 job._startButton.SetActive(false);
-                job._stopButton = Scenes.Make("Stop", t);
+                job._stopButton = Scenes.Make(name + "Stop", t);
                 job._stopButton.SetActive(false);
-                job._ObjectCompletion = Scenes.Make("Completion", t);
+                job._ObjectCompletion = Scenes.Make(name + "Completion", t);
                 job._ObjectCompletion.SetActive(false);
             }
         }

@@ -56,7 +56,7 @@ namespace Host
                 pack._LabelKind = Scenes.Make<UILabel>("PackKind", t);
                 pack._Label = Scenes.Make<UILabel>("PackExtra", t);
                 pack._Labelbottom = Scenes.Make<UILabel>("PackLimit", t);
-                pack._ButtonObjs = new[] { Scenes.Make("Bought", t), Scenes.Make("Buy", t) };
+                pack._ButtonObjs = new[] { Scenes.Make(pack.name + "Bought", t), Scenes.Make(pack.name + "Buy", t) };
                 pack._LabelButton = Scenes.Make<UILabel>("PackButton", pack._ButtonObjs[0].transform);
                 shop._Packs[i] = pack;
             }
