@@ -2,7 +2,6 @@ using _MyUtill;
 using UnityEngine;
 using _Interface;
 
-[System.Serializable]
 public abstract class cBarInfomation
 {
     protected int _openNeed;

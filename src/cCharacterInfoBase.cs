@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-[System.Serializable]
 public class cCharacterInfoBase
 {
      protected cUpgreadMush[] _upgreadlist;

@@ -14,6 +14,9 @@ public class EventDelegate
     private string _methodName;
     private Callback _callback;
 
+    /// <summary>The arguments set in the editor for a method that takes them.</summary>
+    public object[] parameters;
+
     /// <summary>Empty, as NGUI's; the engine uses it to copy a delegate with its object.</summary>
     public EventDelegate()
     {
@@ -84,7 +87,7 @@ public class EventDelegate
         {
             foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
             {
-                if (m.Name == _methodName && m.GetParameters().Length == 0)
+                if (m.Name == _methodName && m.GetParameters().Length == (parameters == null ? 0 : parameters.Length))
                 {
                     method = m;
                     break;
@@ -97,7 +100,7 @@ public class EventDelegate
         }
         try
         {
-            method.Invoke(_target, null);
+            method.Invoke(_target, parameters);
         }
         catch (TargetInvocationException e)
         {

@@ -147,7 +147,8 @@ namespace UnityEngine
         private static void Log(Exception e, string where)
         {
             errors.Add(e);
-            Console.Error.WriteLine("Exception in " + where + ": " + e.GetType().Name + ": " + e.Message);
+            string frame = (e.StackTrace ?? string.Empty).Split('\n')[0].Trim();
+            Console.Error.WriteLine("Exception in " + where + ": " + e.GetType().Name + ": " + e.Message + " " + frame);
         }
 
         private static MethodInfo Find(Type type, string name, int argCount)
