@@ -9,24 +9,6 @@ namespace Game.Tests
     // The lobby (scene 2): start-up, tabs, money bar, exclamation marks, shop shortcuts, back key, options.
     public class LobbyTests
     {
-        private static string Label(string name) { return Play.Find(name).GetComponent<UILabel>().text; }
-
-        // Loads the lobby straight from the start scene, as the loading scene would.
-        private static cManagerMainScene Lobby()
-        {
-            SceneManager.LoadScene(2);
-            Engine.Frame();
-            Engine.Frame();
-            return cManagerMainScene._GetInst();
-        }
-
-        private static cManagerMainScene ClearedLobby()
-        {
-            Play.Start(null);
-            PlayerPrefs.SetString("1_1", "StageClear");
-            return Lobby();
-        }
-
         [Fact]
         public void TheIntroLeadsToTheLobbyWhichShowsTheTotalsAndOpensTheTabsOnce1_1IsCleared()
         {
@@ -38,15 +20,15 @@ namespace Game.Tests
             Play.Wait(1.2f);
             Assert.Equal(2, loaded);
             Assert.Empty(Engine.errors);
-            Assert.Equal("1000", Label("GoldLabel"));
-            Assert.Equal("7", Label("RubyLabel"));
-            Assert.Equal("3", Label("ForceLabel"));
+            Assert.Equal("1000", Enter.Label("GoldLabel"));
+            Assert.Equal("7", Enter.Label("RubyLabel"));
+            Assert.Equal("3", Enter.Label("ForceLabel"));
             Assert.False(Play.Tap("Farm"));
             Assert.False(Play.Tap("Gold"));
             Assert.Equal(_eScenePlace.Home, cManagerMainScene._GetInst()._ePlace);
 
             PlayerPrefs.SetString("1_1", "StageClear");
-            Lobby();
+            Enter.Lobby();
             Assert.True(Play.Tap("Farm"));
             Assert.True(Play.Tap("Gold"));
             Assert.Empty(Engine.errors);
@@ -58,7 +40,7 @@ namespace Game.Tests
             Play.Start(null);
             PlayerPrefs.SetString("1_1", "StageClear");
             cCharacterInfoManager._GetInst()._isNewJob = true;
-            cManagerMainScene main = Lobby();
+            cManagerMainScene main = Enter.Lobby();
             cButtonOnOff job = main._BottomButtonList[(int)_eScenePlace.Job], home = main._BottomButtonList[(int)_eScenePlace.Home];
             Assert.Equal(3, job.transform.childCount);
             Assert.True(Play.Tap("Job"));
@@ -80,7 +62,7 @@ namespace Game.Tests
             PlayerPrefs.SetString("SpikyKey", "0");
             PlayerPrefs.SetString("LifeKey", "10");
             cRoot._GetInst()._SetForce(100);
-            cManagerMainScene main = Lobby();
+            cManagerMainScene main = Enter.Lobby();
             cFarm plotB = main._farmManager._listfarm[1];
             cBarInfo sword = main._barManager._infoList[(int)_eBarNUMBER.Sword], spiky = main._barManager._infoList[(int)_eBarNUMBER.Spiky];
             Assert.True(plotB._Button_BuyFalse.activeSelf && !plotB._Button_BuyTrue.activeSelf);
@@ -95,7 +77,7 @@ namespace Game.Tests
             Assert.True(sword._OpenTrue.activeSelf && !sword._OpenFalse.activeSelf);
             cRoot._GetInst()._SetForce(-80);
             Assert.True(spiky._UpGreadFalse.activeSelf && !spiky._UpGreadTrue.activeSelf);
-            Assert.Equal("20", Label("ForceLabel"));
+            Assert.Equal("20", Enter.Label("ForceLabel"));
         }
 
         // As the achievement popup does when it opens (cPopupAchievement.Start).
@@ -115,7 +97,7 @@ namespace Game.Tests
         [Fact]
         public void AnAchievementTierMarksTheIconAndHomeOncePerPlaceAndHomeTakesItsMarks()
         {
-            cManagerMainScene main = ClearedLobby();
+            cManagerMainScene main = Enter.ClearedLobby();
             Transform home = main._BottomButtonList[(int)_eScenePlace.Home].transform;
             ReachTier(cRoot._GetInst()._listAch[0]);
             ReachTier(cRoot._GetInst()._listAch[1]);
@@ -134,7 +116,7 @@ namespace Game.Tests
         [Fact]
         public void TheCountersAndTheNotEnoughGoldPopupMoveToTheShop()
         {
-            cManagerMainScene main = ClearedLobby();
+            cManagerMainScene main = Enter.ClearedLobby();
             UIPanel shopView = main._shopManager._scrollview.panel;
             Assert.True(Play.Tap("Ruby"));
             Assert.Equal(_eScenePlace.Shop, main._ePlace);
@@ -160,7 +142,7 @@ namespace Game.Tests
             string[] owned = { "Pipe", "Wind", "Spin", "Sticky" };
             foreach (string card in owned) PlayerPrefs.SetString("GaugeKey" + card, "0");
             for (int i = 1; i < 4; i++) PlayerPrefs.SetString("BattleDeck_" + i, i.ToString());
-            cManagerMainScene main = Lobby();
+            cManagerMainScene main = Enter.Lobby();
             Stack<GameObject> stack = cPopupAndBackKey._GetInst()._stackObject;
 
             Play.Tap("Option");
@@ -192,7 +174,7 @@ namespace Game.Tests
         {
             int loaded = -1;
             Play.Start(null, index => loaded = index);
-            Lobby();
+            Enter.Lobby();
             Assert.True(Play.Tap("Option"));
             Assert.Equal("PopupOption(Clone)", cPopupAndBackKey._GetInst()._stackObject.Peek().name);
             Assert.True(Play.Tap("ReplayIntro"));

@@ -9,10 +9,8 @@ namespace Game.Tests
     // The ball game (scene 4) and the defence game (scene 5).
     public class MiniGameTests
     {
-        private static string Label(string name) { return Play.Find(name).GetComponent<UILabel>().text; }
-
         // Goes through loading to the mini game and lets its start animation end.
-        private static void Enter(_eGameRule game)
+        private static void EnterGame(_eGameRule game)
         {
             Play.Start(null);
             cRoot._GetInst()._loadScene = game;
@@ -25,7 +23,7 @@ namespace Game.Tests
         [Fact]
         public void BallsFallInBounceAndTheRoundEndsWhenOneFallsOut()
         {
-            Enter(_eGameRule.BallGame);
+            EnterGame(_eGameRule.BallGame);
             Play.Wait(1.1f);
             GameObject ball = Play.Find("Ball(Clone)");
             Rigidbody2D body = ball.GetComponent<Rigidbody2D>();
@@ -40,12 +38,12 @@ namespace Game.Tests
             Assert.Equal(before.y, body.velocity.y, 3);
 
             Play.Wait(66f);
-            Assert.Equal("01:52", Label("Time"));
+            Assert.Equal("01:52", Enter.Label("Time"));
             Engine.SendMessage(Play.Find("Out"), "OnTriggerEnter2D", ball.GetComponent<CircleCollider2D>());
             Engine.Frame();
             Assert.Equal(1, cBallGame._GetInst()._clearLavel);
-            Assert.Equal("01:07", Label("ClearTime"));
-            Assert.Equal("300", Label("RewardGoldLabel"));
+            Assert.Equal("01:07", Enter.Label("ClearTime"));
+            Assert.Equal("300", Enter.Label("RewardGoldLabel"));
             Assert.Equal(1300f, cRoot._GetInst()._totalCoin);
             Assert.Equal(5, cRoot._GetInst()._totalRuby);
             Assert.Empty(Engine.errors);
@@ -58,12 +56,12 @@ namespace Game.Tests
         [Fact]
         public void SurvivingThreeMinutesEndsTheRoundAtTheTopLevel()
         {
-            Enter(_eGameRule.Defence);
+            EnterGame(_eGameRule.Defence);
             Assert.NotNull(Play.Find("air_1(Clone)") ?? Play.Find("air_2(Clone)") ?? Play.Find("air_3(Clone)"));
             Play.Wait(181f);
             Assert.NotNull(Play.Find("Clear"));
             Assert.Equal(3, cDefenceGame._GetInst()._clearLavel);
-            Assert.Equal("03:00", Label("ClearTime"));
+            Assert.Equal("03:00", Enter.Label("ClearTime"));
             Assert.Equal(2000f, cRoot._GetInst()._totalCoin);
             Assert.Equal("1", PlayerPrefs.GetString("KindLowClass"));
             Assert.Equal(1, cRoot._GetInst()._listAch[7]._Count);
@@ -72,7 +70,7 @@ namespace Game.Tests
         [Fact]
         public void TheOptionButtonPausesTheRound()
         {
-            Enter(_eGameRule.Defence);
+            EnterGame(_eGameRule.Defence);
             Play.Tap("Option");
             Assert.Equal(0f, Time.timeScale);
             Assert.Equal("PopupMiniGameOption(Clone)", cPopupAndBackKey._GetInst()._stackObject.Peek().name);

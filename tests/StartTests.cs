@@ -11,8 +11,6 @@ namespace Game.Tests
     // First-run save, intro story and loading: scenes 0, 1 and 6.
     public class StartTests
     {
-        private static string Label(string name) { return Play.Find(name).GetComponent<UILabel>().text; }
-
         [Fact]
         public void FirstRunSeedsTheSaveAndLaterStartsKeepIt()
         {
@@ -67,13 +65,13 @@ namespace Game.Tests
             int loaded = -1;
             Play.Start(null, index => loaded = index);
             Assert.Null(Play.Find("Skip"));
-            string first = Label("StoryLabel");
+            string first = Enter.Label("StoryLabel");
             int height = Play.Find("StoryBox").GetComponent<UI2DSprite>().height;
             for (int i = 1; i < 8; i++)
             {
                 Play.Tap("Story");
-                Assert.NotEqual(first, Label("StoryLabel"));
-                first = Label("StoryLabel");
+                Assert.NotEqual(first, Enter.Label("StoryLabel"));
+                first = Enter.Label("StoryLabel");
                 if (i == 6) Assert.Equal(height + 50, Play.Find("StoryBox").GetComponent<UI2DSprite>().height);
             }
             Assert.Equal(height, Play.Find("StoryBox").GetComponent<UI2DSprite>().height);
@@ -112,7 +110,7 @@ namespace Game.Tests
             Assert.Equal(1, loaded);
             Engine.Frame();
             Assert.Equal(1f, Time.timeScale);
-            Assert.False(string.IsNullOrEmpty(Label("Tip")));
+            Assert.False(string.IsNullOrEmpty(Enter.Label("Tip")));
             Play.Wait(0.9f);
             Assert.Equal(1, loaded);
             Play.Wait(0.2f);
