@@ -57,6 +57,7 @@ namespace Host
             PlaceFarm(main, main._ScrollList[(int)_eScenePlace.Farm]);
             PlaceJob(main, main._ScrollList[(int)_eScenePlace.Job]);
             PlaceShop(main, main._ScrollList[(int)_eScenePlace.Shop]);
+            PlaceMiniGame(main);
         }
 
         // A bottom tab named after its place, with its on and off sprites; Home starts on.

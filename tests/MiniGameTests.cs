@@ -21,6 +21,31 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void EnteringAGameSpendsACouponAndCountsItsAchievement()
+        {
+            Enter.ClearedLobby();
+            Play.Tap("MiniGame");
+            Assert.Equal("0", Enter.Label("Coupon"));
+            Play.Tap("BallGame");
+            Assert.Null(Play.Find("DefenceGame"));
+            Play.Tap("EnterBallGame");
+            Assert.Equal(2, Engine.scene);
+            Assert.Equal(0, cRoot._GetInst()._listAch[4]._Count);
+
+            cRoot._GetInst()._SetCoupon(2);
+            Play.Tap("Close");
+            Play.Tap("MiniGame");
+            Play.Tap("DefenceGame");
+            Play.Tap("EnterDefenceGame");
+            Assert.Equal("1", PlayerPrefs.GetString("CouponKey"));
+            Assert.Equal(1, cRoot._GetInst()._listAch[5]._Count);
+            Assert.Empty(cPopupAndBackKey._GetInst()._stackObject);
+            Play.Wait(1.1f);
+            Assert.Equal(5, Engine.scene);
+            Assert.Empty(Engine.errors);
+        }
+
+        [Fact]
         public void BallsFallInBounceAndTheRoundEndsWhenOneFallsOut()
         {
             EnterGame(_eGameRule.BallGame);
