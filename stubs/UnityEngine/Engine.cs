@@ -17,7 +17,7 @@ namespace UnityEngine
         private static readonly Dictionary<int, Action> _scenes = new Dictionary<int, Action>();
         private static readonly Dictionary<string, Func<GameObject>> _prefabBuilders = new Dictionary<string, Func<GameObject>>();
         private static readonly Dictionary<string, GameObject> _prefabs = new Dictionary<string, GameObject>();
-        private static readonly Dictionary<string, MethodInfo> _methods = new Dictionary<string, MethodInfo>();
+        private static readonly Dictionary<(Type, string, int), MethodInfo> _methods = new Dictionary<(Type, string, int), MethodInfo>();
         private static List<MonoBehaviour> _loadingAdded;
         private static int? _pendingScene;
         internal static int _buildingAsset;
@@ -153,7 +153,7 @@ namespace UnityEngine
 
         private static MethodInfo Find(Type type, string name, int argCount)
         {
-            string key = type.FullName + ":" + name + ":" + argCount;
+            (Type, string, int) key = (type, name, argCount);
             if (_methods.TryGetValue(key, out MethodInfo found)) return found;
             for (Type t = type; t != null && found == null; t = t.BaseType)
             {
