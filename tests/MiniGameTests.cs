@@ -83,7 +83,8 @@ namespace Game.Tests
         {
             EnterGame(_eGameRule.Defence);
             Assert.NotNull(Play.Find("air_1(Clone)") ?? Play.Find("air_2(Clone)") ?? Play.Find("air_3(Clone)"));
-            Play.Wait(181f);
+            Time.timeScale = 30f;
+            Play.Wait(181f / 30f);
             Assert.NotNull(Play.Find("Clear"));
             Assert.Equal(3, cDefenceGame._GetInst()._clearLavel);
             Assert.Equal("03:00", Enter.Label("ClearTime"));
