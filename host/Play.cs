@@ -33,11 +33,13 @@ namespace Host
             Array.Copy(named, Engine.layerNames, named.Length);
         }
 
-        // A start is a new launch of the app: the statics of the game and of the ad library begin anew.
+        // A start is a new launch of the app: the statics of the game, of the ad library and of the
+        // billing service begin anew.
         private static void Relaunch()
         {
             List<Type> types = new List<Type>(typeof(cRoot).Assembly.GetTypes());
             types.Add(typeof(GoogleMobileAds.Api.RewardBasedVideoAd));
+            types.Add(typeof(UnityEngine.Purchasing.UnityPurchasing));
             foreach (Type type in types)
             {
                 if (type.ContainsGenericParameters) continue;
