@@ -48,6 +48,7 @@ namespace Host
             main._LabelForce = Scenes.Make<UILabel>("ForceLabel", Scenes.Make("Force", main.transform).transform);
             main._objAchievement = TopButton(main, "Achievement", null).gameObject;
             main._objAchievement.AddComponent<UI2DSprite>();
+            PlaceAchievement(main);
             Scenes.Button("Option", main.transform, main, "_Button_Option");
 
             PlaceHome(main, main._ScrollList[(int)_eScenePlace.Home]);

@@ -6,7 +6,9 @@ namespace GoogleMobileAds.Api
     public class RewardBasedVideoAd
     {
         private static RewardBasedVideoAd _instance;
-        private bool _loaded;
+
+        /// <summary>Whether a video is ready; a test clears it for the case where none was served.</summary>
+        public bool loaded;
 
         public static RewardBasedVideoAd Instance
         {
@@ -26,19 +28,19 @@ namespace GoogleMobileAds.Api
 
         public bool IsLoaded()
         {
-            return _loaded;
+            return loaded;
         }
 
         public void LoadAd(AdRequest request, string adUnitId)
         {
-            _loaded = true;
+            loaded = true;
         }
 
         /// <summary>With a video loaded, the viewer watches it to the end: rewarded, then closed. The video is used up.</summary>
         public void Show()
         {
-            if (!_loaded) return;
-            _loaded = false;
+            if (!loaded) return;
+            loaded = false;
             OnAdRewarded?.Invoke(this, EventArgs.Empty);
             OnAdClosed?.Invoke(this, EventArgs.Empty);
         }

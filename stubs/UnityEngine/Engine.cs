@@ -39,7 +39,7 @@ namespace UnityEngine
         /// <summary>A prefab for Resources.Load(path); it is built once, on first load.</summary>
         public static void RegisterPrefab(string path, Func<GameObject> build) { _prefabBuilders[path] = build; }
 
-        /// <summary>Forgets every object, scene, prefab and the clock; PlayerPrefs stay.</summary>
+        /// <summary>Forgets every object, scene, prefab, the clock and the reported achievements; PlayerPrefs stay.</summary>
         public static void Reset()
         {
             foreach (GameObject go in _objects.ToArray()) Kill(go);
@@ -58,6 +58,7 @@ namespace UnityEngine
             Time.timeScale = 1f;
             Time.deltaTime = 0f;
             Input.Clear();
+            Social.reported.Clear();
         }
 
         /// <summary>Places a scene now, as the engine does at start-up.</summary>
