@@ -15,6 +15,7 @@ namespace Host
             shop._scrollview.gameObject.AddComponent<UIPanel>();
             Transform view = shop._scrollview.transform;
             shop._pickAni = Scenes.Make<Animator>("Pick", view);
+            PlacePick(shop, view);
 
             Transform daily = Scenes.Make("Daily", view).transform;
             daily.localPosition = new Vector3(0f, -400f);
