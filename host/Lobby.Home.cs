@@ -1,6 +1,7 @@
 // The lobby's Home page: the stage map (cSaveLastState on its scroll view) with three chapters of
-// 30 cStage buttons named Stage<chapter>_<stage>, the houses, the map effect and the arrow; and the
-// clear-reward table that the stage popup reads.
+// 30 cStage buttons named Stage<chapter>_<stage>, the houses, the map effect and the arrow (a tap
+// scrolls back to the newest stage); the clear-reward table that the stage popup reads; and the
+// prefabs that a stage tap loads: the stage popup and the bacteria it lists.
 using UnityEngine;
 
 namespace Host
@@ -28,8 +29,35 @@ namespace Host
             map._ObjHouse = Scenes.Make<Animator>("House", map.transform).gameObject;
             map._ObjHouse2 = Scenes.Make<Animator>("House2", map.transform).gameObject;
             map._ObjMapEffect = Scenes.Make("MapEffect", map.transform);
-            map._arrowSprite = Scenes.Make<UI2DSprite>("Arrow", page);
+            map._arrowSprite = Scenes.Button("Arrow", page, map, "_ButtonPositionBack").AddComponent<UI2DSprite>();
             map._arrows = new[] { new Sprite { name = "Arrow_0" }, new Sprite { name = "Arrow_1" } };
+
+            Engine.RegisterPrefab("0.MainScene/InformationPopup", InformationPopup);
+            for (eBarteriaNUMBER b = eBarteriaNUMBER.normal_1; b <= eBarteriaNUMBER.throwbody; b++)
+            {
+                string name = b.ToString();
+                Engine.RegisterPrefab("Monster/UIprefabs/" + name, () => Scenes.Make<UI2DSprite>(name).gameObject);
+            }
+        }
+
+        // 0.MainScene/InformationPopup: the stage's number and chapter picture, the grid of its
+        // bacteria (each new one gets a copy of the NEW badge), the perfect-clear reward with its
+        // check mark, and the Start and Close buttons.
+        private static GameObject InformationPopup()
+        {
+            cInformationPopup popup = Scenes.Make<cInformationPopup>("InformationPopup");
+            popup._LavelLevel = Scenes.Make<UILabel>("StageNumber", popup.transform);
+            popup._mainsprite = Scenes.Make<UI2DSprite>("ChapterPicture", popup.transform);
+            popup._scrollview = Scenes.Make<UIScrollView>("Barterias", popup.transform);
+            popup._scrollview.gameObject.AddComponent<UIGrid>();
+            popup._NewIcon = Engine.Asset(() => Scenes.Make<UISprite>("New").gameObject);
+            popup._spritePerfect = Scenes.Make<UISprite>("PerfectReward", popup.transform);
+            popup._lebelPerfect = Scenes.Make<UILabel>("PerfectLabel", popup.transform);
+            popup._ObjCheckPerfect = Scenes.Make("PerfectCheck", popup.transform);
+            popup._ObjCheckPerfect.SetActive(false);
+            Scenes.Button("Start", popup.transform, popup, "_StartButton");
+            Scenes.Button("Close", popup.transform, popup, "_CloseButton");
+            return popup.gameObject;
         }
 
         private static void Stage(Transform chapter, int c, int s)
