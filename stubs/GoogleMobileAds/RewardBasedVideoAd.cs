@@ -1,4 +1,5 @@
 // Plain stand-in for Google Mobile Ads' RewardBasedVideoAd (an ad service): LoadAd makes a video ready; Show plays it to the end.
+// A test may set that no video is served or that the viewer closes it early.
 using System;
 
 namespace GoogleMobileAds.Api
@@ -7,6 +8,11 @@ namespace GoogleMobileAds.Api
     {
         private static RewardBasedVideoAd _instance;
         private bool _loaded;
+
+        /// <summary>Set by a test: no video is served, so none is ever loaded.</summary>
+        public bool noFill;
+        /// <summary>Set by a test: the viewer closes the video before its end, so it rewards nothing.</summary>
+        public bool closedEarly;
 
         public static RewardBasedVideoAd Instance
         {
@@ -26,7 +32,7 @@ namespace GoogleMobileAds.Api
 
         public bool IsLoaded()
         {
-            return _loaded;
+            return _loaded && !noFill;
         }
 
         public void LoadAd(AdRequest request, string adUnitId)
@@ -34,12 +40,12 @@ namespace GoogleMobileAds.Api
             _loaded = true;
         }
 
-        /// <summary>With a video loaded, the viewer watches it to the end: rewarded, then closed. The video is used up.</summary>
+        /// <summary>With a video loaded, the viewer watches it to the end: rewarded, then closed (closed only, when closed early). The video is used up.</summary>
         public void Show()
         {
-            if (!_loaded) return;
+            if (!IsLoaded()) return;
             _loaded = false;
-            OnAdRewarded?.Invoke(this, EventArgs.Empty);
+            if (!closedEarly) OnAdRewarded?.Invoke(this, EventArgs.Empty);
             OnAdClosed?.Invoke(this, EventArgs.Empty);
         }
     }

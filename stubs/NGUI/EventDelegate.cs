@@ -13,16 +13,20 @@ public class EventDelegate
     private MonoBehaviour _target;
     private string _methodName;
     private Callback _callback;
+    // The values NGUI's inspector sets for the method's parameters (its `parameters`).
+    private object[] _parameters = new object[0];
 
     /// <summary>Empty, as NGUI's; the engine uses it to copy a delegate with its object.</summary>
     public EventDelegate()
     {
     }
 
-    public EventDelegate(MonoBehaviour target, string methodName)
+    /// <summary>The method by name, with the values set for its parameters if it takes any.</summary>
+    public EventDelegate(MonoBehaviour target, string methodName, params object[] parameters)
     {
         _target = target;
         _methodName = methodName;
+        _parameters = parameters;
     }
 
     public EventDelegate(Callback call)
@@ -84,7 +88,7 @@ public class EventDelegate
         {
             foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
             {
-                if (m.Name == _methodName && m.GetParameters().Length == 0)
+                if (m.Name == _methodName && m.GetParameters().Length == _parameters.Length)
                 {
                     method = m;
                     break;
@@ -97,7 +101,7 @@ public class EventDelegate
         }
         try
         {
-            method.Invoke(_target, null);
+            method.Invoke(_target, _parameters);
         }
         catch (TargetInvocationException e)
         {

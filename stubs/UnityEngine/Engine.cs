@@ -39,6 +39,20 @@ namespace UnityEngine
         /// <summary>A prefab for Resources.Load(path); it is built once, on first load.</summary>
         public static void RegisterPrefab(string path, Func<GameObject> build) { _prefabBuilders[path] = build; }
 
+        /// <summary>A prefab that a scene's inspector points at, outside Resources: built now, as an asset.</summary>
+        public static GameObject BuildAsset(Func<GameObject> build)
+        {
+            _buildingAsset++;
+            try
+            {
+                return build();
+            }
+            finally
+            {
+                _buildingAsset--;
+            }
+        }
+
         /// <summary>Forgets every object, scene, prefab and the clock; PlayerPrefs stay.</summary>
         public static void Reset()
         {
@@ -348,15 +362,7 @@ namespace UnityEngine
         {
             if (_prefabs.TryGetValue(path, out GameObject go)) return go;
             if (!_prefabBuilders.TryGetValue(path, out Func<GameObject> build)) return null;
-            _buildingAsset++;
-            try
-            {
-                go = build();
-            }
-            finally
-            {
-                _buildingAsset--;
-            }
+            go = BuildAsset(build);
             _prefabs[path] = go;
             return go;
         }
@@ -364,15 +370,7 @@ namespace UnityEngine
         /// <summary>Makes a blank asset object: missing art or a placeholder component.</summary>
         internal static GameObject Asset(string name)
         {
-            _buildingAsset++;
-            try
-            {
-                return new GameObject(name);
-            }
-            finally
-            {
-                _buildingAsset--;
-            }
+            return BuildAsset(() => new GameObject(name));
         }
 
         internal static Transform TransformOf(Object obj)
