@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Pool of the ash effects of bacteria killed by an explosion.
+/// Pool of the ash effects of bacteria killed by an explosion: twenty hidden copies made at Start.
 /// </summary>
 public class cAshPoolManager : MonoBehaviour
 {
@@ -14,10 +14,38 @@ public class cAshPoolManager : MonoBehaviour
         return _inst;
     }
 
-    public GameObject _GetAshEffect()
+    void Awake()
     {
-        throw new System.NotImplementedException();
+        _inst = this;
     }
 
+    void Start()
+    {
+        for (int i = 0; i < _Effectobj.Length; i++)
+        {
+            GameObject obj = Instantiate(_ashEffect, transform);
+            obj.SetActive(false);
+            _Effectobj[i] = obj;
+        }
+    }
+
+    /// <summary>
+    /// Returns the first hidden ash effect, or null when all twenty are showing.
+    /// </summary>
+    public GameObject _GetAshEffect()
+    {
+        for (int i = 0; i < _Effectobj.Length; i++)
+        {
+            if (_Effectobj[i].activeInHierarchy == false)
+            {
+                return _Effectobj[i];
+            }
+        }
+        return null;
+    }
+
+    public GameObject _ashEffect;
+
+    private GameObject[] _Effectobj = new GameObject[20];
     private static cAshPoolManager _inst = null;
 }

@@ -7,7 +7,7 @@ public class cPipe : MonoBehaviour
 {
     public void _StartSound()
     {
-        throw new System.NotImplementedException();
+        GetComponent<AudioSource>().PlayOneShot(cMainGame._GetInst()._ManagerSound._pipeStart);
     }
 
     public Animator _GetAnimator()
