@@ -1,5 +1,7 @@
 // `dotnet run --project host [SAVEFILE]`: runs the game and reads the player's commands from
-// standard input, one a line: tap NAME, wait SECONDS, show.
+// standard input, one a line: tap NAME, wait SECONDS, show; in stage play also stage C_S (go to
+// it as the lobby does), touch left|right (a bar), and bump and fall, which play the physics for
+// the bacteria on the field (they meet the bars; they fall into the village).
 using System;
 using System.Globalization;
 using UnityEngine;
@@ -23,6 +25,19 @@ namespace Host
                         break;
                     case "wait":
                         Play.Wait(float.Parse(words[1], CultureInfo.InvariantCulture));
+                        break;
+                    case "stage":
+                        Stage.Enter(words[1]);
+                        Engine.Frame();
+                        break;
+                    case "touch":
+                        Stage.Touch(words[1] == "right" ? BARTYPE.RIGHT : BARTYPE.LEFT);
+                        break;
+                    case "bump":
+                        Stage.Bump();
+                        break;
+                    case "fall":
+                        Stage.Fall();
                         break;
                     case "show":
                         foreach (string text in Play.Labels()) Console.WriteLine("  " + text.Replace("\n", "\n  "));

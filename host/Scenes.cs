@@ -13,13 +13,20 @@ namespace Host
         {
             { 0, PlaceStart },
             { 1, PlaceLoading },
+            { 3, Stage.Place },
             { 6, PlaceIntro },
         };
 
         public static bool Placed(int index) { return _scenes.ContainsKey(index); }
 
+        // The project's layers (its settings); 8 (the bars' touch areas), 12 (board tiles) and 16 are
+        // used by number only.
+        private static readonly string[] _layers = { "Default", null, null, null, null, null, null, null, null, "Ground_MonsterLayer",
+            "Ground_PlayerLayer", "Wall_Layer", null, "Eye_Layer", "Shadow_Layer", "ObjectLayer", null, "Objects", "Effect_Layer", "MiniGame_Layer", "MiniGame_Ball" };
+
         public static void Register()
         {
+            _layers.CopyTo(Engine.layerNames, 0);
             foreach (KeyValuePair<int, Action> scene in _scenes) Engine.RegisterScene(scene.Key, scene.Value);
         }
 
@@ -51,7 +58,7 @@ namespace Host
         {
             GameObject root = Make("Root");
             root.AddComponent<cRoot>()._mixer = new AudioMixer();
-            root.AddComponent<cPopupAndBackKey>();
+            root.AddComponent<cPopupAndBackKey>()._optionPopup = Engine.BuildAsset(() => new GameObject("PopupGameOption"));
             PlaceIntro();
         }
 

@@ -1,0 +1,226 @@
+// Scene 3, stage play: the game and its managers, the pipes, walls and village, the game UI
+// (life, progress, start, clear, fail), and the prefabs it loads: the bars, the bacteria and the
+// pooled effects. The board and the mushrooms are placed by PlaceBoard (Stage.Board.cs).
+using System;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+namespace Host
+{
+    public static partial class Stage
+    {
+        /// <summary>The board (cMapManager tiles, the place menu) and the mushrooms' pools.</summary>
+        static partial void PlaceBoard(cMainGame main, cTouchManager touch, cGameUIManager ui);
+
+        /// <summary>
+        /// Goes to a stage as the lobby does (cStage, then cInformationPopup's start): it also sets
+        /// what the lobby sets before, the equipped bar and the life, if nothing did.
+        /// </summary>
+        public static void Enter(string stageName)
+        {
+            cRoot root = cRoot._GetInst();
+            if (root._bar == null) root._bar = new cNormalInfomation();
+            if (root._GetLife() == 0) root._SetLife(50);
+            string[] numbers = stageName.Split('_');
+            root._stageName = stageName;
+            root._chapter = int.Parse(numbers[0]);
+            root._stage = int.Parse(numbers[1]);
+            root._loadScene = _eGameRule.GameScene;
+            SceneManager.LoadScene(1);
+        }
+
+        /// <summary>A finger on the left or right bar's touch area for a frame.</summary>
+        public static void Touch(BARTYPE side)
+        {
+            Input.Press(Play.Find(side + "Touch").transform.position);
+            Engine.Frame();
+        }
+
+        // The physics is not simulated: these play it, as a test does, for every bacterium on the field.
+
+        /// <summary>It meets each bar at its tip: a rising bar hits it.</summary>
+        public static void Bump()
+        {
+            foreach (GameObject barteria in cMainGame._GetInst()._waveManager._Barterias.ToArray())
+            {
+                foreach (cBarBase bar in new[] { cMainGame._GetInst()._gameTouchManager._leftbartouch._bar, cMainGame._GetInst()._gameTouchManager._rightbartouch._bar })
+                {
+                    barteria.transform.position = bar.transform.position * 2f - bar.transform.GetChild(0).position;
+                    Engine.SendMessage(bar.gameObject, "OnCollisionEnter2D", new Collision2D(barteria, barteria.transform.position));
+                    Engine.SendMessage(barteria, "OnCollisionEnter2D", new Collision2D(bar.gameObject, barteria.transform.position));
+                }
+            }
+            Engine.Frame();
+        }
+
+        /// <summary>It falls into the village.</summary>
+        public static void Fall()
+        {
+            foreach (GameObject barteria in cMainGame._GetInst()._waveManager._Barterias.ToArray())
+            {
+                Engine.SendMessage(Play.Find("Village"), "OnTriggerEnter2D", barteria.GetComponent<Collider2D>());
+            }
+            Engine.Frame();
+        }
+
+        public static void Place()
+        {
+            RegisterPrefabs();
+            Scenes.Make<Camera>("Main Camera").tag = "MainCamera";
+
+            cMainGame main = Scenes.Make<cMainGame>("MainGame");
+            main._TouchColliders = new System.Collections.Generic.List<BoxCollider2D>();
+            main._spriteMaps = new SpriteRenderer[4];
+            string[] maps = { "BackGround", "FenceLeft", "FenceRight", "FenceTop" };
+            for (int i = 0; i < 4; i++) main._spriteMaps[i] = Scenes.Make<SpriteRenderer>(maps[i], main.transform);
+            main._ManagerSound = Sound();
+            main._gameTouchManager = Scenes.Make<cTouchManager>("TouchManager");
+            main._mapManager = Scenes.Make<cMapManager>("MapManager");
+
+            main._waveManager = Scenes.Make<cWaveManager>("WaveManager");
+            for (int i = 0; i < 6; i++)
+            {
+                cPipe pipe = Scenes.Make<cPipe>("Pipe" + i, main._waveManager.transform);
+                pipe.gameObject.AddComponent<Animator>();
+                pipe.gameObject.AddComponent<AudioSource>();
+                pipe.transform.position = new Vector3(-2.3f + 0.92f * i, 4.5f);
+                main._waveManager._cPipe.Add(pipe);
+            }
+
+            cWasteBasketManager basket = Scenes.Make<cWasteBasketManager>("WasteBasket");
+            basket._monsterList = new System.Collections.Generic.List<cBarteriaBase>();
+            basket._characterList = new System.Collections.Generic.List<cCharacterObject>();
+            cObjectPool pool = Scenes.Make<cObjectPool>("ObjectPool");
+            foreach (string tag in new[] { "MonsterDamager1", "MonsterDamager2", "MonsterDamager3", "PlayerDamager1", "PlayerDamager2", "Boom", "lightning", "flame", "poison" })
+            {
+                pool._itemsToPool.Add(Effect(tag));
+            }
+            Scenes.Make<cAshPoolManager>("AshPool")._ashEffect = Effect("Ash");
+            Scenes.Make<cSkillCoinManager>("CoinManager")._skillCoin = (GameObject)Resources.Load("Monster/Coin");
+
+            Wall("WallLeft", eWall.L, new Vector3(-2.9f, 0f), new Vector2(0.2f, 10f));
+            Wall("WallRight", eWall.R, new Vector3(2.9f, 0f), new Vector2(0.2f, 10f));
+            Wall("WallTop", eWall.D, new Vector3(0f, 5.1f), new Vector2(6f, 0.2f));
+            cDestoryObject village = Scenes.Make<cDestoryObject>("Village");
+            village.gameObject.AddComponent<AudioSource>();
+            village.transform.position = new Vector3(0f, -5.2f);
+            village.gameObject.AddComponent<BoxCollider2D>().size = new Vector2(6f, 0.4f);
+            village._clip = Clips("Village", 6);
+
+            cGameUIManager ui = PlaceUI(main);
+            PlaceBoard(main, main._gameTouchManager, ui);
+        }
+
+        private static cSoundManager Sound()
+        {
+            cSoundManager sound = Scenes.Make<cSoundManager>("SoundManager");
+            sound.gameObject.AddComponent<AudioSource>();
+            sound._bgmSource = Scenes.Make<AudioSource>("BGM", sound.transform);
+            foreach (FieldInfo field in typeof(cSoundManager).GetFields())
+            {
+                if (field.FieldType == typeof(AudioClip)) field.SetValue(sound, new AudioClip { name = field.Name });
+            }
+            sound._BGM = Clips("BGM", 5);
+            sound._bacInPipeOut = Clips("BacInPipeOut", 4);
+            sound._dieClip = Clips("BacDie", 2);
+            return sound;
+        }
+
+        private static AudioClip[] Clips(string name, int count)
+        {
+            AudioClip[] clips = new AudioClip[count];
+            for (int i = 0; i < count; i++) clips[i] = new AudioClip { name = name + i };
+            return clips;
+        }
+
+        private static void Wall(string name, eWall side, Vector3 position, Vector2 size)
+        {
+            cWall wall = Scenes.Make<cWall>(name);
+            wall._ewall = side;
+            wall.gameObject.layer = LayerMask.NameToLayer("Wall_Layer");
+            wall.transform.position = position;
+            wall.gameObject.AddComponent<BoxCollider2D>().size = size;
+        }
+
+        // A pooled effect: its art's animation ends it (cEffect.AniEnd), and it plays a sound.
+        private static GameObject Effect(string tag)
+        {
+            return Engine.BuildAsset(() =>
+            {
+                GameObject go = new GameObject(tag) { tag = tag, layer = LayerMask.NameToLayer("Effect_Layer") };
+                go.AddComponent<AudioSource>();
+                go.AddComponent<cEffect>();
+                return go;
+            });
+        }
+
+        private static cGameUIManager PlaceUI(cMainGame main)
+        {
+            cGameUIManager ui = Scenes.Make<cGameUIManager>("UI Root");
+            Scenes.Make<Camera>("UICamera", ui.transform).gameObject.AddComponent<UICamera>();
+
+            ui._GamePlayerUI = Scenes.Make("PlayerUI", ui.transform);
+            Transform play = ui._GamePlayerUI.transform;
+            ui._spritelife = Scenes.Make<UISprite>("LifeBar", play).gameObject.AddComponent<TweenFill>();
+            ui._LifeLabel = Scenes.Make<UILabel>("Life", play);
+            ui._LabelLevel = Scenes.Make<UILabel>("StageLevel", play);
+            ui._uiProgression = Scenes.Make<cProGression>("Progression", play);
+            ui._uiProgression._tweenfill = Scenes.Make<UISprite>("Gauge", ui._uiProgression.transform).gameObject.AddComponent<TweenFill>();
+            ui._uiProgression._background = ui._uiProgression.transform;
+            ui._uiProgression._waveIconobj = Engine.BuildAsset(() => new GameObject("WaveIcon"));
+            Scenes.Button("Option", play, ui, "_Button_Option");
+            ui._StartButton = Scenes.Make("Start", play);
+            ui._StartButton.AddComponent<BoxCollider>();
+            EventDelegate.Add(ui._StartButton.AddComponent<UIButton>().onClick, new EventDelegate(main, "_GameStart", ui._StartButton));
+
+            ui._GameStartUI = Scenes.Make<cGameStart>("ReadySetGo", ui.transform);
+            ui._GameStartUI.gameObject.AddComponent<Animator>();
+            ui._GameStartUI.gameObject.AddComponent<AudioSource>();
+            ui._GameStartUI.gameObject.AddComponent<StartClip>();
+            ui._GameStartUI.gameObject.SetActive(false);
+
+            GameObject clear = Scenes.Make("ClearUI", ui.transform);
+            cGameClear gameClear = clear.AddComponent<cGameClear>();
+            gameClear._BackGround = Scenes.Make("BackGround", clear.transform);
+            gameClear._listclearObj = Rewards(clear.transform);
+            Scenes.Button("Next", clear.transform, ui, "_NextButton");
+            Scenes.Button("Home", clear.transform, ui, "_HomeButton");
+            Scenes.Button("Restart", clear.transform, ui, "_ReStartButton");
+            ui._GameClearUI = clear;
+
+            GameObject fail = Scenes.Make("FailUI", ui.transform);
+            cGmaeFail gameFail = fail.AddComponent<cGmaeFail>();
+            gameFail._listclearObj = Rewards(fail.transform);
+            gameFail._Spritecontinue = Scenes.Button("Continue", fail.transform, ui, "_ContinueButton").AddComponent<UISprite>();
+            Scenes.Button("Home", fail.transform, ui, "_HomeButton");
+            Scenes.Button("Restart", fail.transform, ui, "_ReStartButton");
+            ui._GameFailUI = fail;
+
+            ui._WarningUI = Engine.BuildAsset(() => new GameObject("Warning"));
+            ui._FinalUI = Engine.BuildAsset(() => new GameObject("Final"));
+            ui._ObjClearEffect = Scenes.Make("ClearEffect", ui.transform);
+            ui._ObjDieEffect = Scenes.Make("DieEffect", ui.transform);
+            ui._ObjCoinEffect = Scenes.Make("CoinEffect", ui.transform);
+            ui._ObjHeartEffect = Scenes.Make("HeartEffect", ui.transform);
+            foreach (GameObject go in new[] { clear, fail, ui._ObjClearEffect, ui._ObjDieEffect, ui._ObjCoinEffect, ui._ObjHeartEffect }) go.SetActive(false);
+            return ui;
+        }
+
+        // The gold line, the clear reward and the perfect reward of the clear and fail screens.
+        private static System.Collections.Generic.List<cClearObject> Rewards(Transform parent)
+        {
+            System.Collections.Generic.List<cClearObject> list = new System.Collections.Generic.List<cClearObject>();
+            for (int i = 0; i < 3; i++)
+            {
+                cClearObject reward = Scenes.Make<cClearObject>("Reward" + i, parent);
+                reward._icon = Scenes.Make<UISprite>("Icon", reward.transform);
+                reward._labelCount = Scenes.Make<UILabel>("Count", reward.transform);
+                reward._objcheck = Scenes.Make("Check", reward.transform);
+                reward._objcheck.SetActive(false);
+                list.Add(reward);
+            }
+            return list;
+        }
+    }
+}
