@@ -22,10 +22,12 @@ public class EventDelegate
     {
     }
 
-    public EventDelegate(MonoBehaviour target, string methodName)
+    /// <summary>The method by name, with the values set for its parameters if it takes any.</summary>
+    public EventDelegate(MonoBehaviour target, string methodName, params object[] parameters)
     {
         _target = target;
         _methodName = methodName;
+        this.parameters = parameters;
     }
 
     public EventDelegate(Callback call)

@@ -39,6 +39,9 @@ namespace UnityEngine
         /// <summary>A prefab for Resources.Load(path); it is built once, on first load.</summary>
         public static void RegisterPrefab(string path, Func<GameObject> build) { _prefabBuilders[path] = build; }
 
+        /// <summary>A prefab that a scene's inspector points at, outside Resources: built now, as an asset (as Asset).</summary>
+        public static GameObject BuildAsset(Func<GameObject> build) { return Asset(build); }
+
         /// <summary>Forgets every object, scene, prefab and the clock; PlayerPrefs stay.</summary>
         public static void Reset()
         {
