@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Host;
 using UnityEngine;
 using Xunit;
@@ -50,6 +51,67 @@ namespace Game.Tests
             Assert.Null(Play.Find("InformationPopup(Clone)"));
             Assert.Equal(string.Empty, PlayerPrefs.GetString("LastClear"));
             Assert.Equal(string.Empty, cRoot._GetInst()._stageName);
+            Assert.Empty(Engine.errors);
+        }
+
+        // The bacteria in the popup's grid, in order, each with whether it wears a NEW badge.
+        private static List<string> Kinds()
+        {
+            List<string> kinds = new List<string>();
+            Transform grid = Play.Find("Barterias").transform;
+            for (int i = 0; i < grid.childCount; i++)
+            {
+                Transform kind = grid.GetChild(i);
+                kinds.Add(kind.name + (kind.childCount == 1 && kind.GetChild(0).name == "New(Clone)" ? " NEW" : string.Empty));
+            }
+            return kinds;
+        }
+
+        [Fact]
+        public void AnOpenStageShowsItsBacteriaWithTheirNewBadgesAndItsPerfectRewardAndStartLeavesForIt()
+        {
+            List<int> loaded = new List<int>();
+            Play.Start(null, index => loaded.Add(index));
+            Enter.Lobby();
+            Assert.True(Play.Tap("Stage1_1"));
+            Assert.Equal("STAGE  1", Enter.Label("StageNumber"));
+            Assert.Equal(new[] { "normal_1(Clone) NEW" }, Kinds());
+            Assert.Equal("3 하급포자", Enter.Label("PerfectLabel"));
+            Assert.Equal("Farm_7", Play.Find("PerfectReward").GetComponent<UISprite>().spriteName);
+            Assert.False(Play.Find("InformationPopup(Clone)").GetComponent<cInformationPopup>()._ObjCheckPerfect.activeSelf);
+            Assert.True(cCharacterInfoManager._GetInst()._isNewBarteria);
+            Assert.Equal(eBarteriaNUMBER.normal_1, cCharacterInfoManager._GetInst()._isNewBarteriaNumber);
+
+            loaded.Clear();
+            Assert.True(Play.Tap("Start"));
+            Assert.Empty(Engine.errors);
+            Assert.Equal(new[] { 1 }, loaded);
+            Assert.Equal("1_1", cRoot._GetInst()._stageName);
+            Assert.Equal(1, cRoot._GetInst()._chapter);
+            Assert.Equal(1, cRoot._GetInst()._stage);
+            Assert.Equal(_eGameRule.GameScene, cRoot._GetInst()._loadScene);
+            Play.Wait(1.2f);
+            Assert.Equal(new[] { 1, 3 }, loaded);
+            Assert.Empty(Engine.errors);
+        }
+
+        [Fact]
+        public void APerfectlyClearedStageShowsItsMarksButNoBadgesAndCloseShutsThePopup()
+        {
+            Play.Start(null);
+            PlayerPrefs.SetString("3_13", "StagePerfectClear");
+            Enter.Lobby();
+            Assert.True(Stage("3_13")._clear.activeSelf);
+            Assert.True(Play.Tap("Stage3_13"));
+            Assert.Equal("STAGE  73", Enter.Label("StageNumber"));
+            Assert.Equal(new[] { "normal_5(Clone)", "medic_3(Clone)", "speed_1(Clone)" }, Kinds());
+            Assert.True(Play.Find("InformationPopup(Clone)").GetComponent<cInformationPopup>()._ObjCheckPerfect.activeSelf);
+            Assert.Equal("15", Enter.Label("PerfectLabel"));
+            Assert.False(cCharacterInfoManager._GetInst()._isNewBarteria);
+
+            Assert.True(Play.Tap("Close"));
+            Assert.Null(Play.Find("InformationPopup(Clone)"));
+            Assert.Empty(cPopupAndBackKey._GetInst()._stackObject);
             Assert.Empty(Engine.errors);
         }
     }
