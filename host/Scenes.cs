@@ -14,6 +14,7 @@ namespace Host
             { 0, PlaceStart },
             { 1, PlaceLoading },
             { 2, Lobby.Place },
+            { 3, Stage.Place },
             { 4, MiniGames.PlaceBall },
             { 5, MiniGames.PlaceDefence },
             { 6, PlaceIntro },
@@ -21,8 +22,14 @@ namespace Host
 
         public static bool Placed(int index) { return _scenes.ContainsKey(index); }
 
+        // The project's layers (its settings); 8 (the bars' touch areas), 12 (board tiles) and 16 are
+        // used by number only.
+        private static readonly string[] _layers = { "Default", null, null, null, null, null, null, null, null, "Ground_MonsterLayer",
+            "Ground_PlayerLayer", "Wall_Layer", null, "Eye_Layer", "Shadow_Layer", "ObjectLayer", null, "Objects", "Effect_Layer", "MiniGame_Layer", "MiniGame_Ball" };
+
         public static void Register()
         {
+            _layers.CopyTo(Engine.layerNames, 0);
             foreach (KeyValuePair<int, Action> scene in _scenes) Engine.RegisterScene(scene.Key, scene.Value);
         }
 

@@ -1,4 +1,5 @@
 // Plain stand-in for Google Mobile Ads' RewardBasedVideoAd (an ad service): LoadAd makes a video ready; Show plays it to the end.
+// A test may set that no video is served or that the viewer closes it early.
 using System;
 
 namespace GoogleMobileAds.Api
@@ -9,6 +10,11 @@ namespace GoogleMobileAds.Api
 
         /// <summary>Whether a video is ready; a test clears it for the case where none was served.</summary>
         public bool loaded;
+
+        /// <summary>Set by a test: no video is served, so none is ever loaded.</summary>
+        public bool noFill;
+        /// <summary>Set by a test: the viewer closes the video before its end, so it rewards nothing.</summary>
+        public bool closedEarly;
 
         public static RewardBasedVideoAd Instance
         {
@@ -28,7 +34,7 @@ namespace GoogleMobileAds.Api
 
         public bool IsLoaded()
         {
-            return loaded;
+            return loaded && !noFill;
         }
 
         public void LoadAd(AdRequest request, string adUnitId)
@@ -36,12 +42,12 @@ namespace GoogleMobileAds.Api
             loaded = true;
         }
 
-        /// <summary>With a video loaded, the viewer watches it to the end: rewarded, then closed. The video is used up.</summary>
+        /// <summary>With a video loaded, the viewer watches it to the end: rewarded, then closed (closed only, when closed early). The video is used up.</summary>
         public void Show()
         {
-            if (!loaded) return;
+            if (!IsLoaded()) return;
             loaded = false;
-            OnAdRewarded?.Invoke(this, EventArgs.Empty);
+            if (!closedEarly) OnAdRewarded?.Invoke(this, EventArgs.Empty);
             OnAdClosed?.Invoke(this, EventArgs.Empty);
         }
     }
