@@ -1,7 +1,8 @@
 // `dotnet run --project host [SAVEFILE]`: runs the game and reads the player's commands from
 // standard input, one a line: tap NAME, wait SECONDS, show; in stage play also stage C_S (go to
 // it as the lobby does), touch left|right (a bar), and bump and fall, which play the physics for
-// the bacteria on the field (they meet the bars; they fall into the village).
+// the bacteria on the field (they meet the bars; they fall into the village); tile N (a finger on
+// board tile N, 0-47 from the top left, which opens the place or remove menu).
 using System;
 using System.Globalization;
 using UnityEngine;
@@ -38,6 +39,9 @@ namespace Host
                         break;
                     case "fall":
                         Stage.Fall();
+                        break;
+                    case "tile":
+                        Stage.TapTile(int.Parse(words[1]));
                         break;
                     case "show":
                         foreach (string text in Play.Labels()) Console.WriteLine("  " + text.Replace("\n", "\n  "));

@@ -1,0 +1,184 @@
+using Host;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    // Stage play's board (scene 3): placing and removing mushrooms, and the mushrooms' skills.
+    public class BoardTests
+    {
+        private static cMap Tile(int i) { return cMainGame._GetInst()._mapManager._mapList[i]; }
+
+        private static bool Open(string menu) { return Play.Find(menu) != null; }
+
+        private static string Left(int slot) { return Play.Find("Slot" + slot).transform.GetChild(1).GetComponent<UILabel>().text; }
+
+        /// <summary>Places the card of that deck slot on the tile through the menu and lets it start.</summary>
+        private static T Place<T>(int tile, int slot) where T : cCharacterObject
+        {
+            Stage.TapTile(tile);
+            Assert.True(Play.Tap("Slot" + slot));
+            Engine.Frame();
+            return Tile(tile).transform.GetChild(0).GetComponent<T>();
+        }
+
+        private static cBarteriaBase Barteria(Vector3 position)
+        {
+            GameObject go = Object.Instantiate(Resources.Load("Monster/normal_1") as GameObject);
+            go.transform.position = position;
+            Engine.Frame();
+            return go.GetComponent<cBarteriaBase>();
+        }
+
+        private static int Attacks(cCharacterObject unit) { return unit.GetComponent<Animator>().triggers.FindAll(t => t == "_isattack").Count; }
+
+        [Fact]
+        public void TapsPlaceAMushroomFromTheDeckUpToItsLimitAndRemoveIt()
+        {
+            Play.Start(null);
+            PlayerPrefs.SetString("BattleDeck_2", ((int)_eMushRoomNUMBER.Coin).ToString());
+            StageTests.Enter("1_2");
+
+            Stage.TapTile(20);
+            Assert.True(Open("CreateSlot"));
+            Assert.False(Open("DeleteSlot"));
+            Assert.Null(Play.Find("Slot1"));
+            Assert.Equal("6/6", Left(0));
+            Assert.True(Play.Tap("Slot0"));
+            Assert.False(Open("CreateSlot"));
+            Assert.Equal(eMAPSTATE.Crammed, Tile(20)._state);
+            cHead head = Tile(20).transform.GetChild(0).GetComponent<cHead>();
+            Assert.Same(head.gameObject, Tile(20)._object);
+
+            // The Coin card may stand once at level 0: a second choice places nothing.
+            Stage.TapTile(21);
+            Assert.Equal("1/1", Left(2));
+            Play.Tap("Slot2");
+            Stage.TapTile(22);
+            Assert.Equal("0/1", Left(2));
+            Assert.Equal("5/6", Left(0));
+            Play.Tap("Slot2");
+            Assert.True(Open("CreateSlot"));
+            Assert.Null(Tile(22)._object);
+            Assert.Equal(eMAPSTATE.Enableplacement, Tile(22)._state);
+
+            // A second tap closes the open menu and opens no other.
+            Stage.TapTile(20);
+            Assert.False(Open("CreateSlot"));
+            Assert.False(Open("DeleteSlot"));
+            Stage.TapTile(20);
+            Assert.True(Open("DeleteSlot"));
+            Assert.False(Open("CreateSlot"));
+            Assert.True(Play.Tap("DeleteSlot"));
+            Assert.False(Open("DeleteSlot"));
+            Assert.Equal(eMAPSTATE.Enableplacement, Tile(20)._state);
+            Assert.Null(Tile(20)._object);
+            Assert.Equal(0, Tile(20).transform.childCount);
+            Assert.False(head.gameObject.activeSelf);
+
+            Tile(5)._state = eMAPSTATE.Impossibility;
+            Stage.TapTile(5);
+            Assert.False(Open("CreateSlot"));
+            Assert.False(cMainGame._GetInst()._gameTouchManager._isOpen);
+            Assert.Empty(Engine.errors);
+        }
+    
+        [Fact]
+        public void AMushroomCyclesWithItsCardsSkillValueAndDelayAndRestsWhileSealed()
+        {
+            Play.Start(null);
+            PlayerPrefs.SetString("BattleDeck_1", ((int)_eMushRoomNUMBER.Poison).ToString());
+            PlayerPrefs.SetString("LevelKeyPoison", "3");
+            StageTests.Enter("1_2");
+            cPoison poison = Place<cPoison>(14, 1);
+            cBarteriaBase barteria = Barteria(Tile(14).transform.position + Vector3.up);
+
+            Engine.Frame();
+            Assert.Equal(_eMushRoomState.Attacking, poison._state);
+            Assert.Equal(1, Attacks(poison));
+            GameObject needle = poison._objneedle.gameObject;
+            Assert.True(needle.activeSelf);
+            Engine.SendMessage(needle, "OnTriggerEnter2D", barteria.GetComponent<Collider2D>());
+            Engine.Frame();
+            Assert.False(needle.activeSelf);
+            Assert.Equal(200 - 24, barteria._nHp);
+
+            // 0.6 s of attack, then the level 3 delay of 3 s.
+            Play.Wait(3.5f);
+            Assert.Equal(1, Attacks(poison));
+            Play.Wait(0.2f);
+            Assert.Equal(2, Attacks(poison));
+
+            poison._state = _eMushRoomState.Seal;
+            Engine.Frame();
+            Assert.False(needle.activeSelf);
+            Play.Wait(5f);
+            Assert.Equal(_eMushRoomState.Sealing, poison._state);
+            Assert.Equal(2, Attacks(poison));
+            poison._state = _eMushRoomState.Delayiing;
+            Play.Wait(3.1f);
+            Assert.Equal(3, Attacks(poison));
+            Assert.Empty(Engine.errors);
+        }
+    
+        [Fact]
+        public void HittersShockCannonDynamiteAndTheBombActOnBacteriaAndTheBombFreesItsTile()
+        {
+            Play.Start(null);
+            _eMushRoomNUMBER[] deck = { _eMushRoomNUMBER.Head, _eMushRoomNUMBER.Lightning, _eMushRoomNUMBER.Cannon, _eMushRoomNUMBER.HeadCoin, _eMushRoomNUMBER.Bomb };
+            for (int i = 1; i < deck.Length; i++) PlayerPrefs.SetString("BattleDeck_" + i, ((int)deck[i]).ToString());
+            StageTests.Enter("1_2");
+            cHead head = Place<cHead>(0, 0);
+            cLightning lightning = Place<cLightning>(2, 1);
+            cCannon cannon = Place<cCannon>(4, 2);
+            cHeadCoin headCoin = Place<cHeadCoin>(40, 3);
+            cBomb bomb = Place<cBomb>(45, 4);
+            cBarteriaBase a = Barteria(new Vector3(0f, 4f)), b = Barteria(new Vector3(1f, 4f));
+
+            // Head: its skill value in damage and a push of 10, but nothing while sealed.
+            Engine.SendMessage(head.gameObject, "OnCollisionEnter2D", new Collision2D(a.gameObject, a.transform.position));
+            Assert.Equal(200 - 15, a._nHp);
+            Assert.Equal(10f, a._GetRigidbody().velocity.magnitude, 3);
+            Engine.Frame();
+            head._state = _eMushRoomState.Seal;
+            Engine.Frame();
+            Engine.SendMessage(head.gameObject, "OnCollisionEnter2D", new Collision2D(a.gameObject, a.transform.position));
+            Assert.Equal(200 - 15, a._nHp);
+
+            // Lightning: a shock of its skill value, which the shocked one carries to the next it meets.
+            Engine.SendMessage(lightning.gameObject, "OnCollisionEnter2D", new Collision2D(a.gameObject, a.transform.position));
+            Assert.Equal(200 - 15 - 15, a._nHp);
+            Engine.Frame();
+            Engine.SendMessage(a.gameObject, "OnCollisionEnter2D", new Collision2D(b.gameObject, b.transform.position));
+            Assert.NotNull(b.GetComponent<cSkillShock>());
+
+            // HeadCoin: twice the Head's value and a dynamite dropped above it.
+            Engine.SendMessage(headCoin.gameObject, "OnCollisionEnter2D", new Collision2D(b.gameObject, b.transform.position));
+            Assert.Equal(200 - 30, b._nHp);
+            Engine.Frame();
+            cSkillBoom dynamite = Object.FindObjectOfType(typeof(cSkillBoom)) as cSkillBoom;
+            Assert.Equal(headCoin, dynamite._headcoin);
+            Assert.Equal(100f, dynamite._Damager);
+
+            // Cannon: every 2 s a shot from the pool leaves its muzzle upward and hits for its value.
+            Play.Wait(2f);
+            GameObject shot = cSkill13Manager._GetInst().transform.GetChild(0).gameObject;
+            Assert.True(shot.activeSelf);
+            Assert.Equal(new Vector2(0f, 20f), shot.GetComponent<Rigidbody2D>().velocity);
+            Engine.SendMessage(shot, "OnCollisionEnter2D", new Collision2D(b.gameObject, b.transform.position));
+            Assert.Equal(200 - 30 - 20, b._nHp);
+            Assert.False(shot.activeSelf);
+
+            // Bomb: after 10 s it blasts bacteria around it with its value and frees its tile.
+            Play.Wait(9f);
+            Assert.Equal(eMAPSTATE.Enableplacement, Tile(45)._state);
+            Assert.Null(Tile(45)._object);
+            Assert.Equal(0, Tile(45).transform.childCount);
+            Assert.False(bomb.gameObject.activeSelf);
+            Assert.False(b.gameObject.activeSelf);
+            Stage.TapTile(45);
+            Assert.NotNull(Play.Find("CreateSlot"));
+            Assert.Empty(Engine.errors);
+        }
+    }
+}
