@@ -160,6 +160,7 @@ public class cJob : MonoBehaviour
         {
             _listRoom[i]._GetRoom()._JobStopWork();
         }
+        _NotUpGreadPay();
     }
     /// <summary>
     /// Counts down once per second. Progress is 1 - remaining/needed; for example, 5400 left of
@@ -181,7 +182,7 @@ public class cJob : MonoBehaviour
             _progress.fillAmount = 1- (float)(_timeCount.TotalSeconds/_infomation._Getneedsecondtime());
             yield return new WaitForSeconds(1);
         }
-        // Also ends this coroutine, so the exclamation code after it does not run.
+        // This coroutine still runs on to its next yield, so the sign and the mark below do come.
         StopAllCoroutines();
         _ObjectCompletion.SetActive(true);
 
