@@ -2,7 +2,7 @@
 // counters scroll to, the free-pick sign, the life upgrade, the daily offers (Daily0..Daily2) and
 // their paid reset, the spores, the three one-time packs, the ruby products and gold for rubies
 // (cPurchasing buys through the billing stand-in), and the shop's popups: buy confirmations, "not
-// enough gold" (cPopupShopGo), "not enough rubies" (no script: the back key closes it), failed and
+// enough gold" (cPopupShopGo), "not enough rubies" (cPopupShopGo, only closed), failed and
 // completed purchase.
 using UnityEngine;
 
@@ -84,7 +84,7 @@ namespace Host
             shop._purchasing = Scenes.Make<cPurchasing>("Purchasing", shop.transform);
 
             shop._popupGoGold = Asset("PopupGoGold", PopupGoGold);
-            shop._popupGoRuby = Asset("PopupGoRuby", () => Scenes.Make("PopupGoRuby"));
+            shop._popupGoRuby = Asset("PopupGoRuby", PopupGoRuby);
             shop._popupBuyGold = Asset("PopupBuyGold", PopupBuyGold);
             shop._popupBuyKind = Asset("PopupBuyKind", PopupBuyKind);
             shop._popupDailyBuy = Asset("PopupDailyBuy", PopupDailyBuy);
@@ -153,6 +153,14 @@ namespace Host
             popup._labelLifeUpGread = Scenes.Make<UILabel>("UpgradePrice", t);
             Scenes.Button("Upgrade", t, popup, "_UpGread");
             Scenes.Button("Close", t, popup, "_Close");
+            return popup.gameObject;
+        }
+
+        // "Not enough rubies": only its close is in the code (the ruby shop is paid with money).
+        private static GameObject PopupGoRuby()
+        {
+            cPopupShopGo popup = Scenes.Make<cPopupShopGo>("PopupGoRuby");
+            Scenes.Button("Close", popup.transform, popup, "_Close");
             return popup.gameObject;
         }
     }
