@@ -1,6 +1,6 @@
 // The lobby's Shop page: cShopManager with its scroll view and the sections that the money
 // counters scroll to, the free-pick sign, the life upgrade, the daily offers (Daily0..Daily2), the
-// three one-time packs, and the "not enough gold" popup (cPopupShopGo).
+// three one-time packs, and the "not enough gold" and "not enough rubies" popups (cPopupShopGo).
 using UnityEngine;
 
 namespace Host
@@ -67,6 +67,7 @@ namespace Host
             shop._TransformGold.localPosition = new Vector3(0f, -2600f);
 
             shop._popupGoGold = Asset("PopupGoGold", PopupGoGold);
+            shop._popupGoRuby = Asset("PopupGoRuby", PopupGoRuby);
         }
 
         // "Not enough gold": go to the shop's gold section, or close.
@@ -74,6 +75,14 @@ namespace Host
         {
             cPopupShopGo popup = Scenes.Make<cPopupShopGo>("PopupGoGold");
             Scenes.Button("GoShop", popup.transform, popup, "_Click");
+            Scenes.Button("Close", popup.transform, popup, "_Close");
+            return popup.gameObject;
+        }
+
+        // "Not enough rubies": the code moves to the gold section only, so this one just closes.
+        private static GameObject PopupGoRuby()
+        {
+            cPopupShopGo popup = Scenes.Make<cPopupShopGo>("PopupGoRuby");
             Scenes.Button("Close", popup.transform, popup, "_Close");
             return popup.gameObject;
         }
