@@ -519,6 +519,7 @@ public class cFarm : MonoBehaviour {
         // del Sign
 
         Destroy(_baby);
+        StopAllCoroutines(); // The spore's countdown ends with it
         _timeBorderObj.SetActive(false);
         _cover.SetActive(false);
         _Objsign.SetActive(true);

@@ -207,6 +207,12 @@ namespace Game.Tests
             Assert.False(a._timeBorderObj.activeSelf);
             Assert.True(a._Objsign.activeSelf);
             Assert.Empty(Popups);
+            // The cleared spore's countdown ends with it: a new one there counts a second a second.
+            cManagerMainScene._GetInst()._farmManager._lisfkind[0]._AddKind();
+            Play.Tap("FarmA");
+            Play.Tap("LowClass");
+            Play.Wait(1f);
+            Assert.Equal("59분58초", a._LabelTime.text);
             Assert.Empty(Engine.errors);
         }
     }
