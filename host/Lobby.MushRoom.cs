@@ -1,6 +1,7 @@
 // The lobby's MushRoom page: cMushRoomWindows with its scroll view, the card area (cCardManager and
 // the 18 cMushRoom cards, named after _eMushRoomNUMBER and in its order), the eight battle-deck
-// slots (Deck0..Deck7), the slot buy button that locked slots copy, and the card's click overlay.
+// slots (Deck0..Deck7), the slot buy button that locked slots copy, the card's click overlay, the
+// slot buy popup, and the card's info popup (cPopupMushRoom) with its evolution popup.
 using UnityEngine;
 
 namespace Host
@@ -13,6 +14,7 @@ namespace Host
             main._mushroomWindow = window;
             window._scrollView = Scenes.Make<UIScrollView>("MushRoomView", window.transform);
             window._scrollView.gameObject.AddComponent<UIPanel>();
+            window._scrollView.gameObject.AddComponent<SpringPanel>().enabled = false;
 
             Transform deck = Scenes.Make("BattleDeck", window._scrollView.transform).transform;
             for (int i = 0; i < window._battleDeckList.Length; i++)
@@ -34,6 +36,8 @@ namespace Host
 
             window._ButtonBuy = Asset("ButtonBuy", DeckBuyButton);
             window._ClickCallObject = Asset("ClickObject", ClickObject).GetComponent<cClickObject>();
+            window._popupBattleDeckBuy = Asset("PopupBattleDeckBuy", PopupBattleDeckBuy);
+            window._popuproom = Asset("PopupMushRoom", PopupMushRoom);
         }
 
         private static cMushRoom Card(_eMushRoomNUMBER number, Transform grid)
@@ -78,6 +82,71 @@ namespace Host
             overlay._ButtonInfoAndUpgread = Scenes.Make<UIButton>("Info", overlay.transform);
             overlay._ButtonInfoAndUpgread.gameObject.AddComponent<BoxCollider>();
             return overlay.gameObject;
+        }
+
+        // "Buy this slot?": the price, the affordable look (obj[1]) or not (obj[0]), buy or close.
+        private static GameObject PopupBattleDeckBuy()
+        {
+            cPopupBattleDeckBuy popup = Scenes.Make<cPopupBattleDeckBuy>("PopupBattleDeckBuy");
+            popup._label = Scenes.Make<UILabel>("SlotPrice", popup.transform);
+            popup.obj = new[] { Scenes.Make("SlotBuyFalse", popup.transform), Scenes.Make("SlotBuyTrue", popup.transform) };
+            popup.obj[0].SetActive(false);
+            popup.obj[1].SetActive(false);
+            Scenes.Button("SlotBuy", popup.transform, popup, "_ButtonBuy");
+            Scenes.Button("SlotClose", popup.transform, popup, "_ButtonClose");
+            return popup.gameObject;
+        }
+
+        // The card's info popup: a copy of the card (_EnterDeck), its name, values now and next, the
+        // cost with its gold or force icon, and the level-up button in its two looks; both looks
+        // run _UpGread, which refuses with the matching popup.
+        private static GameObject PopupMushRoom()
+        {
+            cPopupMushRoom popup = Scenes.Make<cPopupMushRoom>("PopupMushRoom");
+            Transform t = popup.transform;
+            popup._EnterDeck = Scenes.Make("InfoCard", t).transform;
+            popup._LabelName = Scenes.Make<UILabel>("InfoName", t);
+            popup._LabelAbility = Scenes.Make<UILabel>("InfoType", t);
+            popup._Labelexplanation = Scenes.Make<UILabel>("InfoText", t);
+            popup._LabelSkill = Scenes.Make<UILabel>("InfoSkill", t);
+            popup._LabelValue1 = Scenes.Make<UILabel>("InfoValue", t);
+            popup._LabelValue2 = Scenes.Make<UILabel>("InfoNextValue", t);
+            popup._LabelNumerical1 = Scenes.Make<UILabel>("InfoValueAdd", t);
+            popup._LabelInstall1 = Scenes.Make<UILabel>("InfoInstall", t);
+            popup._LabelInstall2 = Scenes.Make<UILabel>("InfoNextInstall", t);
+            popup._LabelNumerical2 = Scenes.Make<UILabel>("InfoInstallAdd", t);
+            popup._spriteIcon = Scenes.Make<UISprite>("InfoCostIcon", t);
+            popup._LabelGold = Scenes.Make<UILabel>("InfoCost", t);
+            popup._Button_True = Scenes.Button("LevelUp", t, popup, "_UpGread");
+            popup._Button_False = Scenes.Button("LevelUp", t, popup, "_UpGread");
+            popup._upgreadEffect = Scenes.Make("LevelUpEffect", t);
+            popup._upgreadEffect.SetActive(false);
+            Scenes.Button("InfoClose", t, popup, "_Close");
+            popup._PopupEvoObject = Asset("PopupEvolution", PopupEvolution);
+            return popup.gameObject;
+        }
+
+        // The evolution popup: its clip plays the card effect, then the effect's 14 frames (the
+        // 14th shows the top border); a tap on it skips to the end, a tap a second later closes it.
+        private static GameObject PopupEvolution()
+        {
+            cPopupEvolution popup = Scenes.Make<cPopupEvolution>("PopupEvolution");
+            Transform t = popup.transform;
+            popup._button = Scenes.Button("Evolution", t, popup, "_Close").GetComponent<UIButton>();
+            popup._cardEffect = Scenes.Make("EvolutionCardEffect", t);
+            popup._createtransform = Scenes.Make("EvolutionCard", t).transform;
+            popup._effect = Scenes.Make<UI2DSpriteAnimation>("EvolutionEffect", t);
+            popup._effect.gameObject.AddComponent<UI2DSprite>();
+            popup._effect.loop = false;
+            popup._effect.frames = new Sprite[14];
+            for (int i = 0; i < popup._effect.frames.Length; i++) popup._effect.frames[i] = new Sprite { name = "Evolution_" + i };
+            popup._effect.gameObject.SetActive(false);
+            popup._topBorder = Scenes.Make("EvolutionBorder", t);
+            popup._topBorder.SetActive(false);
+            ClipEvent clip = popup.gameObject.AddComponent<ClipEvent>();
+            clip._length = 1f;
+            clip._event = "_ChangeEffect";
+            return popup.gameObject;
         }
     }
 }

@@ -67,6 +67,7 @@ namespace Host
             shop._TransformGold.localPosition = new Vector3(0f, -2600f);
 
             shop._popupGoGold = Asset("PopupGoGold", PopupGoGold);
+            shop._popupGoRuby = Asset("PopupGoRuby", PopupGoRuby);
         }
 
         // "Not enough gold": go to the shop's gold section, or close.
@@ -74,6 +75,14 @@ namespace Host
         {
             cPopupShopGo popup = Scenes.Make<cPopupShopGo>("PopupGoGold");
             Scenes.Button("GoShop", popup.transform, popup, "_Click");
+            Scenes.Button("Close", popup.transform, popup, "_Close");
+            return popup.gameObject;
+        }
+
+        // "Not enough rubies" (also shown when force is short): close.
+        private static GameObject PopupGoRuby()
+        {
+            cPopupShopGo popup = Scenes.Make<cPopupShopGo>("PopupGoRuby");
             Scenes.Button("Close", popup.transform, popup, "_Close");
             return popup.gameObject;
         }

@@ -83,10 +83,20 @@ namespace Host
             return texts;
         }
 
+        /// <summary>The active object of that name placed last; "PARENT/NAME" takes one below an object named PARENT.</summary>
         public static GameObject Find(string name)
         {
+            int slash = name.LastIndexOf('/');
+            string parent = slash < 0 ? null : name.Substring(0, slash);
+            if (slash >= 0) name = name.Substring(slash + 1);
             GameObject found = null;
-            foreach (GameObject go in Engine.Objects()) if (go.name == name) found = go;
+            foreach (GameObject go in Engine.Objects())
+            {
+                if (go.name != name) continue;
+                Transform up = go.transform.parent;
+                while (parent != null && up != null && up.name != parent) up = up.parent;
+                if (parent == null || up != null) found = go;
+            }
             return found;
         }
     }
