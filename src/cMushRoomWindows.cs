@@ -191,6 +191,7 @@ public class cMushRoomWindows : MonoBehaviour {
 	/// </summary>
 	public bool _ReSet()
 	{
+		_isenter = false;
 		if(_choosetransform != null)
 		{
 			cMushRoom base_event = _choosetransform.GetComponent<cMushRoom>();
