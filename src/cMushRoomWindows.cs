@@ -395,6 +395,7 @@ public class cMushRoomWindows : MonoBehaviour {
 
 
 			mushroom.transform.parent = mushroom._transGrid;
+			mushroom._LabelState.text = "대기중";
 			mushroom.transform.rotation = Quaternion.Euler(Vector3.zero);
 			TweenPosition h = TweenPosition.Begin(mushroom.gameObject,0.2f,mushroom._transoldPos);
 			h.animationCurve = _GetAniCurve();

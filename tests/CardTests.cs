@@ -75,6 +75,7 @@ namespace Game.Tests
             Play.Wait(0.3f);
             Assert.Equal(new[] { "0", "1", "4", "3" }, Deck());
             Assert.Same(main._mushroomWindow._infomanager.transform, Play.Find("Wind").transform.parent);
+            Assert.Equal("대기중", Play.Find("Wind").GetComponent<cMushRoom>()._LabelState.text);
             Assert.Same(Play.Find("Deck2").transform, Play.Find("Sticky").transform.parent);
 
             foreach (string card in new[] { "Sticky", "Pipe", "Spin", "Head" })
