@@ -59,8 +59,7 @@ namespace Game.Tests
         {
             Save(1000, "Pipe", "Wind", "Spin", "Sticky");
             cManagerMainScene main = Cards();
-            string[] cards = { "Pipe", "Wind", "Spin" };
-            foreach (string card in cards)
+            foreach (string card in new[] { "Pipe", "Wind", "Spin" })
             {
                 Assert.True(Play.Tap(card));
                 Assert.True(Play.Tap("Use"));
