@@ -191,6 +191,7 @@ public class cMushRoomWindows : MonoBehaviour {
 	/// </summary>
 	public bool _ReSet()
 	{
+		_isenter = false;
 		if(_choosetransform != null)
 		{
 			cMushRoom base_event = _choosetransform.GetComponent<cMushRoom>();
@@ -394,6 +395,7 @@ public class cMushRoomWindows : MonoBehaviour {
 
 
 			mushroom.transform.parent = mushroom._transGrid;
+			mushroom._LabelState.text = "대기중";
 			mushroom.transform.rotation = Quaternion.Euler(Vector3.zero);
 			TweenPosition h = TweenPosition.Begin(mushroom.gameObject,0.2f,mushroom._transoldPos);
 			h.animationCurve = _GetAniCurve();
