@@ -58,8 +58,9 @@ public class cGameUIManager : MonoBehaviour {
 
 
     /// <summary>
-    /// Expects _stageName as "chapter_stage", e.g. "2_7" becomes "2_8". The chapter part is never
-    /// advanced, and int.Parse throws if there is no '_' or no number.
+    /// Expects _stageName as "chapter_stage", e.g. "2_7" becomes "2_8" and "1_30" becomes "2_1", as
+    /// the clear opens them. The chapter and stage follow the name, since after a replay of an older
+    /// stage they still hold the older one. int.Parse throws if there is no '_' or no number.
     /// </summary>
     public void _NextButton()
     {
@@ -67,7 +68,9 @@ public class cGameUIManager : MonoBehaviour {
         string str = cRoot._GetInst()._stageName;
         string[] array = str.Split(delimiterchars);
         int StageNumber = int.Parse(array[1]);
-        cRoot._GetInst()._stageName = string.Format("{0}{1}{2}", array[0], "_", (StageNumber + 1));
+        cRoot._GetInst()._chapter = int.Parse(array[0]) + StageNumber / 30;
+        cRoot._GetInst()._stage = StageNumber % 30 + 1;
+        cRoot._GetInst()._stageName = string.Format("{0}{1}{2}", cRoot._GetInst()._chapter, "_", cRoot._GetInst()._stage);
         cRoot._GetInst()._loadScene = _eGameRule.GameScene;
         // Scene index 1 is loaded for every destination; the target is handed over through
         // cRoot._loadScene.
@@ -80,6 +83,10 @@ public class cGameUIManager : MonoBehaviour {
     }
     public void _ReStartButton()
     {
+        // A first clear moves the chapter and stage on to the next stage; the replay is of this one.
+        string[] array = cRoot._GetInst()._stageName.Split('_');
+        cRoot._GetInst()._chapter = int.Parse(array[0]);
+        cRoot._GetInst()._stage = int.Parse(array[1]);
         cRoot._GetInst()._loadScene = _eGameRule.GameScene;
         SceneManager.LoadScene(1);
     }
