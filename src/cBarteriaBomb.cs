@@ -197,10 +197,10 @@ public class cBarteriaBomb : cBarteriaBase
                         // speed. A foe at the exact centre gets zero velocity, because normalizing
                         // a zero vector gives zero.
                         barteria._GetRigidbody().velocity = (list[i].bounds.center - transform.position).normalized * _bounce;
-                        _state = eBarteriaSTATE.Die;
-                        return;
                     }
                 }
+                _state = eBarteriaSTATE.Die;
+                return;
             }
             _EffectHurt(other.contacts[0].point);
         }
@@ -232,10 +232,10 @@ public class cBarteriaBomb : cBarteriaBase
                         cBarteriaBase barteria = list[i].gameObject.GetComponent<cBarteriaBase>();
                         barteria._HpDown(5, _eEffectSTATE.ASH);
                         barteria._GetRigidbody().velocity = (list[i].bounds.center - transform.position).normalized * _bounce;
-                        _state = eBarteriaSTATE.Die;
-                        return;
                     }
                 }
+                _state = eBarteriaSTATE.Die;
+                return;
             }
         }
     }
