@@ -16,7 +16,6 @@ namespace Host
 
         public static void Place()
         {
-            Engine.RegisterPrefab("Exclamation_mark_effect/Exclamation_mark_effect_Obj", () => Scenes.Make("Exclamation_mark_effect_Obj"));
             Engine.RegisterPrefab("Prefabs/PopupOption", PopupOption);
 
             Camera camera = Scenes.Make<Camera>("UICamera");
@@ -59,6 +58,7 @@ namespace Host
             PlaceJob(main, main._ScrollList[(int)_eScenePlace.Job]);
             PlaceShop(main, main._ScrollList[(int)_eScenePlace.Shop]);
             PlaceMiniGame(main);
+            PlaceTutorial(main);
         }
 
         // A bottom tab named after its place, with its on and off sprites; Home starts on.

@@ -64,6 +64,16 @@ namespace Host
             return true;
         }
 
+        /// <summary>A finger on the screen at the active object of that name, for a frame (a raycast from there meets it); false when there is none.</summary>
+        public static bool Press(string name)
+        {
+            GameObject target = Find(name);
+            if (target == null) return false;
+            Input.Press(target.transform.position);
+            Engine.Frame();
+            return true;
+        }
+
         public static void Wait(float seconds) { Engine.Run(seconds); }
 
         /// <summary>A press of the phone's back key (Escape), seen during one frame.</summary>
@@ -83,6 +93,17 @@ namespace Host
                 if (label != null && !string.IsNullOrEmpty(label.text)) texts.Add(label.text);
             }
             return texts;
+        }
+
+        /// <summary>The active "!" marks (tagged ExcObj), each as PARENT/NAME for a press.</summary>
+        public static List<string> Marks()
+        {
+            List<string> marks = new List<string>();
+            foreach (GameObject go in Engine.Objects())
+            {
+                if (go.tag == "ExcObj") marks.Add(go.transform.parent.name + "/" + go.name);
+            }
+            return marks;
         }
 
         /// <summary>The active object of that name placed last; "PARENT/NAME" takes one below an object named PARENT.</summary>

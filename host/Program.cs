@@ -1,5 +1,6 @@
 // `dotnet run --project host [SAVEFILE]`: runs the game and reads the player's commands from
-// standard input, one a line: tap NAME, wait SECONDS, back, show; in stage play also stage C_S (go to
+// standard input, one a line: tap NAME, press NAME (a finger at that object: the tutorial's "!"
+// markers, which show lists), wait SECONDS, back, show; in stage play also stage C_S (go to
 // it as the lobby does), touch left|right (a bar), and bump and fall, which play the physics for
 // the bacteria on the field (they meet the bars; they fall into the village); tile N (a finger on
 // board tile N, 0-47 from the top left, which opens the place or remove menu).
@@ -23,6 +24,9 @@ namespace Host
                 {
                     case "tap":
                         if (!Play.Tap(words.Length > 1 ? words[1] : string.Empty)) Console.WriteLine("nothing to tap: " + line);
+                        break;
+                    case "press":
+                        if (!Play.Press(words.Length > 1 ? words[1] : string.Empty)) Console.WriteLine("nothing to press: " + line);
                         break;
                     case "back":
                         Play.Back();
@@ -48,6 +52,7 @@ namespace Host
                         break;
                     case "show":
                         foreach (string text in Play.Labels()) Console.WriteLine("  " + text.Replace("\n", "\n  "));
+                        foreach (string mark in Play.Marks()) Console.WriteLine("  ! " + mark);
                         break;
                     case "":
                         break;

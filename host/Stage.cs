@@ -67,6 +67,7 @@ namespace Host
         public static void Place()
         {
             RegisterPrefabs();
+            RegisterTutorial();
             Scenes.Make<Camera>("Main Camera").tag = "MainCamera";
 
             cMainGame main = Scenes.Make<cMainGame>("MainGame");

@@ -36,6 +36,7 @@ namespace Game.Tests
         public void ATouchSwingsItsBarOnceAndTheRisingBarHitsAwayFromItsPivotWithItsLevelsDamage()
         {
             Play.Start(null);
+            PlayerPrefs.SetString("1_1", "StageClear");
             PlayerPrefs.SetString("NormalKey", "1");
             cMainGame main = StageTests.Enter("1_1");
             StageTests.StartGame();
@@ -82,6 +83,7 @@ namespace Game.Tests
 
             // Sword: a rising bar hits anywhere along it, the pivot too.
             Play.Start(null);
+            PlayerPrefs.SetString("1_1", "StageClear");
             cRoot._GetInst()._bar = new cSwordInfomation();
             main = StageTests.Enter("1_1");
             StageTests.StartGame();

@@ -18,11 +18,13 @@ namespace Game.Tests
             return cManagerMainScene._GetInst();
         }
 
-        // A new game whose first stage is cleared, so every tab answers.
+        // A new game whose first stage is cleared, so every tab answers, and whose places' tutorial
+        // tips are seen, so a first visit shows the page as it is.
         public static cManagerMainScene ClearedLobby()
         {
             Play.Start(null);
             PlayerPrefs.SetString("1_1", "StageClear");
+            foreach (string place in new[] { "Barteria", "Bar", "MushRoom", "Farm", "Job", "Shop" }) PlayerPrefs.SetString("Tutorial" + place, "true");
             return Lobby();
         }
     }
