@@ -9,8 +9,7 @@ namespace Host
     {
         private static void PlaceAchievement(cManagerMainScene main)
         {
-            Engine.RegisterPrefab("Prefabs/0.MainScene/Popup/View (1)", AchievementRow);
-            EventDelegate open = new EventDelegate(main, "_PopupCreate") { parameters = new object[] { Asset("PopupAchievement", PopupAchievement) } };
+            EventDelegate open = new EventDelegate(main, "_PopupCreate") { parameters = new object[] { Engine.Asset(PopupAchievement) } };
             EventDelegate.Add(main._objAchievement.AddComponent<UIButton>().onClick, open);
         }
 

@@ -17,7 +17,7 @@ namespace Host
             bars._scrollview.gameObject.AddComponent<UIPanel>();
             bars._ObjUpgreadEffect = Scenes.Make("UpgradeEffect", bars.transform);
             bars._ObjUpgreadEffect.SetActive(false);
-            bars._popupBuy = Asset("PopupBarBuy", PopupBarBuy);
+            bars._popupBuy = Engine.Asset(PopupBarBuy);
             bars._infoList = new cBarInfo[6];
             for (int i = 0; i < bars._infoList.Length; i++)
             {

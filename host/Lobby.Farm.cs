@@ -36,13 +36,13 @@ namespace Host
             Scenes.Button("FarmDelete", farm.transform, farm, "_Delete").transform.localPosition = new Vector3(250f, -1450f);
 
             farm._babyObj = new GameObject[4];
-            for (int i = 0; i < farm._babyObj.Length; i++) farm._babyObj[i] = Asset("FarmBaby" + i, () => Scenes.Make("Baby"));
-            farm._GiftBox = Asset("FarmGiftBox", () => Scenes.Make("GiftBox"));
-            farm._popupbuy = Asset("PopupFarmBuy", PopupFarmBuy);
-            farm._popupCulture = Asset("PopupFarmCulture", PopupFarmCulture);
-            farm._popupCompletion = Asset("PopupFarmCompletion", PopupFarmCompletion);
-            farm._popupGift = Asset("PopupFarmGift", PopupFarmGift);
-            farm._popupDelete = Asset("PopupFarmDelete", PopupFarmDelete);
+            for (int i = 0; i < farm._babyObj.Length; i++) farm._babyObj[i] = Engine.Asset(() => Scenes.Make("Baby"));
+            farm._GiftBox = Engine.Asset(() => Scenes.Make("GiftBox"));
+            farm._popupbuy = Engine.Asset(PopupFarmBuy);
+            farm._popupCulture = Engine.Asset(PopupFarmCulture);
+            farm._popupCompletion = Engine.Asset(PopupFarmCompletion);
+            farm._popupGift = Engine.Asset(PopupFarmGift);
+            farm._popupDelete = Engine.Asset(PopupFarmDelete);
         }
 
         private static cFarm Plot(cFarm._FarmNumber number, cFarmManager farm)

@@ -31,13 +31,6 @@ namespace Host
             map._ObjMapEffect = Scenes.Make("MapEffect", map.transform);
             map._arrowSprite = Scenes.Button("Arrow", page, map, "_ButtonPositionBack").AddComponent<UI2DSprite>();
             map._arrows = new[] { new Sprite { name = "Arrow_0" }, new Sprite { name = "Arrow_1" } };
-
-            Engine.RegisterPrefab("0.MainScene/InformationPopup", InformationPopup);
-            for (eBarteriaNUMBER b = eBarteriaNUMBER.normal_1; b <= eBarteriaNUMBER.throwbody; b++)
-            {
-                string name = b.ToString();
-                Engine.RegisterPrefab("Monster/UIprefabs/" + name, () => Scenes.Make<UI2DSprite>(name).gameObject);
-            }
         }
 
         // 0.MainScene/InformationPopup: the stage's number and chapter picture, the grid of its

@@ -46,9 +46,9 @@ namespace Host
                 }
                 job._BorderClose = Scenes.Make(name + "Closed", t);
             }
-            jobs._popupCardDeck = Asset("PopupJobCardDeck", PopupJobCardDeck).GetComponent<cPopupJobCardDeck>();
-            jobs._popupStop = Asset("PopupJobStop", PopupJobStop);
-            jobs._popupCompletion = Asset("PopupJobCompletion", PopupJobCompletion);
+            jobs._popupCardDeck = Engine.Asset(PopupJobCardDeck).GetComponent<cPopupJobCardDeck>();
+            jobs._popupStop = Engine.Asset(PopupJobStop);
+            jobs._popupCompletion = Engine.Asset(PopupJobCompletion);
         }
 
         // The cards to choose from: every mushroom's card, as in the collection; the deck shows

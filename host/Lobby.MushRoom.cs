@@ -34,10 +34,10 @@ namespace Host
             window._infomanager.transform.localPosition = new Vector3(0f, -500f);
             for (int i = 0; i < 18; i++) window._infomanager._Cardlist.Add(Card((_eMushRoomNUMBER)i, window._infomanager.transform));
 
-            window._ButtonBuy = Asset("ButtonBuy", DeckBuyButton);
-            window._ClickCallObject = Asset("ClickObject", ClickObject).GetComponent<cClickObject>();
-            window._popupBattleDeckBuy = Asset("PopupBattleDeckBuy", PopupBattleDeckBuy);
-            window._popuproom = Asset("PopupMushRoom", PopupMushRoom);
+            window._ButtonBuy = Engine.Asset(DeckBuyButton);
+            window._ClickCallObject = Engine.Asset(ClickObject).GetComponent<cClickObject>();
+            window._popupBattleDeckBuy = Engine.Asset(PopupBattleDeckBuy);
+            window._popuproom = Engine.Asset(PopupMushRoom);
         }
 
         private static cMushRoom Card(_eMushRoomNUMBER number, Transform grid)
@@ -122,7 +122,7 @@ namespace Host
             popup._upgreadEffect = Scenes.Make("LevelUpEffect", t);
             popup._upgreadEffect.SetActive(false);
             Scenes.Button("InfoClose", t, popup, "_Close");
-            popup._PopupEvoObject = Asset("PopupEvolution", PopupEvolution);
+            popup._PopupEvoObject = Engine.Asset(PopupEvolution);
             return popup.gameObject;
         }
 

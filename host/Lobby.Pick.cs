@@ -13,10 +13,10 @@ namespace Host
         {
             shop._pickAni.gameObject.AddComponent<BoxCollider2D>();
             EventDelegate.Add(shop._pickAni.gameObject.AddComponent<UIButton>().onClick, new EventDelegate(shop, "_CreatePopupPick"));
-            shop._popupPick = Asset("PopupPick", PopupPick);
+            shop._popupPick = Engine.Asset(PopupPick);
 
             Scenes.Button("RubyVideo", view, shop, "_AddAbsRuby").transform.localPosition = new Vector3(0f, -1900f);
-            shop._popupRewardRuby = Asset("PopupRewardRuby", () => Scenes.Make("PopupRewardRuby"));
+            shop._popupRewardRuby = Engine.Asset(() => Scenes.Make("PopupRewardRuby"));
         }
 
         // The board's children are its cards and nothing else: the manager lists them by index.
@@ -32,7 +32,7 @@ namespace Host
             board._ani = button.AddComponent<Animator>();
             board._labelpickCount = Scenes.Make<UILabel>("PickCount", button.transform);
             board._labelTime = Scenes.Make<UILabel>("PickTime", root.transform);
-            board._PopupShopEffect = Asset("PopupPickEffect", PopupPickEffect);
+            board._PopupShopEffect = Engine.Asset(PopupPickEffect);
             Scenes.Button("Close", root.transform, board, "_Close");
             return root;
         }

@@ -83,14 +83,14 @@ namespace Host
             foreach (int gold in new[] { 1000, 10000, 100000 }) Scenes.Button("Gold" + gold, shop._TransformGold, shop, "_Button_Gold" + gold);
             shop._purchasing = Scenes.Make<cPurchasing>("Purchasing", shop.transform);
 
-            shop._popupGoGold = Asset("PopupGoGold", PopupGoGold);
-            shop._popupGoRuby = Asset("PopupGoRuby", PopupGoRuby);
-            shop._popupBuyGold = Asset("PopupBuyGold", PopupBuyGold);
-            shop._popupBuyKind = Asset("PopupBuyKind", PopupBuyKind);
-            shop._popupDailyBuy = Asset("PopupDailyBuy", PopupDailyBuy);
-            shop._popupLifeUpgread = Asset("PopupLifeUpgrade", PopupLifeUpgrade);
-            shop._popupFail = Asset("PopupFail", () => Scenes.Make("PopupFail"));
-            shop._popupComplate = Asset("PopupComplete", () => Scenes.Make("PopupComplete"));
+            shop._popupGoGold = Engine.Asset(PopupGoGold);
+            shop._popupGoRuby = Engine.Asset(PopupGoRuby);
+            shop._popupBuyGold = Engine.Asset(PopupBuyGold);
+            shop._popupBuyKind = Engine.Asset(PopupBuyKind);
+            shop._popupDailyBuy = Engine.Asset(PopupDailyBuy);
+            shop._popupLifeUpgread = Engine.Asset(PopupLifeUpgrade);
+            shop._popupFail = Engine.Asset(() => Scenes.Make("PopupFail"));
+            shop._popupComplate = Engine.Asset(() => Scenes.Make("PopupComplete"));
         }
 
         // "Not enough gold": go to the shop's gold section, or close.

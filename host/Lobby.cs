@@ -14,10 +14,22 @@ namespace Host
         // The kit's pages lie side by side, one screen apart, in the order of the bottom tabs.
         private const float PageWidth = 720f;
 
-        public static void Place()
+        /// <summary>The prefabs that the lobby loads from Resources (they are the project's, there in every scene).</summary>
+        public static void Prefabs()
         {
             Engine.RegisterPrefab("Exclamation_mark_effect/Exclamation_mark_effect_Obj", () => Scenes.Make("Exclamation_mark_effect_Obj"));
             Engine.RegisterPrefab("Prefabs/PopupOption", PopupOption);
+            Engine.RegisterPrefab("0.MainScene/InformationPopup", InformationPopup);
+            for (eBarteriaNUMBER b = eBarteriaNUMBER.normal_1; b <= eBarteriaNUMBER.throwbody; b++)
+            {
+                string name = b.ToString();
+                Engine.RegisterPrefab("Monster/UIprefabs/" + name, () => Scenes.Make<UI2DSprite>(name).gameObject);
+            }
+            Engine.RegisterPrefab("Prefabs/0.MainScene/Popup/View (1)", AchievementRow);
+        }
+
+        public static void Place()
+        {
 
             Camera camera = Scenes.Make<Camera>("UICamera");
             camera.gameObject.AddComponent<UICamera>();
@@ -81,14 +93,6 @@ namespace Host
             main._topboxlist.Add(go.AddComponent<BoxCollider2D>());
             if (method != null) EventDelegate.Add(go.AddComponent<UIButton>().onClick, new EventDelegate(main, method));
             return go.transform;
-        }
-
-        /// <summary>A prefab that an inspector field holds: built once as an asset, alive only in its copies.</summary>
-        private static GameObject Asset(string name, Func<GameObject> build)
-        {
-            string path = "Host/Lobby/" + name;
-            Engine.RegisterPrefab(path, build);
-            return Resources.Load<GameObject>(path);
         }
 
         // Prefabs/PopupOption: the sound toggles are not in the code, only the intro replay.

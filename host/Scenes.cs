@@ -31,6 +31,8 @@ namespace Host
         {
             _layers.CopyTo(Engine.layerNames, 0);
             foreach (KeyValuePair<int, Action> scene in _scenes) Engine.RegisterScene(scene.Key, scene.Value);
+            Lobby.Prefabs();
+            Stage.Prefabs();
         }
 
         public static GameObject Make(string name, Transform parent = null)

@@ -22,7 +22,6 @@ namespace Host
 
         static partial void PlaceBoard(cMainGame main, cTouchManager touch, cGameUIManager ui)
         {
-            RegisterMushRooms();
             for (int i = 0; i < 48; i++)
             {
                 cMap map = Scenes.Make<cMap>("Tile" + i, main._mapManager.transform);

@@ -64,9 +64,15 @@ namespace Host
             Engine.Frame();
         }
 
-        public static void Place()
+        /// <summary>The prefabs that stage play loads from Resources: bars, bacteria and mushrooms.</summary>
+        public static void Prefabs()
         {
             RegisterPrefabs();
+            RegisterMushRooms();
+        }
+
+        public static void Place()
+        {
             Scenes.Make<Camera>("Main Camera").tag = "MainCamera";
 
             cMainGame main = Scenes.Make<cMainGame>("MainGame");

@@ -33,6 +33,15 @@ namespace Game.Tests
         private static int Attacks(cCharacterObject unit) { return unit.GetComponent<Animator>().triggers.FindAll(t => t == "_isattack").Count; }
 
         [Fact]
+        public void AMushroomPlacedAfterTheLobbyIsItsCardsOwnUnit()
+        {
+            // The lobby reads the cards first, and they keep the prefabs they loaded then.
+            Enter.ClearedLobby();
+            StageTests.Enter("1_2");
+            Assert.NotNull(Place<cHead>(20, 0));
+        }
+
+        [Fact]
         public void TapsPlaceAMushroomFromTheDeckUpToItsLimitAndRemoveIt()
         {
             Play.Start(null);
