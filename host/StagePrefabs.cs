@@ -102,6 +102,11 @@ namespace Host
                         split.gameObject.SetActive(false);
                     }
                 }
+                else if (barteria is cBarteriaCoin)
+                {
+                    // The coin that the coin mushroom fires and the rich bacterium drops.
+                    barteria.gameObject.AddComponent<cSkillCoin>();
+                }
                 else if (barteria is cBarteriaThrow throwBody)
                 {
                     throwBody._body = Scenes.Make("Body", root);

@@ -134,7 +134,7 @@ namespace Game.Tests
         public void HittersShockCannonDynamiteAndTheBombActOnBacteriaAndTheBombFreesItsTile()
         {
             Play.Start(null);
-            _eMushRoomNUMBER[] deck = { _eMushRoomNUMBER.Head, _eMushRoomNUMBER.Lightning, _eMushRoomNUMBER.Cannon, _eMushRoomNUMBER.HeadCoin, _eMushRoomNUMBER.Bomb };
+            _eMushRoomNUMBER[] deck = { _eMushRoomNUMBER.Head, _eMushRoomNUMBER.Lightning, _eMushRoomNUMBER.Cannon, _eMushRoomNUMBER.HeadCoin, _eMushRoomNUMBER.Bomb, _eMushRoomNUMBER.Coin };
             for (int i = 1; i < deck.Length; i++) PlayerPrefs.SetString("BattleDeck_" + i, ((int)deck[i]).ToString());
             StageTests.Enter("1_2");
             cHead head = Place<cHead>(0, 0);
@@ -142,7 +142,17 @@ namespace Game.Tests
             cCannon cannon = Place<cCannon>(4, 2);
             cHeadCoin headCoin = Place<cHeadCoin>(40, 3);
             cBomb bomb = Place<cBomb>(45, 4);
+            cCoin coin = Place<cCoin>(8, 5);
             cBarteriaBase a = Barteria(new Vector3(0f, 4f)), b = Barteria(new Vector3(1f, 4f));
+
+            // Coin: once the game has started, a coin worth its value flies up from the pool.
+            cMainGame._GetInst()._Start = true;
+            Engine.Frame();
+            Engine.Frame();
+            cSkillCoin fired = Object.FindObjectOfType(typeof(cSkillCoin)) as cSkillCoin;
+            Assert.Equal(coin.transform.position, fired.transform.position);
+            Assert.Equal(cCharacterInfoManager._GetInst()._GetMushRoomInfo((int)_eMushRoomNUMBER.Coin)._GetSkillValue(), fired.GetComponent<cBarteriaCoin>()._gold);
+            Assert.True(fired.GetComponent<Rigidbody2D>().velocity.y > 0f);
 
             // Head: its skill value in damage and a push of 10, but nothing while sealed.
             Engine.SendMessage(head.gameObject, "OnCollisionEnter2D", new Collision2D(a.gameObject, a.transform.position));
