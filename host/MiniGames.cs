@@ -52,6 +52,14 @@ namespace Host
             Scenes.Button("Home", game._ui._Clear.transform, game._ui, "_HomeButtom");
             Scenes.Button("Option", game._ui.transform, game._ui, "_Button_Option");
             Scenes.Make<cWasteBasketManager>("WasteBasket");
+            // The bursts of the balloons, tinted by their kind.
+            Scenes.Make<cObjectPool>("ObjectPool")._itemsToPool.Add(Engine.Asset(() =>
+            {
+                cSpriteRenders burst = Scenes.Make<cSpriteRenders>("Air_boom");
+                burst.tag = "Air_boom";
+                burst._render.Add(Scenes.Make<SpriteRenderer>("Burst", burst.transform));
+                return burst.gameObject;
+            }));
             game._airList = new GameObject[3];
             for (int i = 0; i < 3; i++)
             {

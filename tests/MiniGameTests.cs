@@ -82,7 +82,14 @@ namespace Game.Tests
         public void SurvivingThreeMinutesEndsTheRoundAtTheTopLevel()
         {
             EnterGame(_eGameRule.Defence);
-            Assert.NotNull(Play.Find("air_1(Clone)") ?? Play.Find("air_2(Clone)") ?? Play.Find("air_3(Clone)"));
+            // The defence ball bursts a balloon, which goes back to the basket.
+            cBarteriaAir air = UnityEngine.Object.FindObjectOfType(typeof(cBarteriaAir)) as cBarteriaAir;
+            Assert.True(air.GetComponent<Rigidbody2D>().velocity.y > 0f);
+            Vector3 where = air.transform.position;
+            Engine.SendMessage(air.gameObject, "OnCollisionEnter2D", new Collision2D(Play.Find("DefenceBall"), where));
+            Assert.False(air.gameObject.activeSelf);
+            Assert.Contains(air, cWasteBasketManager._GetInst()._monsterList);
+            Assert.Equal(where, Play.Find("Air_boom(Clone)").transform.position);
             Time.timeScale = 30f;
             Play.Wait(181f / 30f);
             Assert.NotNull(Play.Find("Clear"));
@@ -91,6 +98,7 @@ namespace Game.Tests
             Assert.Equal(2000f, cRoot._GetInst()._totalCoin);
             Assert.Equal("1", PlayerPrefs.GetString("KindLowClass"));
             Assert.Equal(1, cRoot._GetInst()._listAch[7]._Count);
+            Assert.Empty(Engine.errors);
         }
 
         [Fact]
