@@ -12,7 +12,6 @@ namespace Host
     {
         private static void PlaceTutorial(cManagerMainScene main)
         {
-            RegisterExclamation();
             SlidePanels(main, _eScenePlace.Barteria, 1);
             SlidePanels(main, _eScenePlace.Farm, 2);
             SlidePanels(main, _eScenePlace.Job, 1);
@@ -20,18 +19,15 @@ namespace Host
 
             cTutorial tutorial = Scenes.Make<cTutorial>("Tutorial");
             tutorial._uitutoclip = new AudioClip { name = "UITutorial" };
-            tutorial._popupTutorial = Asset("PopupTutorial", PopupTutorial).GetComponent<cPopupTutorial>();
+            tutorial._popupTutorial = Engine.Asset(PopupTutorial).GetComponent<cPopupTutorial>();
         }
 
-        /// <summary>The "!" art that the lobby's marks and the tutorial's markers copy; the project's prefab is tagged ExcObj.</summary>
-        internal static void RegisterExclamation()
+        /// <summary>The "!" art that the lobby's marks and the tutorials' markers copy; the project's prefab is tagged ExcObj.</summary>
+        private static GameObject Exclamation()
         {
-            Engine.RegisterPrefab("Exclamation_mark_effect/Exclamation_mark_effect_Obj", () =>
-            {
-                GameObject mark = Scenes.Make("Exclamation_mark_effect_Obj");
-                mark.tag = "ExcObj";
-                return mark;
-            });
+            GameObject mark = Scenes.Make("Exclamation_mark_effect_Obj");
+            mark.tag = "ExcObj";
+            return mark;
         }
 
         // Panels of the place's page that slide in again when its tab is pressed.

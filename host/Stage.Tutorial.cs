@@ -1,5 +1,6 @@
 // Stage 1_1's tutorial: the prefab Prefabs/GameScene/GameTutorial (cTutorial, with the tap sound
-// and the tip popup) that cMainGame copies until 1_1 is cleared, and the "!" art of its markers.
+// and the tip popup) that cMainGame copies until 1_1 is cleared; the "!" art of its markers is
+// the lobby's (Lobby.Prefabs).
 using UnityEngine;
 
 namespace Host
@@ -8,7 +9,6 @@ namespace Host
     {
         private static void RegisterTutorial()
         {
-            Lobby.RegisterExclamation();
             Engine.RegisterPrefab("Prefabs/GameScene/GameTutorial", () =>
             {
                 cTutorial tutorial = Scenes.Make<cTutorial>("GameTutorial");

@@ -64,10 +64,16 @@ namespace Host
             Engine.Frame();
         }
 
-        public static void Place()
+        /// <summary>The prefabs that stage play loads from Resources: bars, bacteria, mushrooms and 1_1's tutorial.</summary>
+        public static void Prefabs()
         {
             RegisterPrefabs();
+            RegisterMushRooms();
             RegisterTutorial();
+        }
+
+        public static void Place()
+        {
             Scenes.Make<Camera>("Main Camera").tag = "MainCamera";
 
             cMainGame main = Scenes.Make<cMainGame>("MainGame");
