@@ -107,12 +107,7 @@ namespace Host
         private static GameObject PopupBuyGold()
         {
             cPopupShopBuyGold popup = Scenes.Make<cPopupShopBuyGold>("PopupBuyGold");
-            Transform t = popup.transform;
-            popup._labelstate = Scenes.Make<UILabel>("BuyQuestion", t);
-            popup._labelCount = Scenes.Make<UILabel>("BuyPrice", t);
-            popup._objs = new[] { Scenes.Make("PriceShort", t), Scenes.Make("PriceEnough", t) };
-            Scenes.Button("Buy", t, popup, "_Buy");
-            Scenes.Button("Close", t, popup, "_Button_close");
+            BuyLayout(popup, out popup._labelstate, out popup._labelCount, out popup._objs);
             return popup.gameObject;
         }
 
@@ -120,13 +115,18 @@ namespace Host
         private static GameObject PopupBuyKind()
         {
             cPopupShopBuyKind popup = Scenes.Make<cPopupShopBuyKind>("PopupBuyKind");
+            BuyLayout(popup, out popup._labelstate, out popup._labelCount, out popup._objs);
+            return popup.gameObject;
+        }
+
+        private static void BuyLayout(MonoBehaviour popup, out UILabel question, out UILabel price, out GameObject[] looks)
+        {
             Transform t = popup.transform;
-            popup._labelstate = Scenes.Make<UILabel>("BuyQuestion", t);
-            popup._labelCount = Scenes.Make<UILabel>("BuyPrice", t);
-            popup._objs = new[] { Scenes.Make("PriceShort", t), Scenes.Make("PriceEnough", t) };
+            question = Scenes.Make<UILabel>("BuyQuestion", t);
+            price = Scenes.Make<UILabel>("BuyPrice", t);
+            looks = new[] { Scenes.Make("PriceShort", t), Scenes.Make("PriceEnough", t) };
             Scenes.Button("Buy", t, popup, "_Buy");
             Scenes.Button("Close", t, popup, "_Button_close");
-            return popup.gameObject;
         }
 
         // A daily offer: its name, price and a copy of its card.
