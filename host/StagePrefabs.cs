@@ -1,4 +1,4 @@
-// The prefabs that stage play loads from Resources: the four bars that have a script (Bar/...)
+// The prefabs that stage play loads from Resources: the six bars (Bar/...)
 // and the bacteria (Monster/<kind>), with the HP and damage of the institute's list.
 using System;
 using System.Reflection;
@@ -14,6 +14,8 @@ namespace Host
             Bar("Bar/SpikyBar", typeof(cSpikyBar));
             Bar("Bar/SwordBar", typeof(cSwordBar));
             Bar("Bar/ElectricityBar", typeof(cLightningBar));
+            Bar("Bar/DropletBar", typeof(cDropletBar));
+            Bar("Bar/BatBar", typeof(cBatBar));
 
             int[] normal = { 200, 10, 300, 12, 400, 14, 500, 16, 600, 18 };
             for (int i = 0; i < 5; i++) Monster(eBarteriaNUMBER.normal_1 + i, typeof(cBarteriaBase), normal[i * 2], -normal[i * 2 + 1]);
@@ -133,6 +135,7 @@ namespace Host
             go.AddComponent<Rigidbody2D>();
             go.AddComponent<CircleCollider2D>().radius = 0.3f;
             go.AddComponent<AudioSource>();
+            go.AddComponent<UnityEngine.Rendering.SortingGroup>();
             cBarteriaBase barteria = (cBarteriaBase)go.AddComponent(script);
             barteria._number = (eBarteriaNUMBER)Enum.Parse(typeof(eBarteriaNUMBER), name);
             barteria._nHp = hp;

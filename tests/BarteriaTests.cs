@@ -62,7 +62,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void TheSpikySwordAndLightningBarsAddTheirOwnRules()
+        public void TheSpikySwordLightningHotDogAndBatBarsAddTheirOwnRules()
         {
             // Spiky: a touch hits every bacterium in its box, rising or not, then it rests 3 s.
             Play.Start(null);
@@ -106,6 +106,37 @@ namespace Game.Tests
             Play.Wait(2.5f);
             Hit(Left().gameObject, second, Tip(Left()));
             Assert.Null(second.GetComponent<cSkillShock>());
+            Assert.Empty(Engine.errors);
+
+            // Hot dog: no damage, the bacterium grows by the bar's value in thousandths.
+            Play.Start(null);
+            PlayerPrefs.SetString("1_1", "StageClear");
+            cRoot._GetInst()._bar = new cDropletInfomation();
+            main = StageTests.Enter("1_1");
+            StageTests.StartGame();
+            Play.Wait(0.1f);
+            first = main._waveManager._Barterias[0].GetComponent<cBarteriaBase>();
+            Stage.Touch(BARTYPE.LEFT);
+            Hit(Left().gameObject, first, Tip(Left()));
+            Assert.Equal(200, first._nHp);
+            Assert.Equal(1.05f, first.GetComponent<cSkill8>()._MaximumSize, 3);
+
+            // Bat: near the pivot its damage, at its end a home run that removes the bacterium.
+            Play.Start(null);
+            PlayerPrefs.SetString("1_1", "StageClear");
+            cRoot._GetInst()._bar = new cBatInfomation();
+            main = StageTests.Enter("1_1");
+            StageTests.StartGame();
+            Play.Wait(0.6f);
+            first = main._waveManager._Barterias[0].GetComponent<cBarteriaBase>();
+            second = main._waveManager._Barterias[1].GetComponent<cBarteriaBase>();
+            Stage.Touch(BARTYPE.LEFT);
+            Hit(Left().gameObject, first, Left().transform.GetChild(0).position);
+            Assert.Equal(194, first._nHp);
+            Hit(Left().gameObject, second, Tip(Left()));
+            Assert.NotNull(second.GetComponent<cBatSkill>());
+            Play.Wait(1.6f);
+            Assert.False(second.gameObject.activeSelf);
             Assert.Empty(Engine.errors);
         }
 
