@@ -142,6 +142,8 @@ public class cBarInfo : MonoBehaviour {
                     // POPUP_Gold_UI
                     cManagerMainScene._GetInst()._shopManager._CreatePopupGoGold(cManagerMainScene._GetInst()._barManager.transform);
                 } else if (_barinfomation._money == _eMoney.Force) {
+                    // Force is short: the same popup as the mushroom cards' (cPopupMushRoom).
+                    cManagerMainScene._GetInst()._shopManager._CreatePopupGoRuby(cManagerMainScene._GetInst()._barManager.transform);
                 }
             }
         }

@@ -69,9 +69,15 @@ namespace Game.Tests
             Play.Start(null);
             PlayerPrefs.SetString("1_1", "StageClear");
             PlayerPrefs.SetString("SpikyKey", "4");
-            cRoot._GetInst()._SetForce(500);
+            PlayerPrefs.SetString("LightningKey", "0");
             Enter.Lobby();
             Play.Tap("Bar");
+
+            Play.Tap("ElectricityUpgrade");
+            Assert.Equal("PopupGoRuby(Clone)", Popups.Peek().name);
+            Assert.Equal("0", PlayerPrefs.GetString("LightningKey"));
+            Play.Tap("Close");
+            cRoot._GetInst()._SetForce(500);
 
             Play.Tap("NormalUpgrade");
             Assert.Equal("PopupGoGold(Clone)", Popups.Peek().name);
