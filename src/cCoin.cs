@@ -38,10 +38,9 @@ public class cCoin : cCharacterObject
 
                 GameObject obj = cSkillCoinManager._GetInst()._GetSkill();
 
-                obj.GetComponent<cBarteriaCoin>()._gold = _skillvalue;
-
                 if (obj != null)
                 {
+                    obj.GetComponent<cBarteriaCoin>()._gold = _skillvalue;
                     obj.transform.position = gameObject.transform.position;
                     obj.SetActive(true);
                     obj.GetComponent<cSkillCoin>()._Fire();
