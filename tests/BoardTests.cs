@@ -153,10 +153,6 @@ namespace Game.Tests
             Assert.Equal(coin.transform.position, fired.transform.position);
             Assert.Equal(cCharacterInfoManager._GetInst()._GetMushRoomInfo((int)_eMushRoomNUMBER.Coin)._GetSkillValue(), fired.GetComponent<cBarteriaCoin>()._gold);
             Assert.True(fired.GetComponent<Rigidbody2D>().velocity.y > 0f);
-            // With every pooled coin out it fires nothing and goes on.
-            for (GameObject free = cSkillCoinManager._GetInst()._GetSkill(); free != null; free = cSkillCoinManager._GetInst()._GetSkill()) free.SetActive(true);
-            Play.Wait(3f);
-            Assert.Equal(_eMushRoomState.Delayiing, coin._state);
 
             // Head: its skill value in damage and a push of 10, but nothing while sealed.
             Engine.SendMessage(head.gameObject, "OnCollisionEnter2D", new Collision2D(a.gameObject, a.transform.position));
@@ -201,6 +197,11 @@ namespace Game.Tests
             Assert.False(b.gameObject.activeSelf);
             Stage.TapTile(45);
             Assert.NotNull(Play.Find("CreateSlot"));
+
+            // Coin: with every pooled coin out, its next shot (after its 15 s) fires nothing and it goes on.
+            for (GameObject free = cSkillCoinManager._GetInst()._GetSkill(); free != null; free = cSkillCoinManager._GetInst()._GetSkill()) free.SetActive(true);
+            Play.Wait(15f);
+            Assert.Equal(_eMushRoomState.Delayiing, coin._state);
             Assert.Empty(Engine.errors);
         }
     }
