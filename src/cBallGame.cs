@@ -90,10 +90,15 @@ public class cBallGame : MonoBehaviour
         _SetRewardUI(_clearLavel, onegold, oneLabel, twoLabel, threeKin);
     }
 
-    //남은 시간, 0 아래로는 내려가지 않는다.
     TimeSpan _Remain()
     {
-        return TimeSpan.FromSeconds(Math.Max(0f, 180f - _time));
+        return _Remain(_time);
+    }
+
+    //두 미니게임이 같이 쓰는 남은 시간 : 3분에서 지난 시간을 빼고, 0 아래로는 내려가지 않는다.
+    public static TimeSpan _Remain(float time)
+    {
+        return TimeSpan.FromSeconds(Math.Max(0f, 180f - time));
     }
 
     //별 하나가 위에서 필드 안의 한 점으로 떨어지며 공을 데려온다.

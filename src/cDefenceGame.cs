@@ -77,7 +77,7 @@ public class cDefenceGame : MonoBehaviour
 
     TimeSpan _Remain()
     {
-        return TimeSpan.FromSeconds(Math.Max(0f, 180f - _time));
+        return cBallGame._Remain(_time);
     }
 
     //풍선 하나를 아래에서 올려 보낸다. 터진 풍선은 세균 통에서 다시 쓴다.

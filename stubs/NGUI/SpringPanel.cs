@@ -17,16 +17,11 @@ public class SpringPanel : MonoBehaviour
         return sp;
     }
 
-    // Each frame covers strength * deltaTime of the way left (all of it at most); within 0.1 it arrives.
+    // Moves as SpringPosition does, with the panel's clip offset going the other way.
     private void Update()
     {
         Vector3 before = transform.localPosition;
-        float step = strength * Time.deltaTime;
-        if (step > 1f) step = 1f;
-        Vector3 after = before + (target - before) * step;
-        Vector3 left = target - after;
-        bool arrived = left.x * left.x + left.y * left.y + left.z * left.z < 0.01f;
-        if (arrived) after = target;
+        Vector3 after = SpringPosition.Step(before, target, strength, out bool arrived);
 
         transform.localPosition = after;
         UIPanel panel = GetComponent<UIPanel>();

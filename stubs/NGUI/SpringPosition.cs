@@ -9,19 +9,18 @@ public class SpringPosition : MonoBehaviour
     // Each frame covers strength * deltaTime of the way left (all of it at most); within 0.1 it arrives.
     private void Update()
     {
-        Vector3 before = transform.localPosition;
+        transform.localPosition = Step(transform.localPosition, target, strength, out bool arrived);
+        if (arrived) enabled = false;
+    }
+
+    /// <summary>One frame of the spring from a point toward the target (SpringPanel moves the same way).</summary>
+    internal static Vector3 Step(Vector3 from, Vector3 target, float strength, out bool arrived)
+    {
         float step = strength * Time.deltaTime;
         if (step > 1f) step = 1f;
-        Vector3 after = before + (target - before) * step;
+        Vector3 after = from + (target - from) * step;
         Vector3 left = target - after;
-        if (left.x * left.x + left.y * left.y + left.z * left.z < 0.01f)
-        {
-            transform.localPosition = target;
-            enabled = false;
-        }
-        else
-        {
-            transform.localPosition = after;
-        }
+        arrived = left.x * left.x + left.y * left.y + left.z * left.z < 0.01f;
+        return arrived ? target : after;
     }
 }
