@@ -92,7 +92,7 @@ public class cBallGameUI : MonoBehaviour
 
     public void _Button_Option()
     {
-        // The game is paused; whatever closes the popup has to restore Time.timeScale.
+        // The game is paused; the back key that closes the popup restores Time.timeScale.
         Time.timeScale = 0f;
         cPopupAndBackKey._GetInst()._stackObject.Push(Instantiate(cPopupAndBackKey._GetInst()._optionMiniPopup, this.transform));
     }

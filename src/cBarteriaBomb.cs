@@ -132,7 +132,6 @@ public class cBarteriaBomb : cBarteriaBase
             case _eBarteriaSkill.Update:
                 {
                     _time += Time.deltaTime;
-                    _time += Time.deltaTime;
                     // Nothing here clears _isSkill again. Once armed, the bomb stays armed until
                     // _Init, and only the timer restarts.
                     if (_time >= _skillCollTime)

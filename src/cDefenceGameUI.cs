@@ -88,7 +88,7 @@ public class cDefenceGameUI : MonoBehaviour
     //옵션 버튼 눌렀을 시 처리하는 함수(냄새 제거 및 백버튼 입력시 팝업창 사라지게 끔)
     public void _Button_Option()
     {
-        // timeScale stays at 0 until something restores it after the mini option popup.
+        // timeScale stays at 0 until the back key closes the mini option popup.
         Time.timeScale = 0f;
         cPopupAndBackKey._GetInst()._stackObject.Push(Instantiate(cPopupAndBackKey._GetInst()._optionMiniPopup, this.transform));
     }

@@ -296,13 +296,13 @@ public class cFarm : MonoBehaviour {
             _timeCount = _timeCount.Add(-_constSeconds); // Time Minus the Seconds
 
             // Label 시, 분, 초 까지 표시
-            if (_timeCount.TotalSeconds < 3600) // 1 * 60 * 60 == 3600
-            {
-                _LabelTime.text = string.Format("{0}{1}{2}{3}", _timeCount.Minutes, "분", _timeCount.Seconds, "초");
-            }
-            else if (_timeCount.TotalSeconds < 60) // 1 * 60
+            if (_timeCount.TotalSeconds < 60) // 1 * 60
             {
                 _LabelTime.text = string.Format("{0}{1}", _timeCount.Seconds, "초");
+            }
+            else if (_timeCount.TotalSeconds < 3600) // 1 * 60 * 60 == 3600
+            {
+                _LabelTime.text = string.Format("{0}{1}{2}{3}", _timeCount.Minutes, "분", _timeCount.Seconds, "초");
             }
             else
             {

@@ -125,7 +125,7 @@ public class cGameUIManager : MonoBehaviour {
     {
         cMainGame._GetInst()._ManagerSound._GetSound().PlayOneShot(cMainGame._GetInst()._ManagerSound._OkButton);
         cPopupAndBackKey._GetInst()._stackObject.Push(Instantiate(cPopupAndBackKey._GetInst()._optionPopup, _GetInst().transform));
-        // Pauses the game while the option popup is open; whoever closes it must restore
+        // Pauses the game while the option popup is open; the back key that closes it restores
         // timeScale.
         Time.timeScale = 0;
     }

@@ -386,6 +386,8 @@ public class cGmaeFail : MonoBehaviour {
 
 	private void OnEnable()
 	{
+		// Each fail screen counts its gold from 0; a continue brings a second one in the same run.
+		_cleargold = 0;
 		cMainGame._GetInst()._ManagerSound._GetSound().PlayOneShot( cMainGame._GetInst()._ManagerSound._GameFail );
 
 		// The continue button is disabled when no video ad is loaded, or when a continue has
@@ -458,8 +460,7 @@ public class cGmaeFail : MonoBehaviour {
 		}
 
 
-		// Kill gold is added no matter what the stored clear state is. _cleargold is only ever
-		// added to in the code shown here.
+		// Kill gold is added no matter what the stored clear state is.
 		_cleargold += cMainGame._GetInst()._GetBarteriaKillGold();
 		_listclearObj[0]._labelCount.text = string.Format( "{0}{1}{2}{3}" 
 		                                    , "[FFE300FF]" 

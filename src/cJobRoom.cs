@@ -44,6 +44,7 @@ public class cJobRoom : MonoBehaviour
     {
         cManagerMainScene._GetInst()._mushroomWindow._infomanager._Cardlist[(int)_room._number]._belong =
             _MushRoomBelong.CardDeck;
+        cManagerMainScene._GetInst()._mushroomWindow._infomanager._Cardlist[(int)_room._number]._LabelState.text = "대기중";
         cManagerMainScene._GetInst()._mushroomWindow._infomanager._Cardlist[(int)_room._number].gameObject.SetActive(true);
         Destroy(_room.gameObject);
         if (_job._GetInformatrion()._GetMushroomNumber() == _room._number)

@@ -790,8 +790,9 @@ public class cPickManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Clears the per-index setting, open and key entries. These use slot numbers 0..Count-1, which
-	/// equal the prize entry indexes when the board has twelve slots.
+	/// Clears the per-index setting, open, key and slot index entries, and the prize entries read
+	/// so far, so that _DBInit and _SlotInit deal a new board. These use slot numbers 0..Count-1,
+	/// which equal the prize entry indexes when the board has twelve slots.
 	/// </summary>
 	private void _DBAllDelete()
 	{
@@ -813,8 +814,11 @@ public class cPickManager : MonoBehaviour {
 			string tagingFirst = string.Format("{0}",_eDateKey.PickFirst.ToString());
 			
 			PlayerPrefs.SetString(tagingFirst,string.Empty);
+			
+			PlayerPrefs.SetString(string.Format("{0}{1}",_eDateKey.PickIndex,i.ToString()),string.Empty);
 		}
 		
+		_listDB.Clear();
 	}
 
 	/// <summary>

@@ -16,8 +16,8 @@ public class cPopupAndBackKey : MonoBehaviour
     }
 
     /// <summary>
-    /// The back key closes the newest popup; with none open, the lobby rolls back what its place
-    /// holds.
+    /// The back key closes the newest popup (a tutorial tip as its Close does) and ends the pause
+    /// that an option popup set; with none open, the lobby rolls back what its place holds.
     /// </summary>
     void Update()
     {
@@ -25,7 +25,10 @@ public class cPopupAndBackKey : MonoBehaviour
         {
             if (_stackObject.Count >= 1)
             {
-                Destroy(_stackObject.Pop());
+                Time.timeScale = 1f;
+                cPopupTutorial tip = _stackObject.Peek().GetComponent<cPopupTutorial>();
+                if (tip != null) tip._Close();
+                else Destroy(_stackObject.Pop());
             }
             else if (cManagerMainScene._GetInst() != null)
             {

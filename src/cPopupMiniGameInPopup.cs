@@ -42,10 +42,11 @@ public class cPopupMiniGameInPopup : MonoBehaviour
     {
         cManagerMainScene._GetInst()._GetAudioSource().PlayOneShot(cManagerMainScene._GetInst()._OkButton);
 
-        // The button sound plays even when there are no coupons; the method then does nothing
-        // else.
+        // With no coupon a rewarded video lets the player in: cRewardBallGame loads the game once
+        // it is watched. With none loaded, one is requested and the player presses again.
         if (_count <= 0)
         {
+            _Video(new cRoot.cAbsManager.cRewardBallGame());
             return;
         }
         cRoot._GetInst()._SetCoupon(-1);
@@ -66,6 +67,7 @@ public class cPopupMiniGameInPopup : MonoBehaviour
 
         if (_count <= 0)
         {
+            _Video(new cRoot.cAbsManager.cRewardDefence());
             return;
         }
         cRoot._GetInst()._SetCoupon(-1);
@@ -74,5 +76,18 @@ public class cPopupMiniGameInPopup : MonoBehaviour
         cPopupAndBackKey._GetInst()._stackObject.Clear();
         cRoot._GetInst()._loadScene = _eGameRule.Defence;
         SceneManager.LoadScene(1);
+    }
+
+    private void _Video(cRoot.cAbsManager.cReward reward)
+    {
+        if (cRoot._GetInst()._GetAbsManager()._GetVideo().IsLoaded())
+        {
+            cRoot._GetInst()._GetAbsManager()._listevent.Push(reward);
+            cRoot._GetInst()._GetAbsManager()._GetVideo().Show();
+        }
+        else
+        {
+            cRoot._GetInst()._GetAbsManager().RequestRewardBasedVideo();
+        }
     }
 }

@@ -721,13 +721,13 @@ public class cRoot : MonoBehaviour
 
             //카운트 초기화
             string count = string.Format("{0}{1}", _number, "Count");
-            // The current count is saved before anything else; only Ach_j then lowers the
-            // in-memory count by one.
-            PlayerPrefs.SetString(count, _Count.ToString());
-
-
+            // Only Ach_j lowers its count by one; the count is then saved, so a restart reads the
+            // lowered one.
             if (_number == _eDateKey.Ach_j)
                 _Count--;
+
+
+            PlayerPrefs.SetString(count, _Count.ToString());
 
 
             if (_Level == 2)

@@ -27,6 +27,7 @@ namespace Game.Tests
             list[0]._Count = 50;
             list[2]._Count = 90;
             list[2]._Level = 3;
+            list[9]._Count = 1;
             Assert.True(Play.Tap("Achievement"));
             Assert.Equal(14, Play.Find("AchievementList").transform.childCount);
             Assert.Equal("50/50", Row(0, "Count"));
@@ -50,6 +51,12 @@ namespace Game.Tests
             Assert.Single(Social.reported);
             Assert.Equal(1, list[0]._Level);
             Assert.Equal(0, list[1]._Level);
+
+            // Achievement 9 takes one step a tier: the claim saves its count lowered, so a restart
+            // finds nothing more to claim.
+            Assert.True(Play.Tap("Claim9"));
+            Assert.Equal("75", Enter.Label("RubyLabel"));
+            Assert.Equal("0", PlayerPrefs.GetString("Ach_jCount"));
             Assert.Empty(Engine.errors);
         }
     }

@@ -195,7 +195,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void SplitsSplitInThreeAnArmedBoomBlastsItsNeighboursAndArbitersHideTheirs()
+        public void SplitsSplitInThreeABoomArmedAfterSevenSecondsBlastsItsNeighboursAndArbitersHideTheirs()
         {
             Play.Start(null);
             cMainGame main = StageTests.Enter("1_1");
@@ -213,6 +213,9 @@ namespace Game.Tests
             Engine.SendMessage(boom.gameObject, "OnCollisionEnter2D", new Collision2D(Left().gameObject, boom.transform.position));
             Assert.Equal(200, near._nHp);
             Play.Wait(3.6f);
+            Engine.SendMessage(boom.gameObject, "OnCollisionEnter2D", new Collision2D(Left().gameObject, boom.transform.position));
+            Assert.Equal(200, near._nHp);
+            Play.Wait(3.5f);
             Engine.SendMessage(boom.gameObject, "OnCollisionEnter2D", new Collision2D(Left().gameObject, boom.transform.position));
             Assert.Equal(195, near._nHp);
             Assert.Equal(new Vector2(10f, 0f), near._GetRigidbody().velocity);

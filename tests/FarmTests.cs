@@ -109,6 +109,12 @@ namespace Game.Tests
                 Assert.Equal(cFarm._FarmState.Working, a._state);
                 Assert.StartsWith("24분5", a._LabelTime.text);
                 Assert.Equal("3", a._LabelcompletionSign.text);
+
+                // Under a minute left, only the seconds show.
+                PlayerPrefs.SetString("FarmA_Time", DateTime.Now.AddSeconds(30).ToString());
+                Play.Start(save);
+                a = Enter.Lobby()._farmManager._listfarm[0];
+                Assert.Matches("^2[89]초$", a._LabelTime.text);
                 Assert.Empty(Engine.errors);
             }
             finally

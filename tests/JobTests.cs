@@ -68,6 +68,7 @@ namespace Game.Tests
             Assert.Null(Play.Find("Part1Start"));
             Assert.Equal(_MushRoomBelong.CardDeck, Card(main, _eMushRoomNUMBER.Pipe)._belong);
             Assert.True(Card(main, _eMushRoomNUMBER.Pipe).gameObject.activeSelf);
+            Assert.Equal("대기중", Card(main, _eMushRoomNUMBER.Pipe)._LabelState.text);
             Assert.Empty(Engine.errors);
         }
 

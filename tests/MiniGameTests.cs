@@ -1,4 +1,5 @@
 using System;
+using GoogleMobileAds.Api;
 using Host;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -21,19 +22,24 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void EnteringAGameSpendsACouponAndCountsItsAchievement()
+        public void EnteringAGameSpendsACouponAndCountsItsAchievementAndWithNoneAWatchedVideoLetsIn()
         {
             Enter.ClearedLobby();
             Play.Tap("MiniGame");
             Assert.Equal("0", Enter.Label("Coupon"));
             Play.Tap("BallGame");
             Assert.Null(Play.Find("DefenceGame"));
+            RewardBasedVideoAd.Instance.loaded = false;
             Play.Tap("EnterBallGame");
             Assert.Equal(2, Engine.scene);
+            Assert.True(RewardBasedVideoAd.Instance.IsLoaded());
+            Play.Tap("EnterBallGame");
             Assert.Equal(0, cRoot._GetInst()._listAch[4]._Count);
+            Play.Wait(1.1f);
+            Assert.Equal(4, Engine.scene);
 
+            Enter.Lobby();
             cRoot._GetInst()._SetCoupon(2);
-            Play.Tap("Close");
             Play.Tap("MiniGame");
             Play.Tap("DefenceGame");
             Play.Tap("EnterDefenceGame");

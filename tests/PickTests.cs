@@ -54,7 +54,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void OnlyAnActivatedClosedCardOpensTheFirstPrizeCountsTwiceAndTheResetTimeRebuildsTheBoard()
+        public void OnlyAnActivatedClosedCardOpensTheFirstPrizeCountsTwiceAndTheResetTimeDealsANewBoard()
         {
             Board("Rudy", "Kind");
             Play.Tap("Pick");
@@ -93,6 +93,12 @@ namespace Game.Tests
                 Assert.Equal(cPickManager._ePickState.Disabled, Play.Find(card).GetComponent<cPick>()._estate);
                 Assert.Equal("", PlayerPrefs.GetString("PickOpen" + card.Substring(4)));
             }
+            // The prizes are dealt anew: the first prize lies under the card that its entry went to.
+            string[] dealt = new string[12];
+            for (int i = 0; i < 12; i++) dealt[i] = PlayerPrefs.GetString("PickIndex" + i);
+            Assert.NotEqual(new[] { "0", "1", "2", "3", "4", "5", "6", "7", "8", "9", "10", "11" }, dealt);
+            cPickManager picks = UnityEngine.Object.FindObjectOfType(typeof(cPickManager)) as cPickManager;
+            Assert.Equal("Card" + Array.IndexOf(dealt, "11"), picks._GetFirstPrize().name);
             Assert.Empty(Engine.errors);
         }
 

@@ -169,6 +169,7 @@ namespace Game.Tests
             Assert.Equal(1f - 5f / 14f, progress.to, 4);
             GameObject left = Assert.Single(main._waveManager._Barterias);
             Play.Wait(3.1f);
+            string gold = Play.Find("Reward0").GetComponent<cClearObject>()._labelCount.text;
             Assert.True(Play.Tap("Continue"));
             Assert.False(left.activeSelf);
             Assert.Null(Play.Find("FailUI"));
@@ -187,6 +188,7 @@ namespace Game.Tests
             Invade(1);
             Play.Wait(3.1f);
             Assert.NotNull(Play.Find("FailUI"));
+            Assert.Equal(gold, Play.Find("Reward0").GetComponent<cClearObject>()._labelCount.text);
             Assert.Equal("UpgreadNot", Play.Find("Continue").GetComponent<UISprite>().spriteName);
             Play.Tap("Continue");
             Assert.NotNull(Play.Find("FailUI"));
@@ -285,7 +287,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void TheChaptersMusicPlaysAndTheOptionButtonPausesWithItsPopupOnTheStack()
+        public void TheChaptersMusicPlaysAndTheOptionButtonPausesUntilTheBackKeyClosesItsPopup()
         {
             Play.Start(null);
             cMainGame main = Enter("1_1");
@@ -299,6 +301,11 @@ namespace Game.Tests
             Assert.Equal("PopupGameOption(Clone)", cPopupAndBackKey._GetInst()._stackObject.Peek().name);
             Play.Wait(2f);
             Assert.Equal(1, main._waveManager._monsterLive);
+            Play.Back();
+            Assert.Empty(cPopupAndBackKey._GetInst()._stackObject);
+            Assert.Equal(1f, Time.timeScale);
+            Play.Wait(2f);
+            Assert.True(main._waveManager._monsterLive > 1);
             Assert.Empty(Engine.errors);
         }
     }

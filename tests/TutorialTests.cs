@@ -13,7 +13,7 @@ namespace Game.Tests
         private static GameObject Popup() { return Play.Find("100.PopupTutorial(Clone)"); }
 
         [Fact]
-        public void AFirstVisitShowsThePlacesMarkersWhoseTipsOpenOneAtATimeAndAllSeenSaveThePlace()
+        public void AFirstVisitShowsThePlacesMarkersWhoseTipsOpenOneAtATimeCloseOrGoBackAndAllSeenSaveThePlace()
         {
             Play.Start(null);
             PlayerPrefs.SetString("1_1", "StageClear");
@@ -35,7 +35,8 @@ namespace Game.Tests
 
             Assert.True(Play.Press(Marks("FarmTween1")[0]));
             Assert.Contains("통나무", Enter.Label("TutorialTip"));
-            Assert.True(Play.Tap("Close"));
+            Play.Back();
+            Assert.Null(Popup());
             Assert.True(Play.Press(Marks("FarmTween1")[0]));
             Assert.True(Play.Tap("Close"));
             Assert.Empty(Marks("Farm"));
