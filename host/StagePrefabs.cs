@@ -1,5 +1,5 @@
 // The prefabs that stage play loads from Resources: the six bars (Bar/...)
-// and the bacteria (Monster/<kind>), with the HP and damage of the institute's list.
+// and the bacteria (Monster/<kind>), with the HP, damage and skill of the institute's list.
 using System;
 using System.Reflection;
 using UnityEngine;
@@ -19,8 +19,8 @@ namespace Host
 
             int[] normal = { 200, 10, 300, 12, 400, 14, 500, 16, 600, 18 };
             for (int i = 0; i < 5; i++) Monster(eBarteriaNUMBER.normal_1 + i, typeof(cBarteriaBase), normal[i * 2], -normal[i * 2 + 1]);
-            int[] hide = { 180, 8, 270, 11, 360, 14, 450, 17 };
-            for (int i = 0; i < 4; i++) Monster(eBarteriaNUMBER.hide_1 + i, typeof(cBarteriaBase), hide[i * 2], -hide[i * 2 + 1]);
+            int[] hide = { 180, 8, 1, 270, 11, 2, 360, 14, 3, 450, 17, 5 };
+            for (int i = 0; i < 4; i++) Monster(eBarteriaNUMBER.hide_1 + i, typeof(cBarteriaHide), hide[i * 3], -hide[i * 3 + 1], 5f, 10f, hide[i * 3 + 2]);
             int[] zombie = { 180, 14, 260, 16, 340, 18, 420, 20 };
             for (int i = 0; i < 4; i++) Monster(eBarteriaNUMBER.zombie_1 + i, typeof(cBarteriaZombie), zombie[i * 2], -zombie[i * 2 + 1], 5f, 10f, 20f * (i + 1));
             int[] speed = { 150, 14, 250, 18, 400, 22 };
@@ -73,7 +73,7 @@ namespace Host
             });
         }
 
-        private static void Monster(eBarteriaNUMBER number, Type script, int hp, float damager, float speed = 5f, float gold = 10f, float heal = 0f)
+        private static void Monster(eBarteriaNUMBER number, Type script, int hp, float damager, float speed = 5f, float gold = 10f, float skill = 0f)
         {
             Engine.RegisterPrefab("Monster/" + number, () =>
             {
@@ -81,8 +81,12 @@ namespace Host
                 Transform root = barteria.transform;
                 if (barteria is cBarteriaZombie zombie)
                 {
-                    zombie._skillVlaue = heal;
+                    zombie._skillVlaue = skill;
                     zombie._effect = new GameObject("HealEffect");
+                }
+                else if (barteria is cBarteriaHide hide)
+                {
+                    hide._skillVlaue = skill;
                 }
                 else if (barteria is cBarteriaAllKill allKill)
                 {

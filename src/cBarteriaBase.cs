@@ -73,7 +73,7 @@ public class cSpecial : cStageType
 /// <summary>
 /// Base of the bacteria. Each kind declares its own Start, Update, FixedUpdate and
 /// OnCollisionEnter2D, which call the hooks below; the kinds that have no class of their own
-/// (normal, hide, medic, life, gift, arbiter) run on the base's.
+/// (normal, medic, life, gift, arbiter) run on the base's, and hide declares only FixedUpdate.
 /// </summary>
 public class cBarteriaBase : MonoBehaviour
 {

@@ -230,6 +230,21 @@ namespace Game.Tests
             Assert.Empty(Engine.errors);
         }
 
+        [Fact]
+        public void AHideOneTurnsTransparentForItsSecondsAfterFiveAndComesBack()
+        {
+            Play.Start(null);
+            StageTests.Enter("1_1");
+            cBarteriaBase hide = Bring(eBarteriaNUMBER.hide_1);
+            SpriteRenderer face = hide.transform.GetChild(0).GetChild(0).GetComponent<SpriteRenderer>();
+            Play.Wait(6.5f);
+            Assert.Equal(0f, face.color.a);
+            Play.Wait(1.6f);
+            Assert.Equal(1f, face.color.a);
+            Assert.Null(hide.GetComponent<cSkillHide>());
+            Assert.Empty(Engine.errors);
+        }
+
         // A board of 6 by 8 tiles, far away but tile 2, which lies under the allkill; a mushroom on
         // tiles 8 and 3.
         [Fact]
