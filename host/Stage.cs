@@ -105,6 +105,7 @@ namespace Host
             }
             Scenes.Make<cAshPoolManager>("AshPool")._ashEffect = Effect("Ash");
             Scenes.Make<cSkillCoinManager>("CoinManager")._skillCoin = (GameObject)Resources.Load("Monster/Coin");
+            Scenes.Make<cSkillHealingManager>("HealingPool")._skillEffect = Engine.Asset(() => new GameObject("Healing"));
 
             Wall("WallLeft", eWall.L, new Vector3(-2.9f, 0f), new Vector2(0.2f, 10f));
             Wall("WallRight", eWall.R, new Vector3(2.9f, 0f), new Vector2(0.2f, 10f));

@@ -25,7 +25,7 @@ namespace Host
             for (int i = 0; i < 4; i++) Monster(eBarteriaNUMBER.zombie_1 + i, typeof(cBarteriaZombie), zombie[i * 2], -zombie[i * 2 + 1], 5f, 10f, 20f * (i + 1));
             int[] speed = { 150, 14, 250, 18, 400, 22 };
             for (int i = 0; i < 3; i++) Monster(eBarteriaNUMBER.speed_1 + i, typeof(cBarteriaSpeed), speed[i * 2], -speed[i * 2 + 1], 6f + i);
-            for (int i = 0; i < 3; i++) Monster(eBarteriaNUMBER.medic_1 + i, typeof(cBarteriaBase), 200 + 100 * i, -10);
+            for (int i = 0; i < 3; i++) Monster(eBarteriaNUMBER.medic_1 + i, typeof(cBarteriaMedic), 200 + 100 * i, -10, 5f, 10f, 30f * (i + 1));
             Monster(eBarteriaNUMBER.rich, typeof(cBarteriaRich), 200, -1, 5f, 0f);
             Monster(eBarteriaNUMBER.life, typeof(cBarteriaBase), 150, 10, 5f, 0f);
             Monster(eBarteriaNUMBER.gift, typeof(cBarteriaBase), 150, 0, 5f, 0f);
@@ -87,6 +87,10 @@ namespace Host
                 else if (barteria is cBarteriaHide hide)
                 {
                     hide._skillVlaue = skill;
+                }
+                else if (barteria is cBarteriaMedic medic)
+                {
+                    medic._skillVlaue = skill;
                 }
                 else if (barteria is cBarteriaAllKill allKill)
                 {

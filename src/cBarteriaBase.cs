@@ -73,7 +73,7 @@ public class cSpecial : cStageType
 /// <summary>
 /// Base of the bacteria. Each kind declares its own Start, Update, FixedUpdate and
 /// OnCollisionEnter2D, which call the hooks below; the kinds that have no class of their own
-/// (normal, medic, life, gift, arbiter) run on the base's, and hide declares only FixedUpdate.
+/// (normal, life, gift, arbiter) run on the base's, and hide and medic declare only FixedUpdate.
 /// </summary>
 public class cBarteriaBase : MonoBehaviour
 {
@@ -277,9 +277,9 @@ public class cBarteriaBase : MonoBehaviour
     }
 
     /// <summary>
-    /// Heals up to the max HP.
+    /// Heals up to the max HP: the zombie itself, the medic its neighbours.
     /// </summary>
-    protected void _HpUp(float value)
+    public void _HpUp(float value)
     {
         _nHp += (int)value;
         if (_nHp > _nMaxHP)

@@ -245,6 +245,22 @@ namespace Game.Tests
             Assert.Empty(Engine.errors);
         }
 
+        [Fact]
+        public void AMedicHealsTheOthersBesideItByItsValueEveryFiveSeconds()
+        {
+            Play.Start(null);
+            StageTests.Enter("1_1");
+            cBarteriaBase medic = Bring(eBarteriaNUMBER.medic_1), near = Bring(eBarteriaNUMBER.normal_1), far = Bring(eBarteriaNUMBER.normal_1);
+            Engine.Frame();
+            near.transform.position = medic.transform.position + new Vector3(1f, 0f);
+            far.transform.position = medic.transform.position + new Vector3(3f, 0f);
+            foreach (cBarteriaBase barteria in new[] { medic, near, far }) barteria._HpDown(100, _eEffectSTATE.NULL);
+            Play.Wait(5.2f);
+            Assert.Equal(new[] { 100, 130, 100 }, new[] { medic._nHp, near._nHp, far._nHp });
+            Assert.Equal(near.transform.position, Assert.Single(Engine.Objects(), go => go.name == "Healing(Clone)").transform.position);
+            Assert.Empty(Engine.errors);
+        }
+
         // A board of 6 by 8 tiles, far away but tile 2, which lies under the allkill; a mushroom on
         // tiles 8 and 3.
         [Fact]
