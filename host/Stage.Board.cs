@@ -59,11 +59,10 @@ namespace Host
             });
         }
 
-        // The unit number of each card's art, in the order of _eMushRoomNUMBER; Pipe (02) has no
-        // unit script in src, so its art stays a blank placeholder.
+        // The unit number of each card's art, in the order of _eMushRoomNUMBER.
         private static readonly Type[] _units =
         {
-            typeof(cHead), null, typeof(cWind), typeof(cSpin), typeof(cSticky), typeof(cBomb), typeof(cSting), typeof(cDroplet),
+            typeof(cHead), typeof(cPipeMushRoom), typeof(cWind), typeof(cSpin), typeof(cSticky), typeof(cBomb), typeof(cSting), typeof(cDroplet),
             typeof(cLightning), typeof(cCannon), typeof(cFan), typeof(cCoin), typeof(cHeadCoin), typeof(cWindSpiky),
             typeof(cLightnings), typeof(cPoison), typeof(cFlame), typeof(cBoomerang),
         };
@@ -73,7 +72,6 @@ namespace Host
         {
             for (int n = 0; n < _units.Length; n++)
             {
-                if (_units[n] == null) continue;
                 for (int look = 1; look <= 4; look++)
                 {
                     string name = string.Format("unit_{0:00}_0{1}", _art[n], look);

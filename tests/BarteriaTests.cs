@@ -9,7 +9,7 @@ namespace Game.Tests
     public class BarteriaTests
     {
         /// <summary>The wave manager brings one of that kind in through a pipe, as a Special entry does.</summary>
-        private static cBarteriaBase Bring(eBarteriaNUMBER kind)
+        internal static cBarteriaBase Bring(eBarteriaNUMBER kind)
         {
             cWaveManager wave = cMainGame._GetInst()._waveManager;
             wave._WhatStage(new cSpecial { _number = kind });

@@ -131,6 +131,28 @@ namespace Game.Tests
         }
     
         [Fact]
+        public void APipeSwallowsABacteriumWithItsSkillValueInHpOrLessAndLeavesAStrongerOne()
+        {
+            Play.Start(null);
+            PlayerPrefs.SetString("BattleDeck_1", ((int)_eMushRoomNUMBER.Pipe).ToString());
+            StageTests.Enter("1_2");
+            cPipeMushRoom pipe = Place<cPipeMushRoom>(14, 1);
+            cBarteriaBase strong = BarteriaTests.Bring(eBarteriaNUMBER.normal_1), weak = BarteriaTests.Bring(eBarteriaNUMBER.normal_1);
+            Engine.Frame();
+            strong._HpDown(169, _eEffectSTATE.NULL);
+            weak._HpDown(170, _eEffectSTATE.NULL);
+            Engine.SendMessage(pipe.gameObject, "OnCollisionEnter2D", new Collision2D(strong.gameObject, strong.transform.position));
+            Engine.SendMessage(pipe.gameObject, "OnCollisionEnter2D", new Collision2D(weak.gameObject, weak.transform.position));
+            Play.Wait(0.1f);
+            Assert.Equal(31, strong._nHp);
+            Assert.True(strong.gameObject.activeSelf);
+            Assert.False(weak.gameObject.activeSelf);
+            Assert.Equal(1, cMainGame._GetInst()._waveManager._killMonster);
+            Assert.Equal(1, Attacks(pipe));
+            Assert.Empty(Engine.errors);
+        }
+
+        [Fact]
         public void HittersShockCannonDynamiteAndTheBombActOnBacteriaAndTheBombFreesItsTile()
         {
             Play.Start(null);
