@@ -2,8 +2,9 @@
 // standard input, one a line: tap NAME, press NAME (a finger at that object: the tutorial's "!"
 // markers, which show lists), wait SECONDS, back, show; in stage play also stage C_S (go to
 // it as the lobby does), touch left|right (a bar), and bump and fall, which play the physics for
-// the bacteria on the field (they meet the bars; they fall into the village); tile N (a finger on
-// board tile N, 0-47 from the top left, which opens the place or remove menu).
+// the bacteria on the field (they meet the bars; they fall into the village), and field, which
+// lists them (kind, HP, place, the alpha of the face); tile N (a finger on board tile N, 0-47
+// from the top left, which opens the place or remove menu).
 using System;
 using System.Globalization;
 using UnityEngine;
@@ -46,6 +47,9 @@ namespace Host
                         break;
                     case "fall":
                         Stage.Fall();
+                        break;
+                    case "field":
+                        foreach (string row in Stage.Field()) Console.WriteLine("  " + row);
                         break;
                     case "tile":
                         Stage.TapTile(int.Parse(words[1]));

@@ -64,6 +64,19 @@ namespace Host
             Engine.Frame();
         }
 
+        /// <summary>Each bacterium on the field: its kind, HP, where it is and the alpha of its face (cSkillHide fades it).</summary>
+        public static System.Collections.Generic.List<string> Field()
+        {
+            System.Collections.Generic.List<string> rows = new System.Collections.Generic.List<string>();
+            foreach (GameObject barteria in cMainGame._GetInst()._waveManager._Barterias)
+            {
+                Vector3 at = barteria.transform.position;
+                float alpha = barteria.transform.GetChild(0).GetChild(0).GetComponent<SpriteRenderer>().color.a;
+                rows.Add(FormattableString.Invariant($"{barteria.name} hp {barteria.GetComponent<cBarteriaBase>()._nHp} at {at.x:0.##},{at.y:0.##} alpha {alpha:0.##}"));
+            }
+            return rows;
+        }
+
         /// <summary>The prefabs that stage play loads from Resources: bars, bacteria, mushrooms and 1_1's tutorial.</summary>
         public static void Prefabs()
         {
