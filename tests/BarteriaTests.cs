@@ -9,7 +9,7 @@ namespace Game.Tests
     public class BarteriaTests
     {
         /// <summary>The wave manager brings one of that kind in through a pipe, as a Special entry does.</summary>
-        private static cBarteriaBase Bring(eBarteriaNUMBER kind)
+        internal static cBarteriaBase Bring(eBarteriaNUMBER kind)
         {
             cWaveManager wave = cMainGame._GetInst()._waveManager;
             wave._WhatStage(new cSpecial { _number = kind });
@@ -230,6 +230,37 @@ namespace Game.Tests
             Play.Wait(1.2f);
             Assert.Equal(0f, near.transform.GetChild(0).GetChild(0).GetComponent<SpriteRenderer>().color.a);
             Assert.Null(arbiter.GetComponent<cSkillHide>());
+            Assert.Empty(Engine.errors);
+        }
+
+        [Fact]
+        public void AHideOneTurnsTransparentForItsSecondsAfterFiveAndComesBack()
+        {
+            Play.Start(null);
+            StageTests.Enter("1_1");
+            cBarteriaBase hide = Bring(eBarteriaNUMBER.hide_1);
+            SpriteRenderer face = hide.transform.GetChild(0).GetChild(0).GetComponent<SpriteRenderer>();
+            Play.Wait(6.5f);
+            Assert.Equal(0f, face.color.a);
+            Play.Wait(1.6f);
+            Assert.Equal(1f, face.color.a);
+            Assert.Null(hide.GetComponent<cSkillHide>());
+            Assert.Empty(Engine.errors);
+        }
+
+        [Fact]
+        public void AMedicHealsTheOthersBesideItByItsValueEveryFiveSeconds()
+        {
+            Play.Start(null);
+            StageTests.Enter("1_1");
+            cBarteriaBase medic = Bring(eBarteriaNUMBER.medic_1), near = Bring(eBarteriaNUMBER.normal_1), far = Bring(eBarteriaNUMBER.normal_1);
+            Engine.Frame();
+            near.transform.position = medic.transform.position + new Vector3(1f, 0f);
+            far.transform.position = medic.transform.position + new Vector3(3f, 0f);
+            foreach (cBarteriaBase barteria in new[] { medic, near, far }) barteria._HpDown(100, _eEffectSTATE.NULL);
+            Play.Wait(5.2f);
+            Assert.Equal(new[] { 100, 130, 100 }, new[] { medic._nHp, near._nHp, far._nHp });
+            Assert.Equal(near.transform.position, Assert.Single(Engine.Objects(), go => go.name == "Healing(Clone)").transform.position);
             Assert.Empty(Engine.errors);
         }
 
