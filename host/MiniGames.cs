@@ -1,5 +1,7 @@
 // Scenes 4 and 5, the mini games: the game and its UI, the start animation, the walls and the way
-// out of the field, with the prefabs that the round brings in.
+// out of the field, with the prefabs that the round brings in; bump and fall play their contacts.
+using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 namespace Host
@@ -37,6 +39,44 @@ namespace Host
             game._warning = Engine.Asset(() => Scenes.Make("Warning"));
             game._effect = Engine.Asset(() => Scenes.Make("LandingEffect"));
             Field<cBallGameOut>();
+            // The blocks in the field that bounce the balls.
+            GameObject block = Scenes.Make<cBlockObject>("Block").gameObject;
+            block.AddComponent<Animator>();
+            block.AddComponent<BoxCollider2D>().size = new Vector2(1f, 0.4f);
+            block.transform.position = new Vector3(-1f, -1f);
+            GameObject pusher = Scenes.Make<cPushBall>("PushBall").gameObject;
+            pusher.AddComponent<CircleCollider2D>().radius = 0.4f;
+            pusher.transform.position = new Vector3(1f, 1f);
+        }
+
+        // The physics is not simulated: these play it for the balls in play (a ball of the ball
+        // game once its star lets it go, the defence ball).
+
+        /// <summary>Each ball meets what stands in the field: the blocks bounce it, the balloons burst.</summary>
+        public static void Bump()
+        {
+            foreach (GameObject ball in Balls())
+            {
+                foreach (GameObject go in Engine.Objects())
+                {
+                    if (go.GetComponent<cBlockObject>() == null && go.GetComponent<cPushBall>() == null && go.GetComponent<cBarteriaAir>() == null) continue;
+                    Engine.SendMessage(go, "OnCollisionEnter2D", new Collision2D(ball, go.transform.position));
+                    Engine.SendMessage(ball, "OnCollisionEnter2D", new Collision2D(go, go.transform.position));
+                }
+            }
+            Engine.Frame();
+        }
+
+        /// <summary>Each ball leaves the field through the way out.</summary>
+        public static void Fall()
+        {
+            foreach (GameObject ball in Balls()) Engine.SendMessage(Play.Find("Out"), "OnTriggerEnter2D", ball.GetComponent<Collider2D>());
+            Engine.Frame();
+        }
+
+        private static List<GameObject> Balls()
+        {
+            return Engine.Objects().Where(go => (go.GetComponent<cBall>() != null || go.GetComponent<cDefenceBall>() != null) && go.GetComponent<Collider2D>().enabled).ToList();
         }
 
         // Scene 5: balloons (air bacteria) rise; the defence ball bursts them and ends the round

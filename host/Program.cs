@@ -3,7 +3,8 @@
 // markers, which show lists), wait SECONDS, back, show; in stage play also stage C_S (go to
 // it as the lobby does), touch left|right (a bar), and bump and fall, which play the physics for
 // the bacteria on the field (they meet the bars; they fall into the village); tile N (a finger on
-// board tile N, 0-47 from the top left, which opens the place or remove menu).
+// board tile N, 0-47 from the top left, which opens the place or remove menu). In the mini games
+// bump and fall play it for the balls (they meet the blocks or the balloons; they leave the field).
 using System;
 using System.Globalization;
 using UnityEngine;
@@ -42,10 +43,10 @@ namespace Host
                         Stage.Touch(words[1] == "right" ? BARTYPE.RIGHT : BARTYPE.LEFT);
                         break;
                     case "bump":
-                        Stage.Bump();
+                        if (Engine.scene == (int)_eGameRule.GameScene) Stage.Bump(); else MiniGames.Bump();
                         break;
                     case "fall":
-                        Stage.Fall();
+                        if (Engine.scene == (int)_eGameRule.GameScene) Stage.Fall(); else MiniGames.Fall();
                         break;
                     case "tile":
                         Stage.TapTile(int.Parse(words[1]));

@@ -78,6 +78,23 @@ namespace Game.Tests
             Assert.Equal(2, Engine.scene);
         }
 
+        [Theory]
+        [InlineData(_eGameRule.BallGame)]
+        [InlineData(_eGameRule.Defence)]
+        public void BumpPlaysTheFieldsContactsAndAFallEndsTheRoundEarly(_eGameRule game)
+        {
+            EnterGame(game);
+            Play.Wait(2f);
+            MiniGames.Bump();
+            if (game == _eGameRule.BallGame) Assert.Contains("_isattack", Play.Find("Block").GetComponent<Animator>().triggers);
+            else Assert.Null(UnityEngine.Object.FindObjectOfType(typeof(cBarteriaAir)));
+            MiniGames.Fall();
+            Assert.Equal("00:02", Enter.Label("ClearTime"));
+            Assert.Equal("100", Enter.Label("RewardGoldLabel"));
+            Assert.Equal(1100f, cRoot._GetInst()._totalCoin);
+            Assert.Empty(Engine.errors);
+        }
+
         [Fact]
         public void SurvivingThreeMinutesEndsTheRoundAtTheTopLevel()
         {
