@@ -42,7 +42,7 @@ namespace Host
         /// <summary>It meets each bar at its tip: a rising bar hits it.</summary>
         public static void Bump()
         {
-            foreach (GameObject barteria in cMainGame._GetInst()._waveManager._Barterias.ToArray())
+            foreach (GameObject barteria in Field())
             {
                 foreach (cBarBase bar in new[] { cMainGame._GetInst()._gameTouchManager._leftbartouch._bar, cMainGame._GetInst()._gameTouchManager._rightbartouch._bar })
                 {
@@ -57,11 +57,23 @@ namespace Host
         /// <summary>It falls into the village.</summary>
         public static void Fall()
         {
-            foreach (GameObject barteria in cMainGame._GetInst()._waveManager._Barterias.ToArray())
+            foreach (GameObject barteria in Field())
             {
                 Engine.SendMessage(Play.Find("Village"), "OnTriggerEnter2D", barteria.GetComponent<Collider2D>());
             }
             Engine.Frame();
+        }
+
+        // The bacteria on the field, then a frame: one that came out of its pipe in the last frame
+        // has its Start before it meets anything, as in Unity. One gone meanwhile meets nothing.
+        private static System.Collections.Generic.IEnumerable<GameObject> Field()
+        {
+            GameObject[] field = cMainGame._GetInst()._waveManager._Barterias.ToArray();
+            Engine.Frame();
+            foreach (GameObject barteria in field)
+            {
+                if (barteria.activeInHierarchy) yield return barteria;
+            }
         }
 
         /// <summary>The prefabs that stage play loads from Resources: bars, bacteria, mushrooms and 1_1's tutorial.</summary>

@@ -62,6 +62,18 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void BumpMeetsABacteriumJustOutOfItsPipeAfterItsStart()
+        {
+            Play.Start(null);
+            cMainGame main = StageTests.Enter("1_1");
+            cBarteriaBase barteria = Bring(eBarteriaNUMBER.normal_1);
+            Stage.Bump();
+            Assert.Equal(Tip(main._gameTouchManager._rightbartouch._bar), barteria.transform.position);
+            Assert.Contains(main._ManagerSound._Bac_Coll, barteria.GetComponent<AudioSource>().played);
+            Assert.Empty(Engine.errors);
+        }
+
+        [Fact]
         public void TheSpikySwordLightningHotDogAndBatBarsAddTheirOwnRules()
         {
             // Spiky: a touch hits every bacterium in its box, rising or not, then it rests 3 s.
