@@ -184,6 +184,8 @@ namespace Host
         {
             cBarteriaBase dynamite = Barteria(eBarteriaNUMBER.NULL.ToString(), typeof(cSkillBoom), 100, 0f, 5f, 0f);
             dynamite.name = "Dynamite";
+            // A shot, not a bacterium: the village turns it off and gives it back to its HeadCoin.
+            dynamite.gameObject.layer = LayerMask.NameToLayer("ObjectLayer");
             return dynamite.gameObject;
         }
     }

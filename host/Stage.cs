@@ -162,7 +162,8 @@ namespace Host
             wall.gameObject.AddComponent<BoxCollider2D>().size = size;
         }
 
-        // A pooled effect: its art's animation ends it (cEffect.AniEnd), and it plays a sound.
+        // A pooled effect: its art's animation ends it (cEffect.AniEnd), and it plays a sound; the
+        // poison and the flame that a bacterium carries go back through cHint.
         private static GameObject Effect(string tag)
         {
             return Engine.Asset(() =>
@@ -170,6 +171,7 @@ namespace Host
                 GameObject go = new GameObject(tag) { tag = tag, layer = LayerMask.NameToLayer("Effect_Layer") };
                 go.AddComponent<AudioSource>();
                 go.AddComponent<cEffect>();
+                if (tag == "poison" || tag == "flame") go.AddComponent<cHint>();
                 return go;
             });
         }
