@@ -2,8 +2,9 @@
 // standard input, one a line: tap NAME, press NAME (a finger at that object: the tutorial's "!"
 // markers, which show lists), wait SECONDS, back, show; in stage play also stage C_S (go to
 // it as the lobby does), touch left|right (a bar), and bump and fall, which play the physics for
-// the bacteria on the field (they meet the bars; they fall into the village); tile N (a finger on
-// board tile N, 0-47 from the top left, which opens the place or remove menu). In the mini games
+// the bacteria on the field (they meet the bars; they fall into the village), and meet (they meet
+// the placed mushrooms, their shots and the bacteria's fields); tile N (a finger on board tile N,
+// 0-47 from the top left, which opens the place or remove menu). In the mini games
 // bump and fall play it for the balls (they meet the blocks or the balloons; they leave the field).
 using System;
 using System.Globalization;
@@ -47,6 +48,9 @@ namespace Host
                         break;
                     case "fall":
                         if (Engine.scene == (int)_eGameRule.GameScene) Stage.Fall(); else MiniGames.Fall();
+                        break;
+                    case "meet":
+                        if (Engine.scene == (int)_eGameRule.GameScene) Stage.Meet();
                         break;
                     case "tile":
                         Stage.TapTile(int.Parse(words[1]));

@@ -2,6 +2,8 @@
 // (life, progress, start, clear, fail), and the prefabs it loads: the bars, the bacteria and the
 // pooled effects. The board and the mushrooms are placed by PlaceBoard (Stage.Board.cs).
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -54,21 +56,79 @@ namespace Host
             Engine.Frame();
         }
 
-        /// <summary>It falls into the village.</summary>
+        /// <summary>It falls into the village, and is past it (a coin, which stays, falls no more).</summary>
         public static void Fall()
         {
+            GameObject village = Play.Find("Village");
             foreach (GameObject barteria in Field())
             {
-                Engine.SendMessage(Play.Find("Village"), "OnTriggerEnter2D", barteria.GetComponent<Collider2D>());
+                barteria.transform.position = village.transform.position;
+                Engine.SendMessage(village, "OnTriggerEnter2D", barteria.GetComponent<Collider2D>());
             }
             Engine.Frame();
         }
 
-        // The bacteria on the field, then a frame: one that came out of its pipe in the last frame
-        // has its Start before it meets anything, as in Unity. One gone meanwhile meets nothing.
-        private static System.Collections.Generic.IEnumerable<GameObject> Field()
+        /// <summary>
+        /// It meets, one after the other, what else is in play: each placed mushroom and its parts,
+        /// each shot in flight (a cannonball, a boomerang, a dynamite) and each bacterium's field
+        /// (the arbiter's). It is placed at each, leaves it for the next, and stays at the last.
+        /// </summary>
+        public static void Meet()
         {
-            GameObject[] field = cMainGame._GetInst()._waveManager._Barterias.ToArray();
+            float village = Play.Find("Village").transform.position.y;
+            List<GameObject> field = Field().ToList();
+            List<GameObject> things = Engine.Objects().Where(go => Meets(go, village)).ToList();
+            foreach (GameObject barteria in field)
+            {
+                Vector2 from = barteria.transform.position;
+                Rigidbody2D body = barteria.GetComponent<Rigidbody2D>();
+                GameObject met = null;
+                foreach (GameObject thing in things)
+                {
+                    if (!barteria.activeInHierarchy) break;
+                    if (!Meets(thing, village)) continue;
+                    if (met != null) Engine.SendMessage(met, "OnTriggerExit2D", barteria.GetComponent<Collider2D>());
+                    met = thing;
+                    barteria.transform.position = thing.transform.position;
+                    Contact(thing, barteria);
+                    Contact(barteria, thing);
+                    // An effector pushes what is in its field: the wind's pulls it in, the fan's
+                    // blows it up the field, away from the village.
+                    PointEffector2D pull = thing.GetComponent<PointEffector2D>();
+                    if (pull != null && pull.enabled) body.AddForce((from - (Vector2)thing.transform.position).normalized * pull.forceMagnitude);
+                    AreaEffector2D blow = thing.GetComponent<AreaEffector2D>();
+                    if (blow != null && blow.enabled) body.AddForce(Vector2.up * blow.forceMagnitude);
+                }
+            }
+            Engine.Frame();
+        }
+
+        // Whether a collider is a trigger is not kept here: each side gets the collision and the
+        // trigger messages, and its scripts answer the one they take.
+        private static void Contact(GameObject one, GameObject other)
+        {
+            Engine.SendMessage(one, "OnCollisionEnter2D", new Collision2D(other, other.transform.position));
+            Engine.SendMessage(one, "OnTriggerEnter2D", other.GetComponent<Collider2D>());
+            Engine.SendMessage(one, "OnTriggerStay2D", other.GetComponent<Collider2D>());
+        }
+
+        // What a bacterium meets: an active collider above the village that is not a bacterium,
+        // a bar (bump), a wall, a board tile or a bar's touch area.
+        private static bool Meets(GameObject go, float village)
+        {
+            Collider2D collider = go.GetComponent<Collider2D>();
+            return go.activeInHierarchy && collider != null && collider.enabled && go.transform.position.y > village
+                && go.layer != LayerMask.NameToLayer("Ground_MonsterLayer") && go.layer != LayerMask.NameToLayer("Wall_Layer") && go.layer != 8 && go.layer != 12
+                && go.GetComponent<cBarBase>() == null;
+        }
+
+        // The bacteria on the field, above the village (the waves', their splits, the coins), then
+        // a frame: one that came out of its pipe in the last frame has its Start before it meets
+        // anything, as in Unity. One gone meanwhile meets nothing.
+        private static IEnumerable<GameObject> Field()
+        {
+            float village = Play.Find("Village").transform.position.y;
+            List<GameObject> field = Engine.Objects().Where(go => go.layer == LayerMask.NameToLayer("Ground_MonsterLayer") && go.transform.position.y > village).ToList();
             Engine.Frame();
             foreach (GameObject barteria in field)
             {

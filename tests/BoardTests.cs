@@ -131,6 +131,26 @@ namespace Game.Tests
         }
     
         [Fact]
+        public void MeetPlaysTheContactsOfThePlacedMushroomsAndTheirShotsInFlight()
+        {
+            Play.Start(null);
+            PlayerPrefs.SetString("BattleDeck_1", ((int)_eMushRoomNUMBER.Cannon).ToString());
+            StageTests.Enter("1_2");
+            Place<cHead>(0, 0);
+            Place<cCannon>(4, 1);
+            cBarteriaBase barteria = Barteria(new Vector3(0f, 4f));
+            Stage.Meet();
+            Assert.Equal(200 - 15, barteria._nHp);
+            Play.Wait(2f);
+            GameObject shot = cSkill13Manager._GetInst().transform.GetChild(0).gameObject;
+            Assert.True(shot.activeSelf);
+            Stage.Meet();
+            Assert.Equal(200 - 15 - 15 - 20, barteria._nHp);
+            Assert.False(shot.activeSelf);
+            Assert.Empty(Engine.errors);
+        }
+
+        [Fact]
         public void HittersShockCannonDynamiteAndTheBombActOnBacteriaAndTheBombFreesItsTile()
         {
             Play.Start(null);
