@@ -153,7 +153,10 @@ namespace Host
                     boomerang._hari = Scenes.Make("Held", root);
                     cBoomerangObject thrown = Scenes.Make<cBoomerangObject>("Boomerang", root);
                     thrown._boomerang = boomerang;
-                    thrown.gameObject.AddComponent<TweenPosition>();
+                    // Its flight: down, back up and home, each leg a ping-pong of the tween.
+                    TweenPosition flight = thrown.gameObject.AddComponent<TweenPosition>();
+                    flight.style = UITweener.Style.PingPong;
+                    flight.duration = 2f;
                     thrown.gameObject.AddComponent<CircleCollider2D>().radius = 0.2f;
                     thrown.gameObject.SetActive(false);
                     boomerang._boomerang = thrown.gameObject;

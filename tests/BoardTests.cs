@@ -151,6 +151,34 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TheBoomerangFliesDownUpAndHomeAndAfterItsReloadHitsAgain()
+        {
+            Play.Start(null);
+            PlayerPrefs.SetString("BattleDeck_1", ((int)_eMushRoomNUMBER.Boomerang).ToString());
+            StageTests.Enter("1_2");
+            cBoomerang boomerang = Place<cBoomerang>(20, 1);
+            GameObject thrown = boomerang._boomerang;
+            cBarteriaBase barteria = Barteria(new Vector3(0f, 4f));
+            Play.Wait(1f);
+            Assert.True(thrown.activeSelf);
+            Stage.Meet();
+            Assert.Equal(200 - 16, barteria._nHp);
+            float low = thrown.transform.position.y, high = low;
+            for (int frame = 0; frame < 600 && thrown.activeSelf; frame++)
+            {
+                Engine.Frame();
+                low = System.Math.Min(low, thrown.transform.position.y);
+                high = System.Math.Max(high, thrown.transform.position.y);
+            }
+            Assert.True(low < -6.6f && high > 4.5f);
+            Assert.Equal(_eMushRoomState.Delayiing, boomerang._state);
+            for (int frame = 0; frame < 600 && !thrown.activeSelf; frame++) Engine.Frame();
+            Stage.Meet();
+            Assert.Equal(200 - 16 - 16, barteria._nHp);
+            Assert.Empty(Engine.errors);
+        }
+
+        [Fact]
         public void HittersShockCannonDynamiteAndTheBombActOnBacteriaAndTheBombFreesItsTile()
         {
             Play.Start(null);

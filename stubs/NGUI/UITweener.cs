@@ -1,4 +1,6 @@
-// Stand-in for NGUI's UITweener: moves a value from its start to its end over game time, once, then runs onFinished.
+// Stand-in for NGUI's UITweener: moves a value from its start to its end over game time, in its
+// style: once (then it runs onFinished), looping, or back and forth.
+using System;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -9,7 +11,13 @@ public abstract class UITweener : MonoBehaviour
     public float duration = 1f;
     public List<EventDelegate> onFinished = new List<EventDelegate>();
 
+    public enum Style { Once, Loop, PingPong }
+    /// <summary>Once stops at the end; Loop starts again from the start; PingPong turns back at each end.</summary>
+    public Style style = Style.Once;
+
     private float _factor;
+    // 1 while the value goes toward its end, -1 while a ping-pong goes back.
+    private float _direction = 1f;
 
     /// <summary>How far the tween has gone, 0 to 1.</summary>
     public float tweenFactor
@@ -20,8 +28,17 @@ public abstract class UITweener : MonoBehaviour
 
     private void Update()
     {
-        _factor += duration <= 0f ? 1f : Time.deltaTime / duration;
-        if (_factor >= 1f)
+        _factor += (duration <= 0f ? 1f : Time.deltaTime / duration) * _direction;
+        if (style == Style.Loop && _factor > 1f)
+        {
+            _factor -= (float)Math.Floor(_factor);
+        }
+        else if (style == Style.PingPong && (_factor > 1f || _factor < 0f))
+        {
+            _factor = _factor > 1f ? 1f - (_factor - (float)Math.Floor(_factor)) : -_factor - (float)Math.Floor(-_factor);
+            _direction = -_direction;
+        }
+        if (style == Style.Once && _factor >= 1f)
         {
             _factor = 1f;
             OnUpdate(1f, true);
@@ -34,11 +51,11 @@ public abstract class UITweener : MonoBehaviour
         }
     }
 
-    /// <summary>Back to the start value; the tween plays again while enabled.</summary>
+    /// <summary>Back to the start value (the end, for a ping-pong going back); the tween plays again while enabled.</summary>
     public void ResetToBeginning()
     {
-        _factor = 0f;
-        OnUpdate(0f, false);
+        _factor = _direction < 0f ? 1f : 0f;
+        OnUpdate(_factor, false);
     }
 
     public void AddOnFinished(EventDelegate.Callback del)
@@ -55,6 +72,8 @@ public abstract class UITweener : MonoBehaviour
         T comp = go.GetComponent<T>();
         if (comp == null) comp = go.AddComponent<T>();
         comp._factor = 0f;
+        comp._direction = 1f;
+        comp.style = Style.Once;
         comp.duration = duration;
         comp.onFinished.Clear();
         comp.enabled = true;
