@@ -76,7 +76,7 @@ namespace Host
         public static void Meet()
         {
             float village = Play.Find("Village").transform.position.y;
-            List<GameObject> field = Field().ToList();
+            List<GameObject> field = Field();
             List<GameObject> things = Engine.Objects().Where(go => Meets(go, village)).ToList();
             foreach (GameObject barteria in field)
             {
@@ -122,18 +122,12 @@ namespace Host
                 && go.GetComponent<cBarBase>() == null;
         }
 
-        // The bacteria on the field, above the village (the waves', their splits, the coins), then
-        // a frame: one that came out of its pipe in the last frame has its Start before it meets
-        // anything, as in Unity. One gone meanwhile meets nothing.
-        private static IEnumerable<GameObject> Field()
+        // The bacteria on the field, above the village (the waves', their splits, the coins), that
+        // have had their Start: as in Unity, one just out of its pipe meets nothing before it.
+        private static List<GameObject> Field()
         {
             float village = Play.Find("Village").transform.position.y;
-            List<GameObject> field = Engine.Objects().Where(go => go.layer == LayerMask.NameToLayer("Ground_MonsterLayer") && go.transform.position.y > village).ToList();
-            Engine.Frame();
-            foreach (GameObject barteria in field)
-            {
-                if (barteria.activeInHierarchy) yield return barteria;
-            }
+            return Engine.Objects().Where(go => go.layer == LayerMask.NameToLayer("Ground_MonsterLayer") && go.transform.position.y > village && Engine.Started(go)).ToList();
         }
 
         /// <summary>The prefabs that stage play loads from Resources: bars, bacteria, mushrooms and 1_1's tutorial.</summary>

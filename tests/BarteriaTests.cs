@@ -62,11 +62,14 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void BumpMeetsABacteriumJustOutOfItsPipeAfterItsStart()
+        public void BumpMeetsABacteriumJustOutOfItsPipeOnceItHasStarted()
         {
             Play.Start(null);
             cMainGame main = StageTests.Enter("1_1");
             cBarteriaBase barteria = Bring(eBarteriaNUMBER.normal_1);
+            Vector3 pipe = barteria.transform.position;
+            Stage.Bump();
+            Assert.Equal(pipe, barteria.transform.position);
             Stage.Bump();
             Assert.Equal(Tip(main._gameTouchManager._rightbartouch._bar), barteria.transform.position);
             Assert.Contains(main._ManagerSound._Bac_Coll, barteria.GetComponent<AudioSource>().played);

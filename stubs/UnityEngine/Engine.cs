@@ -123,6 +123,16 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>Whether the object's enabled scripts have had their Start, which the engine runs before any contact.</summary>
+        public static bool Started(GameObject go)
+        {
+            foreach (Component c in go.Components)
+            {
+                if (c is MonoBehaviour b && b.enabled && !b._started) return false;
+            }
+            return true;
+        }
+
         private static void Phase(string message)
         {
             foreach (MonoBehaviour b in _behaviours.ToArray())
