@@ -56,7 +56,7 @@ namespace Host
             Engine.Frame();
         }
 
-        /// <summary>It falls into the village, and is past it (a coin, which stays, falls no more).</summary>
+        /// <summary>It falls into the village and is left there, below the field: a coin, which stays out, falls once.</summary>
         public static void Fall()
         {
             GameObject village = Play.Find("Village");
