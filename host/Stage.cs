@@ -2,6 +2,8 @@
 // (life, progress, start, clear, fail), and the prefabs it loads: the bars, the bacteria and the
 // pooled effects. The board and the mushrooms are placed by PlaceBoard (Stage.Board.cs).
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -42,7 +44,7 @@ namespace Host
         /// <summary>It meets each bar at its tip: a rising bar hits it.</summary>
         public static void Bump()
         {
-            foreach (GameObject barteria in cMainGame._GetInst()._waveManager._Barterias.ToArray())
+            foreach (GameObject barteria in OnField())
             {
                 foreach (cBarBase bar in new[] { cMainGame._GetInst()._gameTouchManager._leftbartouch._bar, cMainGame._GetInst()._gameTouchManager._rightbartouch._bar })
                 {
@@ -54,12 +56,14 @@ namespace Host
             Engine.Frame();
         }
 
-        /// <summary>It falls into the village.</summary>
+        /// <summary>It falls into the village and is left there, below the field: a coin, which stays out, falls once.</summary>
         public static void Fall()
         {
-            foreach (GameObject barteria in cMainGame._GetInst()._waveManager._Barterias.ToArray())
+            GameObject village = Play.Find("Village");
+            foreach (GameObject barteria in OnField())
             {
-                Engine.SendMessage(Play.Find("Village"), "OnTriggerEnter2D", barteria.GetComponent<Collider2D>());
+                barteria.transform.position = village.transform.position;
+                Engine.SendMessage(village, "OnTriggerEnter2D", barteria.GetComponent<Collider2D>());
             }
             Engine.Frame();
         }
@@ -75,6 +79,68 @@ namespace Host
                 rows.Add(FormattableString.Invariant($"{barteria.name} hp {barteria.GetComponent<cBarteriaBase>()._nHp} at {at.x:0.##},{at.y:0.##} alpha {alpha:0.##}"));
             }
             return rows;
+        }
+
+        /// <summary>
+        /// It meets, one after the other, what else is in play: each placed mushroom and its parts,
+        /// each shot in flight (a cannonball, a boomerang, a dynamite) and each bacterium's field
+        /// (the arbiter's). It is placed at each, leaves it for the next, and stays at the last.
+        /// </summary>
+        public static void Meet()
+        {
+            float village = Play.Find("Village").transform.position.y;
+            List<GameObject> field = OnField();
+            List<GameObject> things = Engine.Objects().Where(go => Meets(go, village)).ToList();
+            foreach (GameObject barteria in field)
+            {
+                Vector2 from = barteria.transform.position;
+                Rigidbody2D body = barteria.GetComponent<Rigidbody2D>();
+                GameObject met = null;
+                foreach (GameObject thing in things)
+                {
+                    if (!barteria.activeInHierarchy) break;
+                    if (!Meets(thing, village)) continue;
+                    if (met != null) Engine.SendMessage(met, "OnTriggerExit2D", barteria.GetComponent<Collider2D>());
+                    met = thing;
+                    barteria.transform.position = thing.transform.position;
+                    Contact(thing, barteria);
+                    Contact(barteria, thing);
+                    // An effector pushes what is in its field: the wind's pulls it in, the fan's
+                    // blows it up the field, away from the village.
+                    PointEffector2D pull = thing.GetComponent<PointEffector2D>();
+                    if (pull != null && pull.enabled) body.AddForce((from - (Vector2)thing.transform.position).normalized * pull.forceMagnitude);
+                    AreaEffector2D blow = thing.GetComponent<AreaEffector2D>();
+                    if (blow != null && blow.enabled) body.AddForce(Vector2.up * blow.forceMagnitude);
+                }
+            }
+            Engine.Frame();
+        }
+
+        // Whether a collider is a trigger is not kept here: each side gets the collision and the
+        // trigger messages, and its scripts answer the one they take.
+        private static void Contact(GameObject one, GameObject other)
+        {
+            Engine.SendMessage(one, "OnCollisionEnter2D", new Collision2D(other, other.transform.position));
+            Engine.SendMessage(one, "OnTriggerEnter2D", other.GetComponent<Collider2D>());
+            Engine.SendMessage(one, "OnTriggerStay2D", other.GetComponent<Collider2D>());
+        }
+
+        // What a bacterium meets: an active collider above the village that is not a bacterium,
+        // a bar (bump), a wall, a board tile or a bar's touch area.
+        private static bool Meets(GameObject go, float village)
+        {
+            Collider2D collider = go.GetComponent<Collider2D>();
+            return go.activeInHierarchy && collider != null && collider.enabled && go.transform.position.y > village
+                && go.layer != LayerMask.NameToLayer("Ground_MonsterLayer") && go.layer != LayerMask.NameToLayer("Wall_Layer") && go.layer != 8 && go.layer != 12
+                && go.GetComponent<cBarBase>() == null;
+        }
+
+        // The bacteria on the field, above the village (the waves', their splits, the coins), that
+        // have had their Start: as in Unity, one just out of its pipe meets nothing before it.
+        private static List<GameObject> OnField()
+        {
+            float village = Play.Find("Village").transform.position.y;
+            return Engine.Objects().Where(go => go.layer == LayerMask.NameToLayer("Ground_MonsterLayer") && go.transform.position.y > village && Engine.Started(go)).ToList();
         }
 
         /// <summary>The prefabs that stage play loads from Resources: bars, bacteria, mushrooms and 1_1's tutorial.</summary>
@@ -164,7 +230,8 @@ namespace Host
             wall.gameObject.AddComponent<BoxCollider2D>().size = size;
         }
 
-        // A pooled effect: its art's animation ends it (cEffect.AniEnd), and it plays a sound.
+        // A pooled effect: its art's animation ends it (cEffect.AniEnd), and it plays a sound; the
+        // poison and the flame that a bacterium carries go back through cHint.
         private static GameObject Effect(string tag)
         {
             return Engine.Asset(() =>
@@ -172,6 +239,7 @@ namespace Host
                 GameObject go = new GameObject(tag) { tag = tag, layer = LayerMask.NameToLayer("Effect_Layer") };
                 go.AddComponent<AudioSource>();
                 go.AddComponent<cEffect>();
+                if (tag == "poison" || tag == "flame") go.AddComponent<cHint>();
                 return go;
             });
         }

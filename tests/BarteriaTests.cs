@@ -62,6 +62,21 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void BumpMeetsABacteriumJustOutOfItsPipeOnceItHasStarted()
+        {
+            Play.Start(null);
+            cMainGame main = StageTests.Enter("1_1");
+            cBarteriaBase barteria = Bring(eBarteriaNUMBER.normal_1);
+            Vector3 pipe = barteria.transform.position;
+            Stage.Bump();
+            Assert.Equal(pipe, barteria.transform.position);
+            Stage.Bump();
+            Assert.Equal(Tip(main._gameTouchManager._rightbartouch._bar), barteria.transform.position);
+            Assert.Contains(main._ManagerSound._Bac_Coll, barteria.GetComponent<AudioSource>().played);
+            Assert.Empty(Engine.errors);
+        }
+
+        [Fact]
         public void TheSpikySwordLightningHotDogAndBatBarsAddTheirOwnRules()
         {
             // Spiky: a touch hits every bacterium in its box, rising or not, then it rests 3 s.

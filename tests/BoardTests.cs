@@ -153,6 +153,54 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void MeetPlaysTheContactsOfThePlacedMushroomsAndTheirShotsInFlight()
+        {
+            Play.Start(null);
+            PlayerPrefs.SetString("BattleDeck_1", ((int)_eMushRoomNUMBER.Cannon).ToString());
+            StageTests.Enter("1_2");
+            Place<cHead>(0, 0);
+            Place<cCannon>(4, 1);
+            cBarteriaBase barteria = Barteria(new Vector3(0f, 4f));
+            Stage.Meet();
+            Assert.Equal(200 - 15, barteria._nHp);
+            Play.Wait(2f);
+            GameObject shot = cSkill13Manager._GetInst().transform.GetChild(0).gameObject;
+            Assert.True(shot.activeSelf);
+            Stage.Meet();
+            Assert.Equal(200 - 15 - 15 - 20, barteria._nHp);
+            Assert.False(shot.activeSelf);
+            Assert.Empty(Engine.errors);
+        }
+
+        [Fact]
+        public void TheBoomerangFliesDownUpAndHomeAndAfterItsReloadHitsAgain()
+        {
+            Play.Start(null);
+            PlayerPrefs.SetString("BattleDeck_1", ((int)_eMushRoomNUMBER.Boomerang).ToString());
+            StageTests.Enter("1_2");
+            cBoomerang boomerang = Place<cBoomerang>(20, 1);
+            GameObject thrown = boomerang._boomerang;
+            cBarteriaBase barteria = Barteria(new Vector3(0f, 4f));
+            Play.Wait(1f);
+            Assert.True(thrown.activeSelf);
+            Stage.Meet();
+            Assert.Equal(200 - 16, barteria._nHp);
+            float low = thrown.transform.position.y, high = low;
+            for (int frame = 0; frame < 600 && thrown.activeSelf; frame++)
+            {
+                Engine.Frame();
+                low = System.Math.Min(low, thrown.transform.position.y);
+                high = System.Math.Max(high, thrown.transform.position.y);
+            }
+            Assert.True(low < -6.6f && high > 4.5f);
+            Assert.Equal(_eMushRoomState.Delayiing, boomerang._state);
+            for (int frame = 0; frame < 600 && !thrown.activeSelf; frame++) Engine.Frame();
+            Stage.Meet();
+            Assert.Equal(200 - 16 - 16, barteria._nHp);
+            Assert.Empty(Engine.errors);
+        }
+
+        [Fact]
         public void HittersShockCannonDynamiteAndTheBombActOnBacteriaAndTheBombFreesItsTile()
         {
             Play.Start(null);
