@@ -655,20 +655,11 @@ public class cPickManager : MonoBehaviour {
 		// new video is requested and nothing opens this time.
 		if(cManagerMainScene._GetInst()._shopManager._pickcount <= 0)
 		{
-			if(cRoot._GetInst()._GetAbsManager()._GetVideo().IsLoaded())
-			{
-				cRoot.cAbsManager.cRewardPick reward = new cRoot.cAbsManager.cRewardPick();
-				
-				reward._pickManager = this;
-				
-				cRoot._GetInst()._GetAbsManager()._listevent.Push(reward);
-				
-				cRoot._GetInst()._GetAbsManager()._GetVideo().Show();
-			}
-			else
-			{
-				cRoot._GetInst()._GetAbsManager().RequestRewardBasedVideo();
-			}	
+			cRoot.cAbsManager.cRewardPick reward = new cRoot.cAbsManager.cRewardPick();
+			
+			reward._pickManager = this;
+			
+			cRoot._GetInst()._GetAbsManager()._ShowVideo(reward);
 		}
 		else
 		{

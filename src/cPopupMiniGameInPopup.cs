@@ -46,7 +46,7 @@ public class cPopupMiniGameInPopup : MonoBehaviour
         // it is watched. With none loaded, one is requested and the player presses again.
         if (_count <= 0)
         {
-            _Video(new cRoot.cAbsManager.cRewardBallGame());
+            cRoot._GetInst()._GetAbsManager()._ShowVideo(new cRoot.cAbsManager.cRewardBallGame());
             return;
         }
         cRoot._GetInst()._SetCoupon(-1);
@@ -67,7 +67,7 @@ public class cPopupMiniGameInPopup : MonoBehaviour
 
         if (_count <= 0)
         {
-            _Video(new cRoot.cAbsManager.cRewardDefence());
+            cRoot._GetInst()._GetAbsManager()._ShowVideo(new cRoot.cAbsManager.cRewardDefence());
             return;
         }
         cRoot._GetInst()._SetCoupon(-1);
@@ -76,18 +76,5 @@ public class cPopupMiniGameInPopup : MonoBehaviour
         cPopupAndBackKey._GetInst()._stackObject.Clear();
         cRoot._GetInst()._loadScene = _eGameRule.Defence;
         SceneManager.LoadScene(1);
-    }
-
-    private void _Video(cRoot.cAbsManager.cReward reward)
-    {
-        if (cRoot._GetInst()._GetAbsManager()._GetVideo().IsLoaded())
-        {
-            cRoot._GetInst()._GetAbsManager()._listevent.Push(reward);
-            cRoot._GetInst()._GetAbsManager()._GetVideo().Show();
-        }
-        else
-        {
-            cRoot._GetInst()._GetAbsManager().RequestRewardBasedVideo();
-        }
     }
 }

@@ -521,6 +521,23 @@ public class cRoot : MonoBehaviour
             _reward.LoadAd(request, _AndroidAbsRewordKey);
         }
 
+        /// <summary>
+        /// Queues the reward before Show, so its events find it, and shows the loaded video; with
+        /// none loaded it only requests one, and the player must press again.
+        /// </summary>
+        public void _ShowVideo(cReward reward)
+        {
+            if (_reward.IsLoaded())
+            {
+                _listevent.Push(reward);
+                _reward.Show();
+            }
+            else
+            {
+                this.RequestRewardBasedVideo();
+            }
+        }
+
         public void HandleRewardBasedVideoClosed(object sender, EventArgs args)
         {
 

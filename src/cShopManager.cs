@@ -314,18 +314,8 @@ public class cShopManager : MonoBehaviour
     public void _AddAbsRuby()
     {
         cManagerMainScene._GetInst()._GetAudioSource().PlayOneShot(cManagerMainScene._GetInst()._OkButton);
-        // Queues the reward event before Show so the event is already pending when the video ends;
-        // if no ad is loaded it only requests one, and the player must press again.
-        if (cRoot._GetInst()._GetAbsManager()._GetVideo().IsLoaded())
-        {
-            cRoot.cAbsManager.cRewardRuby reward = new cRoot.cAbsManager.cRewardRuby();
-            cRoot._GetInst()._GetAbsManager()._listevent.Push(reward);
-            cRoot._GetInst()._GetAbsManager()._GetVideo().Show();
-        }
-        else
-        {
-            cRoot._GetInst()._GetAbsManager().RequestRewardBasedVideo();
-        }
+        // If no ad is loaded it only requests one, and the player must press again.
+        cRoot._GetInst()._GetAbsManager()._ShowVideo(new cRoot.cAbsManager.cRewardRuby());
     }
 
     public void _PopupRewardRuby()
