@@ -1,5 +1,5 @@
-// Stand-in for an animation clip that plays as its object comes alive and, at its end, fires its
-// animation event: the named method of the scripts on the same object.
+// Stand-in for an animation clip that plays each time its object comes alive and, at its end,
+// fires its animation event: the named method of the scripts on the same object.
 using System.Collections;
 using UnityEngine;
 
@@ -10,7 +10,7 @@ namespace Host
         public float _length;
         public string _event;
 
-        private void Start()
+        private void OnEnable()
         {
             StartCoroutine(_Play());
         }

@@ -3,9 +3,9 @@
 // markers, which show lists), wait SECONDS, back, show; in stage play also stage C_S (go to
 // it as the lobby does), touch left|right (a bar), and bump and fall, which play the physics for
 // the bacteria on the field (they meet the bars; they fall into the village), meet (they meet
-// the placed mushrooms, their shots and the bacteria's fields) and field, which lists them (kind,
-// HP, place, the alpha of the face); tile N (a finger on board tile N, 0-47 from the top left,
-// which opens the place or remove menu). In the mini games bump and fall play it for the balls
+// the placed mushrooms, their shots, the bacteria's fields and each other) and field, which
+// lists them (kind, HP, place, velocity, whether held, the alpha of the body); tile N (a finger
+// on board tile N, 0-47 from the top left, which opens the place or remove menu). In the mini games bump and fall play it for the balls
 // (they meet the blocks or the balloons; they leave the field).
 using System;
 using System.Globalization;
@@ -54,7 +54,7 @@ namespace Host
                         if (Engine.scene == (int)_eGameRule.GameScene) Stage.Meet();
                         break;
                     case "field":
-                        foreach (string row in Stage.Field()) Console.WriteLine("  " + row);
+                        if (Engine.scene == (int)_eGameRule.GameScene) foreach (string row in Stage.Field()) Console.WriteLine("  " + row);
                         break;
                     case "tile":
                         Stage.TapTile(int.Parse(words[1]));

@@ -122,11 +122,15 @@ namespace Host
                     go.AddComponent<CapsuleCollider2D>().size = new Vector2(0.6f, 3f);
                     break;
                 case cCannon cannon:
+                    // Two muzzles, firing at once up and down (the card's text).
                     cannon._CannonTransform = new List<cCannonPosition>();
-                    cCannonPosition muzzle = Scenes.Make<cCannonPosition>("Muzzle", root);
-                    muzzle.transform.localPosition = new Vector3(0f, 0.3f);
-                    muzzle._vector = Vector2.up;
-                    cannon._CannonTransform.Add(muzzle);
+                    foreach (Vector2 way in new[] { Vector2.up, Vector2.down })
+                    {
+                        cCannonPosition muzzle = Scenes.Make<cCannonPosition>("Muzzle", root);
+                        muzzle.transform.localPosition = way * 0.3f;
+                        muzzle._vector = way;
+                        cannon._CannonTransform.Add(muzzle);
+                    }
                     break;
                 case cHeadCoin headCoin:
                     headCoin._respawnedTrans = Scenes.Make("Respawn", root).transform;

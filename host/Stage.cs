@@ -39,12 +39,13 @@ namespace Host
             Engine.Frame();
         }
 
-        // The physics is not simulated: these play it, as a test does, for every bacterium on the field.
+        // The physics is not simulated: these play it, as a test does, for every bacterium on the
+        // field but one that a Sticky holds (it does not move).
 
         /// <summary>It meets each bar at its tip: a rising bar hits it.</summary>
         public static void Bump()
         {
-            foreach (GameObject barteria in OnField())
+            foreach (GameObject barteria in OnField().Where(go => !Held(go)))
             {
                 foreach (cBarBase bar in new[] { cMainGame._GetInst()._gameTouchManager._leftbartouch._bar, cMainGame._GetInst()._gameTouchManager._rightbartouch._bar })
                 {
@@ -60,7 +61,7 @@ namespace Host
         public static void Fall()
         {
             GameObject village = Play.Find("Village");
-            foreach (GameObject barteria in OnField())
+            foreach (GameObject barteria in OnField().Where(go => !Held(go)))
             {
                 barteria.transform.position = village.transform.position;
                 Engine.SendMessage(village, "OnTriggerEnter2D", barteria.GetComponent<Collider2D>());
@@ -68,37 +69,52 @@ namespace Host
             Engine.Frame();
         }
 
-        /// <summary>Each bacterium on the field: its kind, HP, where it is and the alpha of its face (cSkillHide fades it).</summary>
-        public static System.Collections.Generic.List<string> Field()
+        /// <summary>
+        /// Each bacterium on the field: its kind, HP, where it is, its velocity (the fan and the
+        /// wind change it), "held" while a Sticky freezes it, and the alpha of its body (cSkillHide fades it).
+        /// </summary>
+        public static List<string> Field()
         {
-            System.Collections.Generic.List<string> rows = new System.Collections.Generic.List<string>();
+            List<string> rows = new List<string>();
             foreach (GameObject barteria in cMainGame._GetInst()._waveManager._Barterias)
             {
                 Vector3 at = barteria.transform.position;
+                Vector2 velocity = barteria.GetComponent<Rigidbody2D>().velocity;
                 float alpha = barteria.transform.GetChild(0).GetChild(0).GetComponent<SpriteRenderer>().color.a;
-                rows.Add(FormattableString.Invariant($"{barteria.name} hp {barteria.GetComponent<cBarteriaBase>()._nHp} at {at.x:0.##},{at.y:0.##} alpha {alpha:0.##}"));
+                rows.Add(FormattableString.Invariant($"{barteria.name} hp {barteria.GetComponent<cBarteriaBase>()._nHp} at {at.x:0.##},{at.y:0.##} velocity {velocity.x:0.##},{velocity.y:0.##}{(Held(barteria) ? " held" : string.Empty)} alpha {alpha:0.##}"));
             }
             return rows;
         }
 
+        // A body in FreezeAll: a Sticky holds it.
+        private static bool Held(GameObject barteria)
+        {
+            return barteria.GetComponent<Rigidbody2D>().constraints == RigidbodyConstraints2D.FreezeAll;
+        }
+
         /// <summary>
-        /// It meets, one after the other, what else is in play: each placed mushroom and its parts,
-        /// each shot in flight (a cannonball, a boomerang, a dynamite) and each bacterium's field
-        /// (the arbiter's). It is placed at each, leaves it for the next, and stays at the last.
+        /// Each bacterium in its own round, with a frame after it (in Unity two bacteria meet a
+        /// mushroom in different frames), meets, one after the other, what else is in play: each
+        /// placed mushroom and its parts, each shot in flight (a cannonball, a boomerang, a
+        /// dynamite) and each bacterium's field (the arbiter's). It is placed at each, leaves it for
+        /// the next, and stays at the last. Then it touches the bacteria after it, with the collision
+        /// message both ways. One at 0 HP (it dies at its next frame) meets nothing more.
         /// </summary>
         public static void Meet()
         {
             float village = Play.Find("Village").transform.position.y;
             List<GameObject> field = OnField();
             List<GameObject> things = Engine.Objects().Where(go => Meets(go, village)).ToList();
-            foreach (GameObject barteria in field)
+            for (int i = 0; i < field.Count; i++)
             {
+                GameObject barteria = field[i];
+                if (!Alive(barteria)) continue;
                 Vector2 from = barteria.transform.position;
                 Rigidbody2D body = barteria.GetComponent<Rigidbody2D>();
                 GameObject met = null;
                 foreach (GameObject thing in things)
                 {
-                    if (!barteria.activeInHierarchy) break;
+                    if (!Alive(barteria)) break;
                     if (!Meets(thing, village)) continue;
                     if (met != null) Engine.SendMessage(met, "OnTriggerExit2D", barteria.GetComponent<Collider2D>());
                     met = thing;
@@ -112,8 +128,20 @@ namespace Host
                     AreaEffector2D blow = thing.GetComponent<AreaEffector2D>();
                     if (blow != null && blow.enabled) body.AddForce(Vector2.up * blow.forceMagnitude);
                 }
+                foreach (GameObject other in field.Skip(i + 1))
+                {
+                    if (!Alive(barteria)) break;
+                    if (!Alive(other)) continue;
+                    Engine.SendMessage(other, "OnCollisionEnter2D", new Collision2D(barteria, barteria.transform.position));
+                    Engine.SendMessage(barteria, "OnCollisionEnter2D", new Collision2D(other, other.transform.position));
+                }
+                Engine.Frame();
             }
-            Engine.Frame();
+        }
+
+        private static bool Alive(GameObject barteria)
+        {
+            return barteria.activeInHierarchy && barteria.GetComponent<cBarteriaBase>()._nHp > 0;
         }
 
         // Whether a collider is a trigger is not kept here: each side gets the collision and the
@@ -184,7 +212,7 @@ namespace Host
             }
             Scenes.Make<cAshPoolManager>("AshPool")._ashEffect = Effect("Ash");
             Scenes.Make<cSkillCoinManager>("CoinManager")._skillCoin = (GameObject)Resources.Load("Monster/Coin");
-            Scenes.Make<cSkillHealingManager>("HealingPool")._skillEffect = Engine.Asset(() => new GameObject("Healing"));
+            Scenes.Make<cSkillHealingManager>("HealingPool")._skillEffect = Engine.Asset(() => Ends(new GameObject("Healing")));
 
             Wall("WallLeft", eWall.L, new Vector3(-2.9f, 0f), new Vector2(0.2f, 10f));
             Wall("WallRight", eWall.R, new Vector3(2.9f, 0f), new Vector2(0.2f, 10f));
@@ -230,18 +258,30 @@ namespace Host
             wall.gameObject.AddComponent<BoxCollider2D>().size = size;
         }
 
-        // A pooled effect: its art's animation ends it (cEffect.AniEnd), and it plays a sound; the
-        // poison and the flame that a bacterium carries go back through cHint.
+        // A pooled effect, which plays a sound. A one-shot one (a splat, a boom, the ash) ends at
+        // its art's animation (cEffect.AniEnd); the poison, the flame and the lightning are turned
+        // off by their skill, and the poison and the flame that a bacterium carries go back through cHint.
         private static GameObject Effect(string tag)
         {
             return Engine.Asset(() =>
             {
                 GameObject go = new GameObject(tag) { tag = tag, layer = LayerMask.NameToLayer("Effect_Layer") };
                 go.AddComponent<AudioSource>();
-                go.AddComponent<cEffect>();
                 if (tag == "poison" || tag == "flame") go.AddComponent<cHint>();
+                if (tag == "poison" || tag == "flame" || tag == "lightning") go.AddComponent<cEffect>();
+                else Ends(go);
                 return go;
             });
+        }
+
+        // The one-shot effect's animation, which ends it half a second after each time it is shown.
+        private static GameObject Ends(GameObject effect)
+        {
+            effect.AddComponent<cEffect>();
+            ClipEvent clip = effect.AddComponent<ClipEvent>();
+            clip._length = 0.5f;
+            clip._event = "AniEnd";
+            return effect;
         }
 
         private static cGameUIManager PlaceUI(cMainGame main)

@@ -133,12 +133,14 @@ namespace Host
             });
         }
 
-        // The body sprite is the first child, with the face parts that the kind moves (its public
-        // Transforms) and the shadow under it.
+        // The first child (the squash scales it) holds the sprites that cSkillHide and the arbiter
+        // fade: the body, the face and the parts that the kind moves (its public Transforms), with
+        // the shadow, which stays. Its own renderer, with no art, is the one cBarteriaSplit tints.
         private static cBarteriaBase Barteria(string name, Type script, int hp, float damager, float speed, float gold)
         {
             GameObject go = new GameObject(name) { layer = LayerMask.NameToLayer("Ground_MonsterLayer") };
-            Transform body = Scenes.Make<SpriteRenderer>("Body", go.transform).transform;
+            Transform body = Scenes.Make<SpriteRenderer>("Sprites", go.transform).transform;
+            Scenes.Make<SpriteRenderer>("Body", body);
             Scenes.Make<SpriteRenderer>("Face", body);
             go.AddComponent<Rigidbody2D>();
             go.AddComponent<CircleCollider2D>().radius = 0.3f;

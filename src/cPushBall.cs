@@ -9,7 +9,7 @@ public class cPushBall : MonoBehaviour
     /// </summary>
     private void OnCollisionEnter2D(Collision2D other)
     {
-        if (other.gameObject.layer == LayerMask.NameToLayer("MiniGame_Ball"))
+        if (other.gameObject.layer == LayerMask.NameToLayer("MiniGame_Layer"))
         {
             cBall tempBall = other.gameObject.GetComponent<cBall>();
             tempBall._AddPorce(_bouncePower);

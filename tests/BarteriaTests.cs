@@ -254,11 +254,11 @@ namespace Game.Tests
             Play.Start(null);
             StageTests.Enter("1_1");
             cBarteriaBase hide = Bring(eBarteriaNUMBER.hide_1);
-            SpriteRenderer face = hide.transform.GetChild(0).GetChild(0).GetComponent<SpriteRenderer>();
+            SpriteRenderer body = hide.transform.GetChild(0).GetChild(0).GetComponent<SpriteRenderer>();
             Play.Wait(6.5f);
-            Assert.Equal(0f, face.color.a);
+            Assert.Equal(0f, body.color.a);
             Play.Wait(1.6f);
-            Assert.Equal(1f, face.color.a);
+            Assert.Equal(1f, body.color.a);
             Assert.Null(hide.GetComponent<cSkillHide>());
             Assert.Empty(Engine.errors);
         }
@@ -279,25 +279,16 @@ namespace Game.Tests
             Assert.Empty(Engine.errors);
         }
 
-        // A board of 6 by 8 tiles, far away but tile 2, which lies under the allkill; a mushroom on
-        // tiles 8 and 3.
+        // The allkill over tile 14 (column 2), whose circle also touches tiles of columns 1 and 3;
+        // a mushroom on tiles 8 and 7.
         [Fact]
-        public void AllkillWipesItsColumnAndThrowbodySealsAMushroom()
+        public void AllkillWipesTheColumnUnderItAndThrowbodySealsAMushroom()
         {
             Play.Start(null);
             cMainGame main = StageTests.Enter("1_1");
             cBarteriaBase allkill = Bring(eBarteriaNUMBER.allkill);
-            for (int i = 0; i < 48; i++)
-            {
-                cMap tile = Scenes.Make<cMap>("Tile" + i);
-                tile._idx = i;
-                tile._state = eMAPSTATE.Enableplacement;
-                tile.gameObject.layer = 12;
-                tile.gameObject.AddComponent<BoxCollider2D>();
-                tile.transform.position = i == 2 ? allkill.transform.position : new Vector3(20f + i, 0f);
-                main._mapManager._mapList.Add(tile);
-            }
-            cCharacterObject[] mushrooms = new[] { 8, 3 }.Select(i => Scenes.Make<cCharacterObject>("Mushroom", main._mapManager._mapList[i].transform)).ToArray();
+            allkill.transform.position = Stage.TilePosition(14);
+            cCharacterObject[] mushrooms = new[] { 8, 7 }.Select(i => Scenes.Make<cCharacterObject>("Mushroom", main._mapManager._mapList[i].transform)).ToArray();
             foreach (cCharacterObject mushroom in mushrooms)
             {
                 mushroom.transform.parent.GetComponent<cMap>()._object = mushroom.gameObject;
@@ -307,7 +298,7 @@ namespace Game.Tests
             Assert.False(allkill.gameObject.activeSelf);
             Assert.All(Enumerable.Range(0, 8), row => Assert.Equal(eMAPSTATE.Impossibility, main._mapManager._mapList[2 + row * 6]._state));
             Assert.False(mushrooms[0].gameObject.activeSelf);
-            Assert.Equal(eMAPSTATE.Crammed, main._mapManager._mapList[3]._state);
+            Assert.Equal(eMAPSTATE.Crammed, main._mapManager._mapList[7]._state);
 
             cBarteriaBase throwBody = Bring(eBarteriaNUMBER.throwbody);
             Play.Wait(7f);

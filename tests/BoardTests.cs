@@ -1,3 +1,4 @@
+using System.Linq;
 using Host;
 using UnityEngine;
 using Xunit;
@@ -153,22 +154,33 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void MeetPlaysTheContactsOfThePlacedMushroomsAndTheirShotsInFlight()
+        public void MeetPlaysEachBacteriumsContactsInItsOwnFrameWithTheMushroomsTheirShotsAndTheOtherBacteria()
         {
             Play.Start(null);
             PlayerPrefs.SetString("BattleDeck_1", ((int)_eMushRoomNUMBER.Cannon).ToString());
             StageTests.Enter("1_2");
             Place<cHead>(0, 0);
+            Place<cHead>(1, 0);
             Place<cCannon>(4, 1);
-            cBarteriaBase barteria = Barteria(new Vector3(0f, 4f));
+            Place<cCannon>(5, 1);
+            cBarteriaBase a = Barteria(new Vector3(0f, 4f)), b = Barteria(new Vector3(1f, 4f));
+            a.gameObject.AddComponent<cSkillShock>()._Init();
+            Engine.Frame();
+
+            // Both Heads hit each bacterium, being Idle again by its round; the shocked one passes
+            // its shock to the other it touches, which costs it the shock's 10.
             Stage.Meet();
-            Assert.Equal(200 - 15, barteria._nHp);
+            Assert.Equal(200 - 30 - 10, a._nHp);
+            Assert.Equal(200 - 30, b._nHp);
+            Assert.NotNull(b.GetComponent<cSkillShock>());
+
+            // Each cannon fires two shots at once, up and down: the first bacterium meets all four.
             Play.Wait(2f);
-            GameObject shot = cSkill13Manager._GetInst().transform.GetChild(0).gameObject;
-            Assert.True(shot.activeSelf);
+            Assert.Equal(4, Engine.Objects().Count(go => go.GetComponent<cSkill13>() != null));
             Stage.Meet();
-            Assert.Equal(200 - 15 - 15 - 20, barteria._nHp);
-            Assert.False(shot.activeSelf);
+            Assert.Equal(200 - 30 - 10 - 30 - 4 * 20, a._nHp);
+            Assert.Equal(200 - 30 - 30, b._nHp);
+            Assert.DoesNotContain(Engine.Objects(), go => go.GetComponent<cSkill13>() != null);
             Assert.Empty(Engine.errors);
         }
 

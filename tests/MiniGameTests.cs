@@ -92,7 +92,12 @@ namespace Game.Tests
             EnterGame(game);
             Play.Wait(2f);
             MiniGames.Bump();
-            if (game == _eGameRule.BallGame) Assert.Contains("_isattack", Play.Find("Block").GetComponent<Animator>().triggers);
+            if (game == _eGameRule.BallGame)
+            {
+                Assert.Contains("_isattack", Play.Find("Block").GetComponent<Animator>().triggers);
+                // The push ball sets the ball's speed to its bounce power.
+                Assert.Equal(30f, Play.Find("Ball(Clone)").GetComponent<Rigidbody2D>().velocity.magnitude, 3);
+            }
             else Assert.Null(UnityEngine.Object.FindObjectOfType(typeof(cBarteriaAir)));
             MiniGames.Fall();
             Assert.Equal("00:02", Enter.Label("ClearTime"));

@@ -2,6 +2,7 @@
 // Rigidbody2D, colliders, effectors) and the physics queries: plain state, no simulation or rendering.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -226,10 +227,12 @@ namespace UnityEngine
             return found.ToArray();
         }
 
+        // Of the overlapping colliders, the one with the lowest z, as Unity's; among those that
+        // share it, the one nearest the point.
         public static Collider2D OverlapCircle(Vector2 point, float radius, int layerMask)
         {
-            Collider2D[] all = OverlapCircleAll(point, radius, layerMask);
-            return all.Length > 0 ? all[0] : null;
+            return OverlapCircleAll(point, radius, layerMask).OrderBy(c => c.transform.position.z)
+                .ThenBy(c => (point - (Vector2)c.transform.position).magnitude).FirstOrDefault();
         }
 
         // The box is taken unrotated.
