@@ -5,8 +5,9 @@
 // the bacteria on the field (they meet the bars; they fall into the village), meet (they meet
 // the placed mushrooms, their shots, the bacteria's fields and each other) and field, which
 // lists them (kind, HP, place, velocity, whether held, the alpha of the body); tile N (a finger
-// on board tile N, 0-47 from the top left, which opens the place or remove menu). In the mini games bump and fall play it for the balls
-// (they meet the blocks or the balloons; they leave the field).
+// on board tile N, 0-47 from the top left, which opens the place or remove menu). In the mini
+// games bump and fall play it for the balls (they meet the blocks or the balloons; they leave
+// the field).
 using System;
 using System.Globalization;
 using UnityEngine;
