@@ -42,6 +42,12 @@ public class cGmaeFail : MonoBehaviour {
 		public override void _UISetting( cClearObject obj )
 		{
 			string key = string.Format("{0}{1}{2}" , _eDateKey.Job.ToString() ,_jobnumber.ToString() , "Open" );
+			// A continue shows the fail screen again: the slot already shows the job, and its atlas
+			// sprite was destroyed the first time.
+			if( obj._icon == null )
+			{
+				return;
+			}
 			// Destroy is deferred to the end of the frame. That is why _icon can still be used
 			// below in the same frame, and why a UI2DSprite can be added to its GameObject to
 			// replace the atlas sprite.

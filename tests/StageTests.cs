@@ -193,6 +193,20 @@ namespace Game.Tests
             Play.Tap("Continue");
             Assert.NotNull(Play.Find("FailUI"));
             Assert.Equal(1, main._ContinueCount);
+
+            // 1_16's clear reward opens a job: its slot keeps one job sprite through both fail screens.
+            cRoot._GetInst()._SetLife(1);
+            Enter("1_16");
+            StartGame();
+            Play.Wait(0.6f);
+            Invade(1);
+            Play.Wait(3.1f);
+            Assert.True(Play.Tap("Continue"));
+            Play.Wait(2.6f);
+            Invade(1);
+            Play.Wait(3.1f);
+            Assert.Equal("빵집 오픈", Play.Find("Reward1").GetComponent<cClearObject>()._labelCount.text);
+            Assert.Single(Play.Find("Reward1/Icon").GetComponents<UI2DSprite>());
             Assert.Empty(Engine.errors);
         }
 

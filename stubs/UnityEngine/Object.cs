@@ -106,6 +106,7 @@ namespace UnityEngine
             return null;
         }
         public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
+        public T[] GetComponents<T>() { return _components.FindAll(c => !c._destroyed && c is T).ConvertAll(c => (T)(object)c).ToArray(); }
         internal IEnumerable<Component> Components { get { return _components.ToArray(); } }
     }
 
