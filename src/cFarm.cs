@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Globalization;
 using System.Collections;
 using System.Collections.Generic;
 
@@ -193,9 +194,11 @@ public class cFarm : MonoBehaviour {
             
             if (culturetime != string.Empty) // Farm is working
             {
-                // The end time was saved with DateTime.ToString, so it is parsed back with the
-                // same local culture settings.
-                DateTime finishTime = Convert.ToDateTime(culturetime);
+                // The end time is saved in the sortable form, which reads back the same under any
+                // culture; one saved before that form is in the device culture's text.
+                DateTime finishTime;
+                if (!DateTime.TryParseExact(culturetime, "s", CultureInfo.InvariantCulture, DateTimeStyles.None, out finishTime))
+                    finishTime = Convert.ToDateTime(culturetime);
                 DateTime currentTime = DateTime.Now;
                 // Set Baby
                 GameObject baby = Instantiate(cManagerMainScene._GetInst()._farmManager._babyObj[UnityEngine.Random.Range(0, 4)], this.transform);
@@ -269,7 +272,7 @@ public class cFarm : MonoBehaviour {
         // restart.
         DateTime estimatedEndtime = currentTime.Add(new TimeSpan(0, 0, _culture._GetGrowTime()));
         string key = string.Format("{0}{1}{2}", _eDateKey.Farm.ToString(), _number, "_Time"); // Time Key
-        PlayerPrefs.SetString(key, estimatedEndtime.ToString()); // Save Time
+        PlayerPrefs.SetString(key, estimatedEndtime.ToString("s")); // Save Time
 
         string Compensation = string.Format("{0}{1}{2}", _eDateKey.Farm.ToString(), _number, "_Compensation");
         // The saved name is the nested type name, such as "cFarmManager+cCulture1", which the

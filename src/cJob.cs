@@ -82,11 +82,11 @@ public class cJob : MonoBehaviour
     {
         cManagerMainScene._GetInst()._GetAudioSource().PlayOneShot(cManagerMainScene._GetInst()._OkButton);
         System.DateTime currentTime = System.DateTime.Now;
-        // The end time is stored as an absolute local time string and parsed back with
-        // Convert.ToDateTime in _ReStartWork.
+        // The end time is stored as an absolute local time in the sortable form, which
+        // _ReStartWork reads back the same under any culture.
         System.DateTime stopJobTime = currentTime.Add(new System.TimeSpan(0, 0, _infomation._Getneedsecondtime()));
         string key = _eDateKey.Job.ToString() +_number + "_Time";
-        string data = stopJobTime.ToString();
+        string data = stopJobTime.ToString("s");
         PlayerPrefs.SetString(key, data);
 
         _timeCount = new System.TimeSpan(0, 0, _infomation._Getneedsecondtime());
@@ -117,7 +117,10 @@ public class cJob : MonoBehaviour
         string data = PlayerPrefs.GetString(_eDateKey.Job.ToString() + _number + "_Time");
         if (data != string.Empty)
         {
-            System.DateTime stopJobTime = System.Convert.ToDateTime(data);
+            System.DateTime stopJobTime;
+            // A time saved before the sortable form is in the device culture's text.
+            if (!System.DateTime.TryParseExact(data, "s", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out stopJobTime))
+                stopJobTime = System.Convert.ToDateTime(data);
             System.DateTime currentTime = System.DateTime.Now;
             System.TimeSpan restartTime = stopJobTime - currentTime;
             _timeCount = restartTime;

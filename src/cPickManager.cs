@@ -533,9 +533,8 @@ public class cPickManager : MonoBehaviour {
 			resetDaily = resetDaily.AddMinutes(-resetDaily.Minute);
 			resetDaily = resetDaily.AddSeconds(-resetDaily.Second);
 
-			// The stored value uses the device culture's default DateTime text, which is read back
-			// by Convert.ToDateTime below.
-			PlayerPrefs.SetString(tagingTime,resetDaily.ToString());
+			// The stored value is in the sortable form, which reads back the same under any culture.
+			PlayerPrefs.SetString(tagingTime,resetDaily.ToString("s"));
 
 
 			System.TimeSpan ts = resetDaily - System.DateTime.UtcNow.AddHours(9);
@@ -545,13 +544,11 @@ public class cPickManager : MonoBehaviour {
 		}
 		else
 		{
-			System.DateTime lastDaily = System.Convert.ToDateTime(nowTime);
+			System.DateTime lastDaily;
 			
-			// The stored time is re-parsed through entry 6 of the culture's standard format list
-			// before the remaining time is taken.
-			string[] split = lastDaily.GetDateTimeFormats();
-			
-			lastDaily = System.Convert.ToDateTime(split[6]);
+			// A time saved before the sortable form is in the device culture's text.
+			if(!System.DateTime.TryParseExact(nowTime,"s",System.Globalization.CultureInfo.InvariantCulture,System.Globalization.DateTimeStyles.None,out lastDaily))
+				lastDaily = System.Convert.ToDateTime(nowTime);
 			
 			System.DateTime now = System.DateTime.UtcNow.AddHours(9);
 

@@ -1,6 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using System;
+using System.Globalization;
 using UnityEngine;
 
 public class cShopManager : MonoBehaviour
@@ -465,9 +466,8 @@ public class cShopManager : MonoBehaviour
             saveDateTime = saveDateTime.AddMinutes(-saveDateTime.Minute);
             saveDateTime = saveDateTime.AddSeconds(-saveDateTime.Second);
 
-            // Stored with the current culture's DateTime.ToString, and read back with
-            // Convert.ToDateTime under the same culture.
-            PlayerPrefs.SetString(date, saveDateTime.ToString());
+            // Stored in the sortable form, which reads back the same under any culture.
+            PlayerPrefs.SetString(date, saveDateTime.ToString("s"));
             var copy1 = saveDateTime;
 
             var GetDate = DateTime.UtcNow.AddHours(9);
@@ -477,12 +477,10 @@ public class cShopManager : MonoBehaviour
         }
         else
         {
-            var loadDateTime = Convert.ToDateTime(savedDate);
-            var loadArrayDatetime = loadDateTime.GetDateTimeFormats();
-            
-            // The parsed value is re-parsed through format index 6 of GetDateTimeFormats; the
-            // result depends on that culture's format list having that entry.
-            loadDateTime = Convert.ToDateTime(loadArrayDatetime[6]);
+            DateTime loadDateTime;
+            // A time saved before the sortable form is in the device culture's text.
+            if (!DateTime.TryParseExact(savedDate, "s", CultureInfo.InvariantCulture, DateTimeStyles.None, out loadDateTime))
+                loadDateTime = Convert.ToDateTime(savedDate);
             
             var GetDate = DateTime.UtcNow.AddHours(9);
 
@@ -566,7 +564,7 @@ public class cShopManager : MonoBehaviour
             saveDateTime = saveDateTime.AddMinutes(-saveDateTime.Minute);
             saveDateTime = saveDateTime.AddSeconds(-saveDateTime.Second);
 
-            PlayerPrefs.SetString(date, saveDateTime.ToString());
+            PlayerPrefs.SetString(date, saveDateTime.ToString("s"));
             var copy1 = saveDateTime;
 
             var GetDate = DateTime.UtcNow.AddHours(9);
@@ -576,10 +574,9 @@ public class cShopManager : MonoBehaviour
         }
         else
         {
-            var loadDateTime = Convert.ToDateTime(savedDate);
-            var loadArrayDatetime = loadDateTime.GetDateTimeFormats();
-
-            loadDateTime = Convert.ToDateTime(loadArrayDatetime[6]);
+            DateTime loadDateTime;
+            if (!DateTime.TryParseExact(savedDate, "s", CultureInfo.InvariantCulture, DateTimeStyles.None, out loadDateTime))
+                loadDateTime = Convert.ToDateTime(savedDate);
 
             var GetDate = DateTime.UtcNow.AddHours(9);
 
@@ -631,7 +628,7 @@ public class cShopManager : MonoBehaviour
             saveDateTime = saveDateTime.AddMinutes(-saveDateTime.Minute);
             saveDateTime = saveDateTime.AddSeconds(-saveDateTime.Second);
 
-            PlayerPrefs.SetString(date, saveDateTime.ToString());
+            PlayerPrefs.SetString(date, saveDateTime.ToString("s"));
             var copy1 = saveDateTime;
 
             var GetDate = DateTime.UtcNow.AddHours(9);
@@ -641,10 +638,9 @@ public class cShopManager : MonoBehaviour
         }
         else
         {
-            var loadDateTime = Convert.ToDateTime(savedDate);
-            var loadArrayDatetime = loadDateTime.GetDateTimeFormats();
-
-            loadDateTime = Convert.ToDateTime(loadArrayDatetime[6]);
+            DateTime loadDateTime;
+            if (!DateTime.TryParseExact(savedDate, "s", CultureInfo.InvariantCulture, DateTimeStyles.None, out loadDateTime))
+                loadDateTime = Convert.ToDateTime(savedDate);
             var GetDate = DateTime.UtcNow.AddHours(9);
 
             var time = loadDateTime - GetDate;

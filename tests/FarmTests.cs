@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using Host;
 using UnityEngine;
@@ -90,6 +91,8 @@ namespace Game.Tests
                 Assert.False(farm._iscut);
                 Assert.Equal(cFarm._FarmState.Idle, a._state);
 
+                CultureInfo culture = CultureInfo.CurrentCulture;
+                CultureInfo.CurrentCulture = new CultureInfo("ko-KR");
                 Play.Tap("FarmA");
                 Play.Tap("LowClass");
                 Assert.Equal("0", PlayerPrefs.GetString("KindLowClass"));
@@ -102,6 +105,13 @@ namespace Game.Tests
                 Assert.Equal("6", a._LabelcompletionSign.text);
                 Play.Wait(1f);
                 Assert.Equal("59분58초", a._LabelTime.text);
+
+                // The phone's language changes before the restart: the saved end time still reads.
+                CultureInfo.CurrentCulture = new CultureInfo("en-US");
+                Play.Start(save);
+                a = Enter.Lobby()._farmManager._listfarm[0];
+                CultureInfo.CurrentCulture = culture;
+                Assert.StartsWith("59분5", a._LabelTime.text);
 
                 PlayerPrefs.SetString("FarmA_Time", DateTime.Now.AddSeconds(1500).ToString());
                 Play.Start(save);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using Host;
 using UnityEngine;
 using Xunit;
@@ -79,11 +80,21 @@ namespace Game.Tests
             Assert.True(Play.Find("Part2Closed").activeSelf);
             Assert.Null(Play.Find("Part1Closed"));
             Fill("Pipe", "Wind", "Spin");
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("ko-KR");
             Play.Tap("Part1Start");
             DateTime end = Convert.ToDateTime(PlayerPrefs.GetString("JobPart1_Time"));
             Assert.InRange((end - DateTime.Now).TotalHours, 5.99, 6.0);
             Assert.Equal("1", PlayerPrefs.GetString("Part1JobRoom0"));
             Play.Wait(2f);
+            Assert.StartsWith("5시59분5", Enter.Label("Part1Time"));
+
+            // The phone's language changes before the next lobby: the saved end time still reads.
+            CultureInfo.CurrentCulture = new CultureInfo("en-US");
+            main = Enter.Lobby();
+            Play.Tap("Job");
+            Play.Wait(1f);
+            CultureInfo.CurrentCulture = culture;
             Assert.StartsWith("5시59분5", Enter.Label("Part1Time"));
 
             Play.Tap("Part1Stop");

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using GoogleMobileAds.Api;
 using Host;
 using UnityEngine;
@@ -83,6 +84,8 @@ namespace Game.Tests
             Play.Back();
 
             Play.Tap("Close");
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("ko-KR");
             PlayerPrefs.SetString("NowTime", DateTime.UtcNow.AddHours(9).AddMinutes(-1).ToString());
             Play.Tap("Pick");
             Assert.Equal("무료뽑기(3/3)", Enter.Label("PickCount"));
@@ -99,6 +102,13 @@ namespace Game.Tests
             Assert.NotEqual(new[] { "0", "1", "2", "3", "4", "5", "6", "7", "8", "9", "10", "11" }, dealt);
             cPickManager picks = UnityEngine.Object.FindObjectOfType(typeof(cPickManager)) as cPickManager;
             Assert.Equal("Card" + Array.IndexOf(dealt, "11"), picks._GetFirstPrize().name);
+
+            // The phone's language changes: the reset time saved under the other one still reads.
+            CultureInfo.CurrentCulture = new CultureInfo("en-US");
+            Play.Tap("Close");
+            Play.Tap("Pick");
+            CultureInfo.CurrentCulture = culture;
+            Assert.Equal("무료뽑기(3/3)", Enter.Label("PickCount"));
             Assert.Empty(Engine.errors);
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using Host;
 using UnityEngine;
@@ -80,6 +81,18 @@ namespace Game.Tests
             Assert.False(head._soldoutimage.activeSelf);
             Assert.Equal(string.Empty, PlayerPrefs.GetString("DailySpecials0Buy"));
             Assert.True(DateTime.Parse(PlayerPrefs.GetString("Daily48Time")) > DateTime.UtcNow.AddHours(9 + 24));
+
+            // The phone's language changes between two starts: the saved times still read.
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("ko-KR");
+            PlayerPrefs.SetString("Daily48Time", string.Empty);
+            PlayerPrefs.SetString("NowTime", string.Empty);
+            Enter.Lobby();
+            CultureInfo.CurrentCulture = new CultureInfo("en-US");
+            Enter.Lobby();
+            Play.Wait(1f);
+            CultureInfo.CurrentCulture = culture;
+            Assert.Matches("^판매시간 : [3-5][0-9]시", Enter.Label("DailyTime"));
             Assert.Empty(Engine.errors);
         }
 
