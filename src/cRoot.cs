@@ -35,22 +35,20 @@ public class cRoot : MonoBehaviour
     {
 
         // A second cRoot (for example one placed in a reloaded scene) copies chapter and stage
-        // from the surviving instance and then destroys itself, but execution continues below and
-        // still reassigns _inst to this object.
+        // from the surviving instance and then destroys itself; the first one stays the instance.
         if (_inst != null)
         {
             _chapter = _GetInst()._chapter;
             _stage = _GetInst()._stage;
 
             GameObject.Destroy(gameObject);          
+            return;
         }
 
-        // Without an early return this runs even for the duplicate being destroyed, so _inst ends
-        // up pointing at the newest object and a new cAbsManager is built again.
         _inst = this;
 
         // Creating cAbsManager initializes Mobile Ads, subscribes to the rewarded video events and
-        // requests the first ad, so each Awake that reaches here repeats all three.
+        // requests the first ad, once for the one cRoot.
         _absmanager = new cAbsManager();
         
         GameObject.DontDestroyOnLoad(gameObject);
@@ -499,8 +497,8 @@ public class cRoot : MonoBehaviour
             // Initialization uses the Android app id; the iOS id field is not passed here.
             MobileAds.Initialize(_androidKey);
             _reward = RewardBasedVideoAd.Instance;
-            // These handlers are attached to the shared RewardBasedVideoAd.Instance, so each new
-            // cAbsManager adds another subscription to the same events.
+            // These handlers are attached to the shared RewardBasedVideoAd.Instance; only the one
+            // cRoot builds a cAbsManager, so they are attached once.
             _reward.OnAdRewarded += this.HandleRewardBasedVideoReward;
             _reward.OnAdClosed += this.HandleRewardBasedVideoClosed;
 
