@@ -424,16 +424,19 @@ public class cMushRoomWindows : MonoBehaviour {
 			return _MushRoomBelong.CardDeck;
 
 		// The saved key is cleared as well, so the card is not restored into the slot on the next
-		// Init.
+		// Init. A card sent back from the grid (every slot full) has no slot to leave.
 		case _MushRoomBelong.OutBattDeckInCardDeck:
 			cBattleDeck base_battle1 = mushroom.transform.parent.GetComponent<cBattleDeck>();
 			mushroom.transform.parent = mushroom._transGrid;
 			TweenPosition j = TweenPosition.Begin(mushroom.gameObject,0.2f,mushroom._transoldPos);
 			j.animationCurve = _GetAniCurve();
 
-			base_battle1._base = null;
+			if(base_battle1 != null)
+			{
+				base_battle1._base = null;
 
-			_BattleDeckDelete(base_battle1._idx);
+				_BattleDeckDelete(base_battle1._idx);
+			}
 
 			return _MushRoomBelong.CardDeck;
 		}
