@@ -57,8 +57,7 @@ public class cPick : MonoBehaviour
                 _labelValue.text = _db._GetInformation()._GetRudy(ref _spriteicon).ToString() + " 루비";
                 break;
             case "Force":
-                // The Force icon is halved on every call, so calling this repeatedly keeps
-                // shrinking it.
+                // The halved scale does not last: _GetForce sets the icon's scale itself.
                 _spriteicon.transform.localScale = _spriteicon.transform.localScale / 2;
                 _labelValue.text = (_db._GetInformation()._GetForce(ref _spriteicon)).ToString() + " 강화석";
                 break;
