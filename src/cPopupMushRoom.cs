@@ -42,6 +42,14 @@ public class cPopupMushRoom : MonoBehaviour
     public GameObject _Button_False;
     public GameObject _Button_True;
 
+    // The cost label's own color, which _Init shows again once the cost is no longer short.
+    Color _goldcolor;
+
+    void Awake()
+    {
+        _goldcolor = _LabelGold.color;
+    }
+
     /// <summary>
     /// Closes whatever popup sits on top of the shared back-key stack, not necessarily this one;
     /// does nothing when the stack is empty.
@@ -74,6 +82,7 @@ public class cPopupMushRoom : MonoBehaviour
         _LabelValue1.text = string.Format("{0}", cCharacterInfoManager._GetInst()._GetMushRoomInfo((int)_base._number)._GetUpgread()._skillvalue.ToString());
 
         _LabelInstall1.text = string.Format("{0}", cCharacterInfoManager._GetInst()._GetMushRoomInfo((int)_base._number)._GetUpgread()._installIf.ToString());
+        _LabelGold.color = _goldcolor;
 
         // Level 8 is treated as the last step: next-level values exist only while level + 1 is at
         // most 8.
