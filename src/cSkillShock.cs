@@ -16,13 +16,14 @@ public class cSkillShock : MonoBehaviour {
 	
 	void Start()
 	{
-		// Starts at child 1. If a child on layer 18 exists, it is reused, and no pooled effect is
-		// taken.
+		// Starts at child 1. If a child on layer 18 exists, it is reused as the effect, and no
+		// pooled effect is taken.
 		for(int a=1;a<transform.childCount;a++)
 		{
 			if(transform.GetChild(a).gameObject.layer == 18)
 			{
-				transform.GetChild(a).gameObject.SetActive(true);
+				_effect = transform.GetChild(a).gameObject;
+				_effect.SetActive(true);
 				return;
 			}
 		}
@@ -52,8 +53,7 @@ public class cSkillShock : MonoBehaviour {
 	{
 		if(other.gameObject.layer == LayerMask.NameToLayer("Ground_MonsterLayer"))
 		{
-			// Destroy takes effect at the end of the frame, so the code below still runs for this
-			// collision.
+			// A shock at its last delivery ends here and passes on no more.
 			if(_delivery >= _MAXdelivery)
 			{
 				if(_effect != null)
@@ -61,12 +61,13 @@ public class cSkillShock : MonoBehaviour {
 					_effect.SetActive(false);
 				}
 				Destroy(this);
+				return;
 			}
 			// A monster that already carries the shock gets its timer reset and its delivery count
 			// raised instead of a second copy.
 			if(other.gameObject.GetComponent<cSkillShock>()== true)
 			{
-				_Init();
+				other.gameObject.GetComponent<cSkillShock>()._Init();
 			}
 			else
 			{
@@ -75,6 +76,7 @@ public class cSkillShock : MonoBehaviour {
 				// _MAXdelivery.
 				temp._delivery = _delivery;
 				temp._delivery++;
+				temp._skilldamager = _skilldamager;
 				if(_effect != null && _effect.activeInHierarchy == false)
 				{
 					_effect =  cObjectPool.SharedInstance.GetPooledObject("lightning");
@@ -86,7 +88,7 @@ public class cSkillShock : MonoBehaviour {
 						_effect.SetActive(true);
 					}
 				}
-				_Hit();
+				temp._Hit();
 			}
 		}
 	}

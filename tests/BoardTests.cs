@@ -168,18 +168,18 @@ namespace Game.Tests
             Engine.Frame();
 
             // Both Heads hit each bacterium, being Idle again by its round; the shocked one passes
-            // its shock to the other it touches, which costs it the shock's 10.
+            // its shock to the other it touches, which costs that one the shock's 10.
             Stage.Meet();
-            Assert.Equal(200 - 30 - 10, a._nHp);
-            Assert.Equal(200 - 30, b._nHp);
+            Assert.Equal(200 - 30, a._nHp);
+            Assert.Equal(200 - 30 - 10, b._nHp);
             Assert.NotNull(b.GetComponent<cSkillShock>());
 
             // Each cannon fires two shots at once, up and down: the first bacterium meets all four.
             Play.Wait(2f);
             Assert.Equal(4, Engine.Objects().Count(go => go.GetComponent<cSkill13>() != null));
             Stage.Meet();
-            Assert.Equal(200 - 30 - 10 - 30 - 4 * 20, a._nHp);
-            Assert.Equal(200 - 30 - 30, b._nHp);
+            Assert.Equal(200 - 30 - 30 - 4 * 20, a._nHp);
+            Assert.Equal(200 - 30 - 10 - 30, b._nHp);
             Assert.DoesNotContain(Engine.Objects(), go => go.GetComponent<cSkill13>() != null);
             Assert.Empty(Engine.errors);
         }
@@ -225,7 +225,7 @@ namespace Game.Tests
             cHeadCoin headCoin = Place<cHeadCoin>(40, 3);
             cBomb bomb = Place<cBomb>(45, 4);
             cCoin coin = Place<cCoin>(8, 5);
-            cBarteriaBase a = Barteria(new Vector3(0f, 4f)), b = Barteria(new Vector3(1f, 4f));
+            cBarteriaBase a = Barteria(new Vector3(0f, 4f)), b = Barteria(new Vector3(1f, 4f)), c = Barteria(new Vector3(2f, 4f));
 
             // Coin: once the game has started, a coin worth its value flies up from the pool.
             cMainGame._GetInst()._Start = true;
@@ -246,16 +246,29 @@ namespace Game.Tests
             Engine.SendMessage(head.gameObject, "OnCollisionEnter2D", new Collision2D(a.gameObject, a.transform.position));
             Assert.Equal(200 - 15, a._nHp);
 
-            // Lightning: a shock of its skill value, which the shocked one carries to the next it meets.
+            // Lightning: a shock of its skill value, which the shocked one passes to the next it meets,
+            // who takes its damage. Meeting one that carries a shock raises that one's count, not its
+            // own; a shock at its second delivery ends there and passes on no more.
             Engine.SendMessage(lightning.gameObject, "OnCollisionEnter2D", new Collision2D(a.gameObject, a.transform.position));
             Assert.Equal(200 - 15 - 15, a._nHp);
             Engine.Frame();
+            GameObject spark = a.GetComponent<cSkillShock>()._effect;
             Engine.SendMessage(a.gameObject, "OnCollisionEnter2D", new Collision2D(b.gameObject, b.transform.position));
             Assert.NotNull(b.GetComponent<cSkillShock>());
+            Assert.Equal(new[] { 200 - 15 - 15, 200 - 15 }, new[] { a._nHp, b._nHp });
+            Engine.SendMessage(b.gameObject, "OnCollisionEnter2D", new Collision2D(a.gameObject, a.transform.position));
+            Engine.SendMessage(a.gameObject, "OnCollisionEnter2D", new Collision2D(b.gameObject, b.transform.position));
+            Engine.Frame();
+            Assert.NotNull(a.GetComponent<cSkillShock>());
+            Assert.Null(b.GetComponent<cSkillShock>());
+            Engine.SendMessage(a.gameObject, "OnCollisionEnter2D", new Collision2D(c.gameObject, c.transform.position));
+            Engine.SendMessage(c.gameObject, "OnCollisionEnter2D", new Collision2D(b.gameObject, b.transform.position));
+            Assert.Null(b.GetComponent<cSkillShock>());
+            Assert.Equal(200 - 15, b._nHp);
 
             // HeadCoin: twice the Head's value and a dynamite dropped above it.
             Engine.SendMessage(headCoin.gameObject, "OnCollisionEnter2D", new Collision2D(b.gameObject, b.transform.position));
-            Assert.Equal(200 - 30, b._nHp);
+            Assert.Equal(200 - 15 - 30, b._nHp);
             Engine.Frame();
             cSkillBoom dynamite = Object.FindObjectOfType(typeof(cSkillBoom)) as cSkillBoom;
             Assert.Equal(headCoin, dynamite._headcoin);
@@ -267,8 +280,15 @@ namespace Game.Tests
             Assert.True(shot.activeSelf);
             Assert.Equal(new Vector2(0f, 20f), shot.GetComponent<Rigidbody2D>().velocity);
             Engine.SendMessage(shot, "OnCollisionEnter2D", new Collision2D(b.gameObject, b.transform.position));
-            Assert.Equal(200 - 30 - 20, b._nHp);
+            Assert.Equal(200 - 15 - 30 - 20, b._nHp);
             Assert.False(shot.activeSelf);
+
+            // Lightning again, once its shock is over: the effect it shows again ends with it.
+            Engine.SendMessage(lightning.gameObject, "OnCollisionEnter2D", new Collision2D(a.gameObject, a.transform.position));
+            Play.Wait(0.1f);
+            Assert.True(spark.activeSelf);
+            Play.Wait(1.3f);
+            Assert.False(spark.activeSelf);
 
             // Bomb: after 10 s it blasts bacteria around it with its value and frees its tile.
             Play.Wait(9f);
