@@ -23,10 +23,11 @@ public class cPoisonNeedle : MonoBehaviour
     #region Function
 
     /// <summary>
-    /// The effect is shown again on every activation.
+    /// The effect is shown again and the lifetime starts anew on every activation.
     /// </summary>
     void OnEnable()
     {
+        _time = 0;
         _effect.SetActive(true);
     }
 

@@ -83,6 +83,12 @@ public class cSticky : cCharacterObject
                 break;
             case _eMushRoomState.Seal:
                 _time = 0;
+                // A seal ends the bind: the held bodies move again.
+                for(int i = 0; i<_rigidbodyList.Count; i++)
+                {
+                    _rigidbodyList[i].constraints = RigidbodyConstraints2D.FreezeRotation;
+                }
+                _rigidbodyList.Clear();
                 _state = _eMushRoomState.Sealing;
                 break;
             case _eMushRoomState.Sealing:
@@ -101,8 +107,8 @@ public class cSticky : cCharacterObject
                 {
                   // FreezeAll stops both movement and rotation until Delay frees the body.
                   _script._GetRigidbody().constraints = RigidbodyConstraints2D.FreezeAll;
+                  _rigidbodyList.Add(_script._GetRigidbody());
                 }
-                _rigidbodyList.Add(_script._GetRigidbody());
             }
         }
     }

@@ -99,9 +99,20 @@ namespace Game.Tests
             Play.Start(null);
             PlayerPrefs.SetString("BattleDeck_1", ((int)_eMushRoomNUMBER.Poison).ToString());
             PlayerPrefs.SetString("LevelKeyPoison", "3");
+            PlayerPrefs.SetString("BattleDeck_2", ((int)_eMushRoomNUMBER.Sticky).ToString());
+            PlayerPrefs.SetString("LevelKeySticky", "2");
             StageTests.Enter("1_2");
             cPoison poison = Place<cPoison>(14, 1);
+            cSticky sticky = Place<cSticky>(20, 2);
             cBarteriaBase barteria = Barteria(Tile(14).transform.position + Vector3.up);
+
+            // The Sticky holds what enters in its 3 s of attack, a thrower (no body of its own) too,
+            // then frees it and rests its delay; sealed, it frees what it holds.
+            GameObject thrower = Object.Instantiate(Resources.Load("Monster/throwbody") as GameObject);
+            thrower.SetActive(false);
+            Engine.SendMessage(sticky.gameObject, "OnTriggerEnter2D", thrower.GetComponent<Collider2D>());
+            Engine.SendMessage(sticky.gameObject, "OnTriggerEnter2D", barteria.GetComponent<Collider2D>());
+            Assert.Equal(RigidbodyConstraints2D.FreezeAll, barteria._GetRigidbody().constraints);
 
             Engine.Frame();
             Assert.Equal(_eMushRoomState.Attacking, poison._state);
@@ -116,18 +127,28 @@ namespace Game.Tests
             // 0.6 s of attack, then the level 3 delay of 3 s.
             Play.Wait(3.5f);
             Assert.Equal(1, Attacks(poison));
+            Assert.Equal(RigidbodyConstraints2D.FreezeRotation, barteria._GetRigidbody().constraints);
+            Assert.Equal(_eMushRoomState.Delayiing, sticky._state);
             Play.Wait(0.2f);
             Assert.Equal(2, Attacks(poison));
 
             poison._state = _eMushRoomState.Seal;
             Engine.Frame();
             Assert.False(needle.activeSelf);
-            Play.Wait(5f);
+            Play.Wait(5.5f);
             Assert.Equal(_eMushRoomState.Sealing, poison._state);
             Assert.Equal(2, Attacks(poison));
+            Assert.Equal(_eMushRoomState.Attack, sticky._state);
+            Engine.SendMessage(sticky.gameObject, "OnTriggerEnter2D", barteria.GetComponent<Collider2D>());
+            sticky._state = _eMushRoomState.Seal;
+            Engine.Frame();
+            Assert.Equal(RigidbodyConstraints2D.FreezeRotation, barteria._GetRigidbody().constraints);
             poison._state = _eMushRoomState.Delayiing;
             Play.Wait(3.1f);
             Assert.Equal(3, Attacks(poison));
+            // Its needle lives its full second again, however short its last flight was.
+            Play.Wait(0.8f);
+            Assert.True(needle.activeSelf);
             Assert.Empty(Engine.errors);
         }
     
