@@ -178,10 +178,10 @@ public class cBarteriaSplit : cBarteriaBase
     // Color components are clamped to 1, so this gives plain white.
     _bodyTransform.GetComponent<SpriteRenderer>().color = new Color(255, 255, 255);
     transform.localScale = new Vector2(0.8f, 0.8f);
-    // Removes only one effect component; with both present the poison one stays.
+    // Removes the shock and the poison effect components.
     if (GetComponent<cSkillShock>())
       Destroy(GetComponent<cSkillShock>());
-    else if (GetComponent<cSkillPoison>())
+    if (GetComponent<cSkillPoison>())
       Destroy(GetComponent<cSkillPoison>());
   }
   #endregion

@@ -41,7 +41,7 @@ public class cWasteBasketManager : MonoBehaviour {
         // Starts from child 1, so the first child is never checked.
         for(int i = 1; i < monster.transform.childCount; i++)
         {
-            // Shock and flame components are only removed when an effect-layer child exists.
+            // Shock, flame and poison components are only removed when an effect-layer child exists.
             if (monster.transform.GetChild(i).gameObject.layer == LayerMask.NameToLayer("Effect_Layer"))
             {
                 if(monster.GetComponent<cSkillShock>() != null)
@@ -53,6 +53,10 @@ public class cWasteBasketManager : MonoBehaviour {
                 {
                     cSkillFlame flame = monster.GetComponent<cSkillFlame>();
                     Destroy(flame);
+                }
+                if (monster.GetComponent<cSkillPoison>() != null)
+                {
+                    Destroy(monster.GetComponent<cSkillPoison>());
                 }
             }
             if (monster.GetComponent<cSkillHide>() != null)

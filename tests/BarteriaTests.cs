@@ -168,6 +168,9 @@ namespace Game.Tests
             barteria._HpDown(150, _eEffectSTATE.NULL);
             Engine.Frame();
             Assert.True(barteria.gameObject.activeSelf);
+            // Poisoned when it dies, it comes back from the pool without the poison.
+            barteria.gameObject.AddComponent<cSkillPoison>();
+            Engine.Frame();
             barteria._HpDown(50, _eEffectSTATE.ASH);
             barteria._HpDown(50, _eEffectSTATE.ASH);
             Play.Wait(0.5f);
@@ -181,6 +184,7 @@ namespace Game.Tests
             Play.Wait(3f);
             Assert.True(barteria.gameObject.activeSelf);
             Assert.Equal(200, barteria._nHp);
+            Assert.Null(barteria.GetComponent<cSkillPoison>());
             Assert.Equal(1, wave._killMonster);
             Assert.Empty(Engine.errors);
         }
@@ -220,6 +224,16 @@ namespace Game.Tests
             Assert.False(splits.gameObject.activeSelf);
             Assert.Equal(3, wave._Barterias.Count(go => go.GetComponent<cBarteriaSplit>() != null && go.activeSelf));
             Assert.Equal(3, wave._monsterLive);
+            // A piece that dies shocked and poisoned comes back with neither.
+            cBarteriaBase piece = wave._Barterias.First(go => go.GetComponent<cBarteriaSplit>() != null).GetComponent<cBarteriaBase>();
+            piece.gameObject.AddComponent<cSkillShock>()._Init();
+            piece.gameObject.AddComponent<cSkillPoison>();
+            Engine.Frame();
+            piece._HpDown(1000, _eEffectSTATE.ASH);
+            Engine.Frame();
+            Assert.False(piece.gameObject.activeSelf);
+            Assert.Null(piece.GetComponent<cSkillShock>());
+            Assert.Null(piece.GetComponent<cSkillPoison>());
             wave._AllDie();
 
             cBarteriaBase boom = Bring(eBarteriaNUMBER.boom), near = Bring(eBarteriaNUMBER.normal_1);
