@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// A shot with its collider switched off. The collider turns on once it nears layer 16, hits a
-/// wall, or has flown for one second.
+/// A shot with its collider switched off. The collider turns on once it nears layer 16 or a wall
+/// above it, or has flown for one second.
 /// </summary>
 public class cSkill2 : MonoBehaviour
 {
@@ -23,8 +23,8 @@ public class cSkill2 : MonoBehaviour
     void Update()
     {
         // The cast starts at localPosition, which matches the world position only while the object
-        // has no parent.
-        RaycastHit2D hit = Physics2D.Raycast(transform.localPosition, Vector2.up, 500f, 1 << 16);
+        // has no parent. It finds the walls too, as no wall collision comes while the collider is off.
+        RaycastHit2D hit = Physics2D.Raycast(transform.localPosition, Vector2.up, 500f, (1 << 16) | (1 << LayerMask.NameToLayer("Wall_Layer")));
         if (hit.collider != null)
         {
             if (hit.distance < 0.5f)
