@@ -22,7 +22,7 @@ public class cSkillFlame : MonoBehaviour {
 	void OnDisable()
 	{
 		// The flame is unparented only while its parent is active in the hierarchy.
-		if(_effect.transform.parent != null)
+		if(_effect != null && _effect.transform.parent != null)
 		{
 			if(_effect.transform.parent.gameObject.activeInHierarchy)
 			{
@@ -50,7 +50,10 @@ public class cSkillFlame : MonoBehaviour {
 		{
 			// Before this script is destroyed, the pooled flame goes back to its cHint home and is
 			// turned off.
-			_effect.GetComponent<cHint>()._Start();
+			if(_effect != null)
+			{
+				_effect.GetComponent<cHint>()._Start();
+			}
 			Destroy(this);
 		}
 		switch(_skillstate)

@@ -51,11 +51,15 @@ public class cSkillPoison : MonoBehaviour
 				_base._EffectHurt(_base.transform.position);
 				_base._HpDown(_damager,_eEffectSTATE.Poison);
 			}
-			// At zero HP the pooled effect goes back to cHint and is turned off. This script
-			// itself stays in place.
+			// At zero HP the pooled effect goes back to cHint and is turned off, and the poison
+			// ends.
 			if(_base._nHp <= 0f)
 			{
-				_effect.GetComponent<cHint>()._Start();
+				if(_effect != null)
+				{
+					_effect.GetComponent<cHint>()._Start();
+				}
+				Destroy(this);
 			}
 			break;
 		case _eBarteriaSkill.Return:
