@@ -114,8 +114,11 @@ public class cBarteriaSpeed : cBarteriaBase
 
     _OldMouthVector = _mouthTransporm.localPosition;
 
-    // Only tail 1 records its rest position; tails 2 and 3 are offset from zero.
     _OldTail1Vector = _tail1Transporm.localPosition;
+
+    _OldTail2Vector = _tail2Transporm.localPosition;
+
+    _OldTail3Vector = _tail3Transporm.localPosition;
 
     _nHp = _nMaxHP;
   }

@@ -193,9 +193,13 @@ namespace Game.Tests
             cBarteriaBase zombie = Bring(eBarteriaNUMBER.zombie_1), normal = Bring(eBarteriaNUMBER.normal_1);
             cBarteriaBase speed = Bring(eBarteriaNUMBER.speed_1), dawdler = Bring(eBarteriaNUMBER.dawdler);
             cBarteriaBase rich = Bring(eBarteriaNUMBER.rich);
+            // A speed one's tails trail from where they rest, the last ones too.
+            Transform tail = ((cBarteriaSpeed)speed)._tail3Transporm;
+            tail.localPosition = new Vector3(-0.4f, 0f);
             Engine.Frame();
             float[] speeds = new[] { speed, normal, dawdler }.Select(b => b._GetRigidbody().velocity.magnitude).ToArray();
             Assert.True(speeds[0] > speeds[1] && speeds[1] > speeds[2]);
+            Assert.Equal(new Vector3(-0.4f, 0f) + (Vector3)(-speed._GetRigidbody().velocity * 0.019f), tail.localPosition);
             zombie._HpDown(100, _eEffectSTATE.NULL);
             Play.Wait(1.1f);
             cBarteriaCoin coin = Assert.Single(Engine.Objects().Select(go => go.GetComponent<cBarteriaCoin>()), c => c != null);
