@@ -132,9 +132,15 @@ public class cHeadCoin : cCharacterObject
         GameObject obj = null;
 
         if (_stackbomb.Count >= 1)
+        {
+            // A bomb back from the stack is reset and thrown again as a new one is in its Start.
             obj = _stackbomb.Pop().gameObject;
-
-        obj = Instantiate(_bombBarteria);
+            obj.GetComponent<cSkillBoom>()._Init();
+            obj.GetComponent<Rigidbody2D>().velocity = new Vector2(Random.Range(-0.1f, 0.1f), 1) * 15;
+            obj.SetActive(true);
+        }
+        else
+            obj = Instantiate(_bombBarteria);
 
         obj.transform.position = _respawnedTrans.position;
         // The bomb keeps a reference back to this unit.
