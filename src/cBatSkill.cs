@@ -31,9 +31,13 @@ public class cBatSkill : MonoBehaviour
         _collider.enabled = false;
         _base._GetRigidbody().velocity = _base._GetRigidbody().velocity.normalized * 25f;
         _effect = cBatEffectContainer._GetInst()._GetEffect();
-        _effect.transform.parent = _base.transform;
-        _effect.transform.localPosition = Vector2.zero;
-        _effect.SetActive(true);
+        // With all 15 pooled effects in use, this home run flies without one.
+        if (_effect != null)
+        {
+            _effect.transform.parent = _base.transform;
+            _effect.transform.localPosition = Vector2.zero;
+            _effect.SetActive(true);
+        }
     }
 
     void FixedUpdate()
@@ -42,6 +46,8 @@ public class cBatSkill : MonoBehaviour
         // The lerp factor is the elapsed time, so the scale reaches 3 once one second has passed.
         _lerp = Mathf.Lerp(transform.localScale.x, _size, _time);
         transform.localScale = new Vector3(_lerp, _lerp);
+        if (_effect == null)
+            return;
         _effect.transform.localScale = new Vector2(1.5f, 1.5f);
         Quaternion temp = Quaternion.LookRotation(_base._GetRigidbody().velocity.normalized);
 
@@ -53,11 +59,14 @@ public class cBatSkill : MonoBehaviour
     {
         if (_time >= 1.5f)
         {
-            _effect.SetActive(false);
-            // The effect goes back under the container so it outlives this object and is free for
-            // reuse once inactive.
-            _effect.transform.parent = cBatEffectContainer._GetInst().transform;
-            _effect.transform.localScale = new Vector2(1.5f, 1.5f);
+            if (_effect != null)
+            {
+                _effect.SetActive(false);
+                // The effect goes back under the container so it outlives this object and is free
+                // for reuse once inactive.
+                _effect.transform.parent = cBatEffectContainer._GetInst().transform;
+                _effect.transform.localScale = new Vector2(1.5f, 1.5f);
+            }
             _base._HpDown(9999, _eEffectSTATE.NULL);
             _sorting.sortingOrder = 0;
             _collider.enabled = true;

@@ -148,6 +148,8 @@ namespace Game.Tests
             Stage.Touch(BARTYPE.LEFT);
             Hit(Left().gameObject, first, Left().transform.GetChild(0).position);
             Assert.Equal(194, first._nHp);
+            // With all of its pooled effects out, the home run flies without one.
+            for (GameObject free = cBatEffectContainer._GetInst()._GetEffect(); free != null; free = cBatEffectContainer._GetInst()._GetEffect()) free.SetActive(true);
             Hit(Left().gameObject, second, Tip(Left()));
             Assert.NotNull(second.GetComponent<cBatSkill>());
             Play.Wait(1.6f);
