@@ -31,9 +31,9 @@ public class cProGression : MonoBehaviour {
 
     public void _ProGressionWaveIconAdd(uint waveindex,uint totalmonster)
     {
-        // Integer division, because both operands are integers: 364/20 gives 18, not 18.2.
-        // totalmonster 0 throws.
-        float gaugeinterval = _processwidth / totalmonster;
+        // The width is divided as a float: 364/20 gives 18.2, so the icons line up with the
+        // gauge's steps.
+        float gaugeinterval = (float)_processwidth / totalmonster;
         // x runs from +182 at index 0 leftward by one interval per index; the -6 below shifts the
         // icon a little more to the left.
         float x = _processwidthhelf - (gaugeinterval * waveindex);
