@@ -58,7 +58,7 @@ public class cTouchManager : MonoBehaviour
                     {
                         // A touch that also lands on NGUI is left to the UI, so menu buttons over
                         // tiles are not blocked.
-                        if (UICamera.Raycast(touch.position)) return;
+                        if (UICamera.Raycast(touch.position)) continue;
 
                         // With the menu open, a tile touch only closes it and does not open a new
                         // one.
@@ -66,7 +66,7 @@ public class cTouchManager : MonoBehaviour
                         {
                             _notslotManager._SlotClose();
                             _isOpen = false;
-                            return;
+                            continue;
                         }
 
                         map = hit.collider.GetComponent<cMap>();
@@ -75,7 +75,7 @@ public class cTouchManager : MonoBehaviour
                         if (map._state == eMAPSTATE.Impossibility)
                         {
 
-                            return;
+                            continue;
                         }
 
                         cMainGame._GetInst()._ManagerSound._PlaySoundGameMushSet();
