@@ -32,10 +32,11 @@ public class cBarteriaBomb : cBarteriaBase
     public float _radius = 1f;
     public override void _Init()
     {
-        // The armed flag is cleared on every init, so a reused bomb starts unarmed and must count
-        // up again.
+        // The armed flag and the timer are cleared on every init, so a reused bomb starts unarmed
+        // and counts its full time again.
         base._Init();
         _isSkill = false;
+        _time = 0;
     }
     public override void _virtualAnimation()
     {

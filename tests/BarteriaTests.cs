@@ -242,6 +242,15 @@ namespace Game.Tests
             Assert.Equal(new Vector2(10f, 0f), near._GetRigidbody().velocity);
             Engine.Frame();
             Assert.False(boom.gameObject.activeSelf);
+            // One back from the pool counts its 7 s afresh, not on from where it died.
+            Assert.Same(boom, Bring(eBarteriaNUMBER.boom));
+            Play.Wait(5f);
+            boom._HpDown(200, _eEffectSTATE.NULL);
+            Play.Wait(0.1f);
+            Assert.Same(boom, Bring(eBarteriaNUMBER.boom));
+            Play.Wait(3f);
+            Engine.SendMessage(boom.gameObject, "OnCollisionEnter2D", new Collision2D(Left().gameObject, boom.transform.position));
+            Assert.Equal(eBarteriaSTATE.Live, boom._state);
 
             cBarteriaBase arbiter = Bring(eBarteriaNUMBER.arbiter);
             Engine.Frame();
