@@ -148,6 +148,8 @@ namespace Game.Tests
             Stage.Touch(BARTYPE.LEFT);
             Hit(Left().gameObject, first, Left().transform.GetChild(0).position);
             Assert.Equal(194, first._nHp);
+            // With all of its pooled effects out, the home run flies without one.
+            for (GameObject free = cBatEffectContainer._GetInst()._GetEffect(); free != null; free = cBatEffectContainer._GetInst()._GetEffect()) free.SetActive(true);
             Hit(Left().gameObject, second, Tip(Left()));
             Assert.NotNull(second.GetComponent<cBatSkill>());
             Play.Wait(1.6f);
@@ -197,9 +199,13 @@ namespace Game.Tests
             cBarteriaBase zombie = Bring(eBarteriaNUMBER.zombie_1), normal = Bring(eBarteriaNUMBER.normal_1);
             cBarteriaBase speed = Bring(eBarteriaNUMBER.speed_1), dawdler = Bring(eBarteriaNUMBER.dawdler);
             cBarteriaBase rich = Bring(eBarteriaNUMBER.rich);
+            // A speed one's tails trail from where they rest, the last ones too.
+            Transform tail = ((cBarteriaSpeed)speed)._tail3Transporm;
+            tail.localPosition = new Vector3(-0.4f, 0f);
             Engine.Frame();
             float[] speeds = new[] { speed, normal, dawdler }.Select(b => b._GetRigidbody().velocity.magnitude).ToArray();
             Assert.True(speeds[0] > speeds[1] && speeds[1] > speeds[2]);
+            Assert.Equal(new Vector3(-0.4f, 0f) + (Vector3)(-speed._GetRigidbody().velocity * 0.019f), tail.localPosition);
             zombie._HpDown(100, _eEffectSTATE.NULL);
             Play.Wait(1.1f);
             cBarteriaCoin coin = Assert.Single(Engine.Objects().Select(go => go.GetComponent<cBarteriaCoin>()), c => c != null);
@@ -250,6 +256,15 @@ namespace Game.Tests
             Assert.Equal(new Vector2(10f, 0f), near._GetRigidbody().velocity);
             Engine.Frame();
             Assert.False(boom.gameObject.activeSelf);
+            // One back from the pool counts its 7 s afresh, not on from where it died.
+            Assert.Same(boom, Bring(eBarteriaNUMBER.boom));
+            Play.Wait(5f);
+            boom._HpDown(200, _eEffectSTATE.NULL);
+            Play.Wait(0.1f);
+            Assert.Same(boom, Bring(eBarteriaNUMBER.boom));
+            Play.Wait(3f);
+            Engine.SendMessage(boom.gameObject, "OnCollisionEnter2D", new Collision2D(Left().gameObject, boom.transform.position));
+            Assert.Equal(eBarteriaSTATE.Live, boom._state);
 
             cBarteriaBase arbiter = Bring(eBarteriaNUMBER.arbiter);
             Engine.Frame();
