@@ -327,12 +327,12 @@ namespace Game.Tests
             Assert.Equal(_eMushRoomState.Delayiing, coin._state);
 
             // HeadCoin: a dynamite that went off (at its second bacterium) is the one dropped next.
-            cBarteriaBase c = Barteria(new Vector3(3f, 4f));
-            Engine.SendMessage(dynamite.gameObject, "OnCollisionEnter2D", new Collision2D(c.gameObject, c.transform.position));
-            Engine.SendMessage(dynamite.gameObject, "OnCollisionEnter2D", new Collision2D(c.gameObject, c.transform.position));
+            cBarteriaBase d = Barteria(new Vector3(3f, 4f));
+            Engine.SendMessage(dynamite.gameObject, "OnCollisionEnter2D", new Collision2D(d.gameObject, d.transform.position));
+            Engine.SendMessage(dynamite.gameObject, "OnCollisionEnter2D", new Collision2D(d.gameObject, d.transform.position));
             Play.Wait(0.1f);
             Assert.False(dynamite.gameObject.activeSelf);
-            Engine.SendMessage(headCoin.gameObject, "OnCollisionEnter2D", new Collision2D(c.gameObject, c.transform.position));
+            Engine.SendMessage(headCoin.gameObject, "OnCollisionEnter2D", new Collision2D(d.gameObject, d.transform.position));
             Play.Wait(0.1f);
             Assert.True(dynamite.gameObject.activeSelf && dynamite._GetRigidbody().velocity.y > 0f);
             Assert.Single(Engine.Objects(), go => go.GetComponent<cSkillBoom>() != null);
