@@ -48,14 +48,14 @@ public class cBatEffectContainer : MonoBehaviour
     }
 
     /// <summary>
-    /// Returns the first inactive pooled effect, or null when all 15 are active; the caller claims
-    /// it by activating it.
+    /// Returns the first inactive pooled effect, or null when all 15 are active or the pool is not
+    /// filled yet (before Start); the caller claims it by activating it.
     /// </summary>
     public GameObject _GetEffect()
     {
         for (int i = 0; i < _objectPool.Length; i++)
         {
-            if (!_objectPool[i].activeInHierarchy)
+            if (_objectPool[i] != null && !_objectPool[i].activeInHierarchy)
             {
                 return _objectPool[i];
             }

@@ -154,6 +154,13 @@ namespace Game.Tests
             Assert.NotNull(second.GetComponent<cBatSkill>());
             Play.Wait(1.6f);
             Assert.False(second.gameObject.activeSelf);
+            // A container made at the hit itself (none in the scene) has no effects before its Start.
+            Object.Destroy(cBatEffectContainer._GetInst().gameObject);
+            Engine.Frame();
+            Stage.Touch(BARTYPE.LEFT);
+            Hit(Left().gameObject, first, Tip(Left()));
+            Play.Wait(1.6f);
+            Assert.False(first.gameObject.activeSelf);
             Assert.Empty(Engine.errors);
         }
 
