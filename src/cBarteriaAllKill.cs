@@ -118,35 +118,35 @@ public class cBarteriaAllKill : cBarteriaBase
                 // column, then kills itself with a value of 9999.
                 if (_time > _skillCollTime)
                 {
-                    Collider2D temp = Physics2D.OverlapCircle(transform.position, 0.5f, 1 << 12);
-                    if (temp != null)
+                    Collider2D tile = Physics2D.OverlapCircle(transform.position, 0.5f, 1 << 12);
+                    if (tile != null)
                     {
                         // The board is 6 wide; idx % 6 gives the column. Starting from it,
                         // stepping by 6 for 8 rows covers the column, e.g. 2 covers 2, 8, ..., 44.
-                        int tempindex = temp.GetComponent<cMap>()._idx % 6;
+                        int tileindex = tile.GetComponent<cMap>()._idx % 6;
                         GameObject skillobj = Instantiate(_AbsObject,
-                            cMainGame._GetInst()._mapManager._mapList[tempindex].transform) as GameObject;
+                            cMainGame._GetInst()._mapManager._mapList[tileindex].transform) as GameObject;
                         skillobj.transform.localPosition = new Vector2(0, -4.5f);
                         for (int i = 0; i < 8; i++)
                         {
-                            if (cMainGame._GetInst()._mapManager._mapList[tempindex]._object != null)
+                            if (cMainGame._GetInst()._mapManager._mapList[tileindex]._object != null)
                             {
-                                if (cMainGame._GetInst()._mapManager._mapList[tempindex]._object.GetComponent<cCharacterObject>())
+                                if (cMainGame._GetInst()._mapManager._mapList[tileindex]._object.GetComponent<cCharacterObject>())
                                 {
-                                    cMainGame._GetInst()._mapManager._mapList[tempindex]._object.GetComponent<cCharacterObject>()._Delete();
+                                    cMainGame._GetInst()._mapManager._mapList[tileindex]._object.GetComponent<cCharacterObject>()._Delete();
                                     // The character is passed to the basket after _Delete, so its
                                     // removal is left to the basket manager.
-                                    cWasteBasketManager._GetInst()._ObjectInCharacter(cMainGame._GetInst()._mapManager._mapList[tempindex]._object.GetComponent<cCharacterObject>());
+                                    cWasteBasketManager._GetInst()._ObjectInCharacter(cMainGame._GetInst()._mapManager._mapList[tileindex]._object.GetComponent<cCharacterObject>());
                                 }
                                 else
                                 {
-                                    DestroyObject(cMainGame._GetInst()._mapManager._mapList[tempindex]._object);
+                                    DestroyObject(cMainGame._GetInst()._mapManager._mapList[tileindex]._object);
                                 }
-                                cMainGame._GetInst()._mapManager._mapList[tempindex]._object = null;
+                                cMainGame._GetInst()._mapManager._mapList[tileindex]._object = null;
                             }
                             // Cells become unusable even if they were empty.
-                            cMainGame._GetInst()._mapManager._mapList[tempindex]._state = eMAPSTATE.Impossibility;
-                            tempindex += 6;
+                            cMainGame._GetInst()._mapManager._mapList[tileindex]._state = eMAPSTATE.Impossibility;
+                            tileindex += 6;
                         }
                         // If nothing is hit on layer 12, _time is not reset and the check runs
                         // again every frame.

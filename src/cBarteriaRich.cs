@@ -113,15 +113,15 @@ public class cBarteriaRich : cBarteriaBase
         _time += Time.deltaTime;
         if (_time > _skilltime)
         {
-          GameObject _prefab = cSkillCoinManager._GetInst()._GetSkill();
+          GameObject coin = cSkillCoinManager._GetInst()._GetSkill();
           // An empty pool skips this coin but still resets the timer, so no catch-up drop happens.
-          if (_prefab != null)
+          if (coin != null)
           {
-            _prefab.GetComponent<cBarteriaCoin>()._gold = cCharacterInfoManager._GetInst()._GetMushRoomInfo(11)._GetSkillValue();
+            coin.GetComponent<cBarteriaCoin>()._gold = cCharacterInfoManager._GetInst()._GetMushRoomInfo(11)._GetSkillValue();
             // The coin takes this enemy's local position, which matches its place only when both
             // share a parent space.
-            _prefab.transform.localPosition = transform.localPosition;
-            _prefab.SetActive(true);
+            coin.transform.localPosition = transform.localPosition;
+            coin.SetActive(true);
           }
           _time = 0;
         }

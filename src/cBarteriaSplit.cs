@@ -66,12 +66,12 @@ public class cBarteriaSplit : cBarteriaBase
         // Ash only finishes death once hp is gone; it then sets Die directly without _SetState.
         if (_nHp <= 0)
         {
-          GameObject _prefab = cAshPoolManager._GetInst()._GetAshEffect();
-          if (_prefab != null)
+          GameObject effect = cAshPoolManager._GetInst()._GetAshEffect();
+          if (effect != null)
           {
-            _prefab.transform.localScale = this.transform.localScale;
-            _prefab.transform.position = this.transform.position;
-            _prefab.SetActive(true);
+            effect.transform.localScale = this.transform.localScale;
+            effect.transform.position = this.transform.position;
+            effect.SetActive(true);
           }
           _state = eBarteriaSTATE.Die;
         }       

@@ -106,11 +106,11 @@ public class cBarteriaSplits : cBarteriaBase
     for (int i = 0; i < 3; i++)
     {
       // The cast throws if a child carries another cBarteriaBase kind.
-      cBarteriaBase obj = _splits.GetChild(i).GetComponent<cBarteriaBase>();
+      cBarteriaBase piece = _splits.GetChild(i).GetComponent<cBarteriaBase>();
       // Rigidbodies are set here because the pieces start inactive and their own Start has not
       // run.
-      obj._SetRigidbody(obj.GetComponent<Rigidbody2D>());
-      _splitlist[i] = (cBarteriaSplit)obj;
+      piece._SetRigidbody(piece.GetComponent<Rigidbody2D>());
+      _splitlist[i] = (cBarteriaSplit)piece;
       // Back reference lets each piece return under _splits in its _Init.
       _splitlist[i]._splits = this;
     }

@@ -153,21 +153,21 @@ public class cBarteriaThrow : cBarteriaBase {
                 _sound.PlayOneShot(cMainGame._GetInst()._ManagerSound._Bac_DeathRandom());
                 
                 for(int i=0;i<3;i++){
-                    GameObject a=null;
+                    GameObject effect=null;
                     switch(Random.Range(0,3)) {
                         case 0:
-                            a=cObjectPool.SharedInstance.GetPooledObject("MonsterDamager1");
+                            effect=cObjectPool.SharedInstance.GetPooledObject("MonsterDamager1");
                             break;
                         case 1:
-                            a=cObjectPool.SharedInstance.GetPooledObject("MonsterDamager2");
+                            effect=cObjectPool.SharedInstance.GetPooledObject("MonsterDamager2");
                             break;
                         case 2:
-                            a=cObjectPool.SharedInstance.GetPooledObject("MonsterDamager3");
+                            effect=cObjectPool.SharedInstance.GetPooledObject("MonsterDamager3");
                             break;
                     }
-                    if(a!=null) {
-                        a.transform.position=transform.position;
-                        a.SetActive(true);
+                    if(effect!=null) {
+                        effect.transform.position=transform.position;
+                        effect.SetActive(true);
                     }
                     
                     
