@@ -23,9 +23,9 @@ public class cAshPoolManager : MonoBehaviour
     {
         for (int i = 0; i < _Effectobj.Length; i++)
         {
-            GameObject obj = Instantiate(_ashEffect, transform);
-            obj.SetActive(false);
-            _Effectobj[i] = obj;
+            GameObject effect = Instantiate(_ashEffect, transform);
+            effect.SetActive(false);
+            _Effectobj[i] = effect;
         }
     }
 

@@ -27,21 +27,21 @@ public class cEffectHide : MonoBehaviour {
 
         // Expects to be parented under an enemy whose first child holds the sprites and whose
         // parent has the CircleCollider2D.
-        Transform Barrteria = transform.parent.GetChild(0).transform;
+        Transform body = transform.parent.GetChild(0).transform;
         transform.localPosition=Vector2.zero;
         transform.localScale=Vector2.one;
-        GetComponent<CircleCollider2D>().radius=Barrteria.parent.GetComponent<CircleCollider2D>().radius;
+        GetComponent<CircleCollider2D>().radius=body.parent.GetComponent<CircleCollider2D>().radius;
 
-        for(int i=0;i<Barrteria.childCount;i++) {
-            if(Barrteria.GetChild(i).gameObject.layer==LayerMask.NameToLayer("Eye_Layer")) {
-                if(Barrteria.GetChild(i).transform.childCount>0) {
-                    _render.Add(Barrteria.GetChild(i).transform.GetChild(0).GetComponent<SpriteRenderer>());
+        for(int i=0;i<body.childCount;i++) {
+            if(body.GetChild(i).gameObject.layer==LayerMask.NameToLayer("Eye_Layer")) {
+                if(body.GetChild(i).transform.childCount>0) {
+                    _render.Add(body.GetChild(i).transform.GetChild(0).GetComponent<SpriteRenderer>());
                 }
             }
             // Eye children are added along with their first child sprite; every non-shadow child
             // is added.
-            if(Barrteria.GetChild(i).gameObject.layer!=LayerMask.NameToLayer("Shadow_Layer")) {
-                _render.Add(Barrteria.GetChild(i).GetComponent<SpriteRenderer>());
+            if(body.GetChild(i).gameObject.layer!=LayerMask.NameToLayer("Shadow_Layer")) {
+                _render.Add(body.GetChild(i).GetComponent<SpriteRenderer>());
             }
         }
         _state=_eHidestate.Start;

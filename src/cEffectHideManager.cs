@@ -21,9 +21,9 @@ public class cEffectHideManager : MonoBehaviour {
 
     void Start() {
         for(int i=0;i<_Effectobj.Length;i++) {
-            GameObject _effectobj=Instantiate(_skillHide,transform);
-            _effectobj.SetActive(false);
-            _Effectobj[i]=_effectobj;
+            GameObject effect=Instantiate(_skillHide,transform);
+            effect.SetActive(false);
+            _Effectobj[i]=effect;
         }
     }
 

@@ -25,9 +25,9 @@ public class cObjectPool : MonoBehaviour
         {
             for (int j = 0; j < _amountToPool; j++)
             {
-                GameObject obj = Instantiate(_itemsToPool[i]);
-                obj.SetActive(false);
-                _pooledObjects.Add(obj);
+                GameObject copy = Instantiate(_itemsToPool[i]);
+                copy.SetActive(false);
+                _pooledObjects.Add(copy);
             }
         }
     }
