@@ -16,23 +16,23 @@ public class cDestoryObject : MonoBehaviour
 
 	void	_SprayOnTheScreen()
 	{
-		GameObject temp = null;
+		GameObject splat = null;
 		switch(Random.Range(0,2))
 		{
 			case 0:
-				temp = cObjectPool.SharedInstance.GetPooledObject("PlayerDamager1");
+				splat = cObjectPool.SharedInstance.GetPooledObject("PlayerDamager1");
 				break;
 			case 1:
-				temp = cObjectPool.SharedInstance.GetPooledObject("PlayerDamager2");
+				splat = cObjectPool.SharedInstance.GetPooledObject("PlayerDamager2");
 				break;
 		}
-		if(temp != null)
+		if(splat != null)
 		{
 			// The splat appears somewhere in the middle 60% of the screen, with z forced to 0 so
 			// it stays visible in 2D.
-			temp.transform.localPosition  = Camera.main.ViewportToWorldPoint(new Vector2(Random.Range(0.2f,0.8f),Random.Range(0.2f,0.8f)));
-			temp.transform.localPosition = new Vector3(temp.transform.localPosition.x,temp.transform.localPosition.y,0);
-			temp.SetActive(true);
+			splat.transform.localPosition  = Camera.main.ViewportToWorldPoint(new Vector2(Random.Range(0.2f,0.8f),Random.Range(0.2f,0.8f)));
+			splat.transform.localPosition = new Vector3(splat.transform.localPosition.x,splat.transform.localPosition.y,0);
+			splat.SetActive(true);
 		}
 		// Plays one of clips 0 to 2, so _clip needs at least 6 entries because 3 to 5 are used
 		// below.
@@ -42,19 +42,19 @@ public class cDestoryObject : MonoBehaviour
 	{
 		if (other.gameObject.layer == LayerMask.NameToLayer("Ground_MonsterLayer"))
 		{
-			cBarteriaBase bb = other.GetComponent<cBarteriaBase>();
+			cBarteriaBase barteria = other.GetComponent<cBarteriaBase>();
 			
-			if(bb._number == eBarteriaNUMBER.Coin)
+			if(barteria._number == eBarteriaNUMBER.Coin)
 			{
 				// A coin only adds gold and resets itself. It changes no life, progress or monster
 				// count.
-				cMainGame._GetInst()._BarteriaKillGoldAdd(bb._GetGold());
-				bb._Init();
+				cMainGame._GetInst()._BarteriaKillGoldAdd(barteria._GetGold());
+				barteria._Init();
 				_sound.PlayOneShot(_clip[5]);
 				return;
 			}
 			else
-			if(bb._number == eBarteriaNUMBER.gift)
+			if(barteria._number == eBarteriaNUMBER.gift)
 			{
 				_sound.PlayOneShot(_clip[4]);
 				// A gift adds 200 gold and then is still charged life like the others below.
@@ -62,13 +62,13 @@ public class cDestoryObject : MonoBehaviour
 				StartCoroutine(_IEffect(4,cGameUIManager._GetInst()._ObjCoinEffect));
 			}
 			else
-			if(bb._number == eBarteriaNUMBER.life)
+			if(barteria._number == eBarteriaNUMBER.life)
 			{
 				_sound.PlayOneShot(_clip[3]);
 				StartCoroutine(_IEffect(4,cGameUIManager._GetInst()._ObjHeartEffect));
 			}
 			else
-			if(bb._number == eBarteriaNUMBER.rich)
+			if(barteria._number == eBarteriaNUMBER.rich)
 			{
 				_sound.PlayOneShot(_clip[Random.Range(0,3)]);
 			}
@@ -77,18 +77,18 @@ public class cDestoryObject : MonoBehaviour
 				_SprayOnTheScreen();
 			}
 			// Every monster except a coin goes through this line, with its own _Damager value.
-			cMainGame._GetInst()._LifeUpDown(bb._Damager);
-			cGameUIManager._GetInst()._ProGression(bb._Damager);
+			cMainGame._GetInst()._LifeUpDown(barteria._Damager);
+			cGameUIManager._GetInst()._ProGression(barteria._Damager);
 			// A split monster is set to Die instead of being removed here, and the live count is
 			// left as it is.
-			if(bb._number == eBarteriaNUMBER.split)
+			if(barteria._number == eBarteriaNUMBER.split)
 			{
-				bb._state = eBarteriaSTATE.Die;
+				barteria._state = eBarteriaSTATE.Die;
 			}
 			else
 			{
 				cMainGame._GetInst()._waveManager._monsterLive--;
-				cWasteBasketManager._GetInst()._ObjectInMonster(bb);
+				cWasteBasketManager._GetInst()._ObjectInMonster(barteria);
 			}
 		}
 		
@@ -100,21 +100,21 @@ public class cDestoryObject : MonoBehaviour
 		else
 		if(other.gameObject.layer == LayerMask.NameToLayer("ObjectLayer"))
 		{
-			cBarteriaBase bb = other.GetComponent<cBarteriaBase>();
+			cBarteriaBase barteria = other.GetComponent<cBarteriaBase>();
 			// A bomb from a cHeadCoin is returned to it before being turned off, so it can be
 			// reused.
-			if(bb.GetType() == typeof(cSkillBoom) && (bb as cSkillBoom)._headcoin != null)
+			if(barteria.GetType() == typeof(cSkillBoom) && (barteria as cSkillBoom)._headcoin != null)
 			{
-				(bb as cSkillBoom)._headcoin._ReTrunBomb(bb as cSkillBoom);
+				(barteria as cSkillBoom)._headcoin._ReTrunBomb(barteria as cSkillBoom);
 			}
 			other.gameObject.SetActive(false);
 		}
 	}
-	IEnumerator	_IEffect(int time,GameObject obj)
+	IEnumerator	_IEffect(int time,GameObject effect)
 	{
 		// Shows the UI effect for the given number of seconds.
-		obj.SetActive(true);
+		effect.SetActive(true);
 		yield return new WaitForSeconds(time);
-		obj.SetActive(false);
+		effect.SetActive(false);
 	}
 }

@@ -80,13 +80,13 @@ public class cWasteBasketManager : MonoBehaviour {
 
     //이건 몬스터 오브젝트 풀에서 빼오는 함수 . 만약 없으면 Null로 없음을 알리고 거기에 맞는 행동으로 수행하게끔 하자.
     //ex. Generation측에서 해당 몬스터 만드는 함수를 다시 호출한다던지 하는 형태
-    public cBarteriaBase _ObjectReuseMonster(eBarteriaNUMBER monster)
+    public cBarteriaBase _ObjectReuseMonster(eBarteriaNUMBER number)
     {
         // Takes the first free monster of the requested number and removes it from the pool; null
         // tells the caller to create a new one.
         for(int i = 0; i < this._monsterList.Count; i++)
         {
-            if(this._monsterList[i]._number == monster && this._monsterList[i]._isActive == false)
+            if(this._monsterList[i]._number == number && this._monsterList[i]._isActive == false)
             {
                 this._monsterList[i]._isActive = true;
 
