@@ -121,9 +121,8 @@ public class cBarteriaDawdler : cBarteriaBase
         }
         else if(other.gameObject.layer == LayerMask.NameToLayer("Ground_MonsterLayer"))
         {
-            cBarteriaBase bac = other.gameObject.GetComponent<cBarteriaBase>();
             // The shove is applied to the other foe, not to this one.
-            bac._AddPorce(10);
+            other.gameObject.GetComponent<cBarteriaBase>()._AddPorce(10);
             return;
         }
     }

@@ -51,8 +51,7 @@ public class cBarteriaThrow : cBarteriaBase {
                     } else {
                         // _mushroomIndx is only cleared when the pick is rejected, so on a retry
                         // after Throw the list may still hold entries from an earlier scan.
-                        int a=Random.Range(0,_mushroomIndx.Count);
-                        _random=a;
+                        _random=Random.Range(0,_mushroomIndx.Count);
                         // A slot already in _throwList is claimed by another thrower; drop the
                         // pick and rescan next frame so two throwers never target one defender.
                         if(cMainGame._GetInst()._throwList.Count>=1 && cMainGame._GetInst()._throwList.Contains(_mushroomIndx[_random])) {

@@ -46,13 +46,11 @@ public class cWasteBasketManager : MonoBehaviour {
             {
                 if(monster.GetComponent<cSkillShock>() != null)
                 {
-                    cSkillShock shock = monster.GetComponent<cSkillShock>();
-                    Destroy(shock);
+                    Destroy(monster.GetComponent<cSkillShock>());
                 }
                 if (monster.GetComponent<cSkillFlame>() != null)
                 {
-                    cSkillFlame flame = monster.GetComponent<cSkillFlame>();
-                    Destroy(flame);
+                    Destroy(monster.GetComponent<cSkillFlame>());
                 }
                 if (monster.GetComponent<cSkillPoison>() != null)
                 {
@@ -61,14 +59,12 @@ public class cWasteBasketManager : MonoBehaviour {
             }
             if (monster.GetComponent<cSkillHide>() != null)
             {
-                cSkillHide hide = monster.GetComponent<cSkillHide>();
                 // Hide is not destroyed; its state is set so it can return.
-                hide._state = _eHidestate.Retrun;
+                monster.GetComponent<cSkillHide>()._state = _eHidestate.Retrun;
             }
             if (monster.GetComponent<cSkillSlow>() != null)
             {
-                cSkillSlow slow = monster.GetComponent<cSkillSlow>();
-                Destroy(slow);
+                Destroy(monster.GetComponent<cSkillSlow>());
 
             }
         }
