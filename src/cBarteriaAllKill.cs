@@ -125,7 +125,7 @@ public class cBarteriaAllKill : cBarteriaBase
                         // stepping by 6 for 8 rows covers the column, e.g. 2 covers 2, 8, ..., 44.
                         int tileindex = tile.GetComponent<cMap>()._idx % 6;
                         GameObject skillobj = Instantiate(_AbsObject,
-                            cMainGame._GetInst()._mapManager._mapList[tileindex].transform) as GameObject;
+                            cMainGame._GetInst()._mapManager._mapList[tileindex].transform);
                         skillobj.transform.localPosition = new Vector2(0, -4.5f);
                         for (int i = 0; i < 8; i++)
                         {

@@ -37,7 +37,7 @@ public class cProGression : MonoBehaviour {
         // x runs from +182 at index 0 leftward by one interval per index; the -6 below shifts the
         // icon a little more to the left.
         float x = _processwidthhelf - (gaugeinterval * waveindex);
-        GameObject icon = Instantiate(_waveIconobj, _background) as GameObject;
+        GameObject icon = Instantiate(_waveIconobj, _background);
         icon.transform.localPosition = new Vector3(x - 6, icon.transform.localPosition.y);
     }
     public void _ProGression() // 게이지 진행
