@@ -117,7 +117,7 @@ public class cBarteriaRich : cBarteriaBase
           // An empty pool skips this coin but still resets the timer, so no catch-up drop happens.
           if (coin != null)
           {
-            coin.GetComponent<cBarteriaCoin>()._gold = cCharacterInfoManager._GetInst()._GetMushRoomInfo(11)._GetSkillValue();
+            coin.GetComponent<cBarteriaCoin>()._gold = cCharacterInfoManager._GetInst()._GetMushRoomInfo((int)_eMushRoomNUMBER.Coin)._GetSkillValue();
             // The coin takes this enemy's local position, which matches its place only when both
             // share a parent space.
             coin.transform.localPosition = transform.localPosition;
