@@ -369,7 +369,7 @@ public class cBarteriaBase : MonoBehaviour
     }
 
     /// <summary>
-    /// No kind in src has a skill that a hit sets off, so a boomerang hit adds nothing to its
+    /// No kind has a skill that a hit sets off, so a boomerang hit adds nothing to its
     /// damage.
     /// </summary>
     public void _SkillActuation()
