@@ -51,8 +51,7 @@ public class cBarteriaThrow : cBarteriaBase {
                     } else {
                         // _mushroomIndx is only cleared when the pick is rejected, so on a retry
                         // after Throw the list may still hold entries from an earlier scan.
-                        int a=Random.Range(0,_mushroomIndx.Count);
-                        _random=a;
+                        _random=Random.Range(0,_mushroomIndx.Count);
                         // A slot already in _throwList is claimed by another thrower; drop the
                         // pick and rescan next frame so two throwers never target one defender.
                         if(cMainGame._GetInst()._throwList.Count>=1 && cMainGame._GetInst()._throwList.Contains(_mushroomIndx[_random])) {
@@ -153,21 +152,21 @@ public class cBarteriaThrow : cBarteriaBase {
                 _sound.PlayOneShot(cMainGame._GetInst()._ManagerSound._Bac_DeathRandom());
                 
                 for(int i=0;i<3;i++){
-                    GameObject a=null;
+                    GameObject effect=null;
                     switch(Random.Range(0,3)) {
                         case 0:
-                            a=cObjectPool.SharedInstance.GetPooledObject("MonsterDamager1");
+                            effect=cObjectPool.SharedInstance.GetPooledObject("MonsterDamager1");
                             break;
                         case 1:
-                            a=cObjectPool.SharedInstance.GetPooledObject("MonsterDamager2");
+                            effect=cObjectPool.SharedInstance.GetPooledObject("MonsterDamager2");
                             break;
                         case 2:
-                            a=cObjectPool.SharedInstance.GetPooledObject("MonsterDamager3");
+                            effect=cObjectPool.SharedInstance.GetPooledObject("MonsterDamager3");
                             break;
                     }
-                    if(a!=null) {
-                        a.transform.position=transform.position;
-                        a.SetActive(true);
+                    if(effect!=null) {
+                        effect.transform.position=transform.position;
+                        effect.SetActive(true);
                     }
                     
                     
