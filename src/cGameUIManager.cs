@@ -136,13 +136,13 @@ public class cGameUIManager : MonoBehaviour {
     /// </summary>
     IEnumerator _Warningclose(float time = 3f)
     {
-        GameObject obj = Instantiate(_WarningUI, transform) as GameObject;
+        GameObject obj = Instantiate(_WarningUI, transform);
         yield return new WaitForSeconds(time);
         DestroyObject(obj);
     }
     IEnumerator _Finalclose(float time = 3f)
     {
-        GameObject obj = Instantiate(_FinalUI, transform) as GameObject;
+        GameObject obj = Instantiate(_FinalUI, transform);
         yield return new WaitForSeconds(time);
         DestroyObject(obj);
     }
