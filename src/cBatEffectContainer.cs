@@ -17,8 +17,7 @@ public class cBatEffectContainer : MonoBehaviour
 
         if (_inst == null)
         {
-            GameObject obj = new GameObject();
-            obj.AddComponent(typeof(cBatEffectContainer));
+            new GameObject().AddComponent(typeof(cBatEffectContainer));
 
             _inst = FindObjectOfType(typeof(cBatEffectContainer)) as cBatEffectContainer;
         }

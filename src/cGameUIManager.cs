@@ -65,8 +65,7 @@ public class cGameUIManager : MonoBehaviour {
     public void _NextButton()
     {
         char[] delimiterchars = { '_' };
-        string str = cRoot._GetInst()._stageName;
-        string[] array = str.Split(delimiterchars);
+        string[] array = cRoot._GetInst()._stageName.Split(delimiterchars);
         int StageNumber = int.Parse(array[1]);
         cRoot._GetInst()._chapter = int.Parse(array[0]) + StageNumber / 30;
         cRoot._GetInst()._stage = StageNumber % 30 + 1;

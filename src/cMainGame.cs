@@ -249,8 +249,7 @@ public class cMainGame : MonoBehaviour
                 _path = string.Format("{0}{1}", "Bar/", "BatBar");
                 gameObject = Instantiate(Resources.Load(_path), new Vector2(0, -1.5f), Quaternion.identity) as GameObject;
                 // The Bat bar also needs a cBatEffectContainer, created on a new empty GameObject.
-                GameObject gameObject2 = new GameObject();
-                gameObject2.AddComponent(typeof(cBatEffectContainer));
+                new GameObject().AddComponent(typeof(cBatEffectContainer));
                 break;
             case _eBarNUMBER.Sword:
                 _path = string.Format("{0}{1}", "Bar/", "SwordBar");

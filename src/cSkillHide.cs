@@ -23,8 +23,7 @@ public class cSkillHide : MonoBehaviour {
 		{
 			if(tf.GetChild(i).gameObject.layer == LayerMask.NameToLayer("Eye_Layer"))
 			{
-				Transform temp = tf.GetChild(i);
-				_Gettransform(temp);
+				_Gettransform(tf.GetChild(i));
 				for(int a = 0;a<tf.GetChild(i).transform.childCount;a++)
 				{
 					_render.Add(tf.GetChild(i).transform.GetChild(a).GetComponent<SpriteRenderer>());

@@ -125,7 +125,6 @@ public class cSkillShock : MonoBehaviour {
 	}
 	public void	_Hit()
 	{
-		cBarteriaBase bb = GetComponent<cBarteriaBase>();
-		bb._HpDown(_skilldamager,_eEffectSTATE.ASH);
+		GetComponent<cBarteriaBase>()._HpDown(_skilldamager,_eEffectSTATE.ASH);
 	}
 }
