@@ -135,15 +135,15 @@ public class cGameUIManager : MonoBehaviour {
     /// </summary>
     IEnumerator _Warningclose(float time = 3f)
     {
-        GameObject obj = Instantiate(_WarningUI, transform);
+        GameObject banner = Instantiate(_WarningUI, transform);
         yield return new WaitForSeconds(time);
-        DestroyObject(obj);
+        DestroyObject(banner);
     }
     IEnumerator _Finalclose(float time = 3f)
     {
-        GameObject obj = Instantiate(_FinalUI, transform);
+        GameObject banner = Instantiate(_FinalUI, transform);
         yield return new WaitForSeconds(time);
-        DestroyObject(obj);
+        DestroyObject(banner);
     }
 
     /// <summary>

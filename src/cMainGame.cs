@@ -161,7 +161,7 @@ public class cMainGame : MonoBehaviour
     /// Called from the start button; the touch colliders are enabled only here, so input is dead
     /// until the player taps start.
     /// </summary>
-    public void _GameStart(GameObject obj)
+    public void _GameStart(GameObject startButton)
     {
         for (int i = 0; i < _TouchColliders.Count; i++)
         {
@@ -171,7 +171,7 @@ public class cMainGame : MonoBehaviour
         cGameUIManager._GetInst()._GameStartUI.gameObject.SetActive(true);
         cGameUIManager._GetInst()._GameStartUI._SetAni("_Start");
         _ManagerSound._GetSound().PlayOneShot(_ManagerSound._GameRSG);
-        obj.SetActive(false);
+        startButton.SetActive(false);
     }
     public void _GameStartUIOn()
     {
@@ -225,35 +225,35 @@ public class cMainGame : MonoBehaviour
     /// </summary>
     private void _CreateBar(_eBarNUMBER barnumber)
     {
-        GameObject gameObject = null;
+        GameObject bar = null;
         string _path = string.Empty;
         switch (barnumber)
         {
             case _eBarNUMBER.Normal:
                 _path = string.Format("{0}{1}", "Bar/", "NomalBar");
-                gameObject = Instantiate(Resources.Load(_path), new Vector2(0, -1.5f), Quaternion.identity) as GameObject;
+                bar = Instantiate(Resources.Load(_path), new Vector2(0, -1.5f), Quaternion.identity) as GameObject;
                 break;
             case _eBarNUMBER.Spiky:
                 _path = string.Format("{0}{1}", "Bar/", "SpikyBar");
-                gameObject = Instantiate(Resources.Load(_path), new Vector2(0, -1.5f), Quaternion.identity) as GameObject;
+                bar = Instantiate(Resources.Load(_path), new Vector2(0, -1.5f), Quaternion.identity) as GameObject;
                 break;
             case _eBarNUMBER.Electricity:
                 _path = string.Format("{0}{1}", "Bar/", "ElectricityBar");
-                gameObject = Instantiate(Resources.Load(_path), new Vector2(0, -1.5f), Quaternion.identity) as GameObject;
+                bar = Instantiate(Resources.Load(_path), new Vector2(0, -1.5f), Quaternion.identity) as GameObject;
                 break;
             case _eBarNUMBER.Droplet:
                 _path = string.Format("{0}{1}", "Bar/", "DropletBar");
-                gameObject = Instantiate(Resources.Load(_path), new Vector2(0, -1.5f), Quaternion.identity) as GameObject;
+                bar = Instantiate(Resources.Load(_path), new Vector2(0, -1.5f), Quaternion.identity) as GameObject;
                 break;
             case _eBarNUMBER.Bat:
                 _path = string.Format("{0}{1}", "Bar/", "BatBar");
-                gameObject = Instantiate(Resources.Load(_path), new Vector2(0, -1.5f), Quaternion.identity) as GameObject;
+                bar = Instantiate(Resources.Load(_path), new Vector2(0, -1.5f), Quaternion.identity) as GameObject;
                 // The Bat bar also needs a cBatEffectContainer, created on a new empty GameObject.
                 new GameObject().AddComponent(typeof(cBatEffectContainer));
                 break;
             case _eBarNUMBER.Sword:
                 _path = string.Format("{0}{1}", "Bar/", "SwordBar");
-                gameObject = Instantiate(Resources.Load(_path), new Vector2(0, -1.5f), Quaternion.identity) as GameObject;
+                bar = Instantiate(Resources.Load(_path), new Vector2(0, -1.5f), Quaternion.identity) as GameObject;
                 break;
         }
     }

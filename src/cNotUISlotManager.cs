@@ -49,9 +49,9 @@ public class cNotUISlotManager : MonoBehaviour
             return;
 
         // The prefab of the card's current look; the unit is a child of the tile.
-        GameObject obj = Instantiate(cCharacterInfoManager._GetInst()._GetMushRoomInfo((int)number)._GetObject(), _MapArea.transform);
-        obj.transform.localPosition = Vector2.zero;
-        _MapArea._object = obj;
+        GameObject unit = Instantiate(cCharacterInfoManager._GetInst()._GetMushRoomInfo((int)number)._GetObject(), _MapArea.transform);
+        unit.transform.localPosition = Vector2.zero;
+        _MapArea._object = unit;
         _MapArea._state = eMAPSTATE.Crammed;
 
         _Close();

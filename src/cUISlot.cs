@@ -17,9 +17,9 @@ public class cUISlot : MonoBehaviour
     /// </summary>
     public void _Setting()
     {
-        string val = PlayerPrefs.GetString(string.Format("{0}{1}", "BattleDeck_", _index));
+        string card = PlayerPrefs.GetString(string.Format("{0}{1}", "BattleDeck_", _index));
 
-        if (val == string.Empty)
+        if (card == string.Empty)
         {
             _number = _eMushRoomNUMBER.NULL;
             gameObject.SetActive(false);
@@ -27,7 +27,7 @@ public class cUISlot : MonoBehaviour
         }
         gameObject.SetActive(true);
 
-        _number = (_eMushRoomNUMBER)int.Parse(val);
+        _number = (_eMushRoomNUMBER)int.Parse(card);
         cCharacterInfoBase info = cCharacterInfoManager._GetInst()._GetMushRoomInfo((int)_number);
         _sprite.spriteName = info._GetSpriteName();
         _LabelInstall.text = string.Format("{0}/{1}", info._GetInstallIf() - _manager._GetInstallCount(_number), info._GetInstallIf());
