@@ -24,16 +24,16 @@ public class cDropletInfomation : cBarInfomation
             new cBarUpGread(100, 150),
             new cBarUpGread(200, 200),
         };
-        string _string = PlayerPrefs.GetString(_eDateKey.DropletKey.ToString());
+        string _savedLevel = PlayerPrefs.GetString(_eDateKey.DropletKey.ToString());
 
         // A missing key leaves the bar locked at level 0.
-        if (_string == string.Empty)
+        if (_savedLevel == string.Empty)
         {
             _level = 0;
         }
         else
         {
-            _level = int.Parse(_string);
+            _level = int.Parse(_savedLevel);
             _open = true;
         }
     }

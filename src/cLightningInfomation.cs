@@ -24,16 +24,16 @@ public class cLightningInfomation : cBarInfomation
             new cBarUpGread(100, 25),
             new cBarUpGread(200, 30),
         };
-        string _string = PlayerPrefs.GetString(_eDateKey.LightningKey.ToString());
+        string _savedLevel = PlayerPrefs.GetString(_eDateKey.LightningKey.ToString());
 
         // A missing key leaves the bar locked at level 0.
-        if (_string == string.Empty)
+        if (_savedLevel == string.Empty)
         {
             _level = 0;
         }
         else
         {
-            _level = int.Parse(_string);
+            _level = int.Parse(_savedLevel);
             _open = true;
         }
     }

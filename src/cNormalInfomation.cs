@@ -29,16 +29,16 @@ public class cNormalInfomation : cBarInfomation
         };
         _number = _eBarNUMBER.Normal;
 
-        string _string = PlayerPrefs.GetString(_eDateKey.NormalKey.ToString());
+        string _savedLevel = PlayerPrefs.GetString(_eDateKey.NormalKey.ToString());
 
         // An empty string means the key was never written; the bar stays locked at level 0.
-        if (_string == string.Empty)
+        if (_savedLevel == string.Empty)
         {
             _level = 0;
         }
         else
         {
-            _level = int.Parse(_string);
+            _level = int.Parse(_savedLevel);
             _open = true;
         }
     }

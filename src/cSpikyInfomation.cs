@@ -26,16 +26,16 @@ public class cSpikyInfomation : cBarInfomation
             new cBarUpGread(100, 20),
             new cBarUpGread(200, 24),
         };
-        string _string = PlayerPrefs.GetString(_eDateKey.SpikyKey.ToString());
+        string _savedLevel = PlayerPrefs.GetString(_eDateKey.SpikyKey.ToString());
 
         // A missing key leaves the bar locked at level 0.
-        if (_string == string.Empty)
+        if (_savedLevel == string.Empty)
         {
             _level = 0;
         }
         else
         {
-            _level = int.Parse(_string);
+            _level = int.Parse(_savedLevel);
             _open = true;
         }
     }

@@ -25,16 +25,16 @@ public class cSwordInfomation : cBarInfomation
             new cBarUpGread(100, 15),
             new cBarUpGread(200, 20),
         };
-        string _string = PlayerPrefs.GetString(_eDateKey.SwordKey.ToString());
+        string _savedLevel = PlayerPrefs.GetString(_eDateKey.SwordKey.ToString());
 
         // A missing key leaves the bar locked at level 0.
-        if (_string == string.Empty)
+        if (_savedLevel == string.Empty)
         {
             _level = 0;
         }
         else
         {
-            _level = int.Parse(_string);
+            _level = int.Parse(_savedLevel);
             _open = true;
         }
     }
