@@ -65,8 +65,7 @@ public class cGameUIManager : MonoBehaviour {
     public void _NextButton()
     {
         char[] delimiterchars = { '_' };
-        string str = cRoot._GetInst()._stageName;
-        string[] array = str.Split(delimiterchars);
+        string[] array = cRoot._GetInst()._stageName.Split(delimiterchars);
         int StageNumber = int.Parse(array[1]);
         cRoot._GetInst()._chapter = int.Parse(array[0]) + StageNumber / 30;
         cRoot._GetInst()._stage = StageNumber % 30 + 1;
@@ -136,15 +135,15 @@ public class cGameUIManager : MonoBehaviour {
     /// </summary>
     IEnumerator _Warningclose(float time = 3f)
     {
-        GameObject obj = Instantiate(_WarningUI, transform) as GameObject;
+        GameObject banner = Instantiate(_WarningUI, transform);
         yield return new WaitForSeconds(time);
-        DestroyObject(obj);
+        DestroyObject(banner);
     }
     IEnumerator _Finalclose(float time = 3f)
     {
-        GameObject obj = Instantiate(_FinalUI, transform) as GameObject;
+        GameObject banner = Instantiate(_FinalUI, transform);
         yield return new WaitForSeconds(time);
-        DestroyObject(obj);
+        DestroyObject(banner);
     }
 
     /// <summary>
