@@ -14,8 +14,8 @@ public class cBomb : cCharacterObject {
     public float _radius = 4;
     public float _bouncePower = 5;
     public float _attackPower = 20;
-    float _lefpG;
-    bool _flog;
+    float _lerpG;
+    bool _isWarning;
 
     public cBomb() {
     }
@@ -32,12 +32,12 @@ public class cBomb : cCharacterObject {
             case _eMushRoomState.Idle:
                 _time+=Time.deltaTime;
                 // Green reaches 0 after 10 seconds, independent of _idletime.
-                _lefpG=Mathf.Lerp(1,0,_time*0.1f);
-                _head.color=new Color(1f,_lefpG,1f);
-                // Warning animation starts 4 seconds before the blast, once per life via _flog.
-                if(_time>=_idletime-4 && !_flog) {
+                _lerpG=Mathf.Lerp(1,0,_time*0.1f);
+                _head.color=new Color(1f,_lerpG,1f);
+                // Warning animation starts 4 seconds before the blast, once per life via _isWarning.
+                if(_time>=_idletime-4 && !_isWarning) {
                     _animator.SetBool("_isbase",true);
-                    _flog=true;
+                    _isWarning=true;
                 }
 
                 if(_time>_idletime) {
@@ -54,14 +54,14 @@ public class cBomb : cCharacterObject {
                 _boomEffect.SetActive(true);
 
                 // Only layer 9 is searched, then filtered by name to Ground_MonsterLayer.
-                Collider2D[] a=Physics2D.OverlapCircleAll(transform.position,_radius,1 << 9);
+                Collider2D[] hitColliders=Physics2D.OverlapCircleAll(transform.position,_radius,1 << 9);
 
-                for(int i=0;i<a.Length;i++) {
-                    if(a[i].gameObject.layer==LayerMask.NameToLayer("Ground_MonsterLayer")) {
-                        cBarteriaBase bar=a[i].gameObject.GetComponent<cBarteriaBase>();
+                for(int i=0;i<hitColliders.Length;i++) {
+                    if(hitColliders[i].gameObject.layer==LayerMask.NameToLayer("Ground_MonsterLayer")) {
+                        cBarteriaBase bar=hitColliders[i].gameObject.GetComponent<cBarteriaBase>();
                         bar._HpDown(_skillvalue,_eEffectSTATE.ASH);
                         // Knocks each hit enemy straight away from the bomb at _attackPower.
-                        bar._GetRigidbody().velocity=(a[i].bounds.center - transform.position).normalized*_attackPower;
+                        bar._GetRigidbody().velocity=(hitColliders[i].bounds.center - transform.position).normalized*_attackPower;
                     }
                 }
                 _state=_eMushRoomState.Attacking;

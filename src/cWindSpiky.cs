@@ -137,10 +137,10 @@ public class cWindSpiky : cCharacterObject
             {
                 // Hits every collider on layer 9 within a radius of 1.5 units. This includes
                 // monsters outside this unit's trigger.
-                Collider2D[] _get = Physics2D.OverlapCircleAll(transform.position, 1.5f, 1 << 9); //원의 반경과 좌표로 원을 만들어줌.
-                for(int i = 0; i < _get.Length; i++)
+                Collider2D[] _hitColliders = Physics2D.OverlapCircleAll(transform.position, 1.5f, 1 << 9); //원의 반경과 좌표로 원을 만들어줌.
+                for(int i = 0; i < _hitColliders.Length; i++)
                 {
-                    cBarteriaBase _script = _get[i].gameObject.GetComponent<cBarteriaBase>();
+                    cBarteriaBase _script = _hitColliders[i].gameObject.GetComponent<cBarteriaBase>();
                     _script._HpDown(_skillvalue, _eEffectSTATE.NULL);
                     _script._EffectHurt(_script.transform.position);
                 }
