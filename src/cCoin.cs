@@ -36,14 +36,14 @@ public class cCoin : cCharacterObject
                 _animator.SetTrigger("_isattack");
                 _sound.PlayOneShot(_sound.clip);
 
-                GameObject obj = cSkillCoinManager._GetInst()._GetSkill();
+                GameObject coin = cSkillCoinManager._GetInst()._GetSkill();
 
-                if (obj != null)
+                if (coin != null)
                 {
-                    obj.GetComponent<cBarteriaCoin>()._gold = _skillvalue;
-                    obj.transform.position = gameObject.transform.position;
-                    obj.SetActive(true);
-                    obj.GetComponent<cSkillCoin>()._Fire();
+                    coin.GetComponent<cBarteriaCoin>()._gold = _skillvalue;
+                    coin.transform.position = gameObject.transform.position;
+                    coin.SetActive(true);
+                    coin.GetComponent<cSkillCoin>()._Fire();
                 }
 
                 // After the first shot, Delayiing returns straight to Attack, so the cycle never

@@ -424,12 +424,12 @@ public class cGmaeFail : MonoBehaviour {
 		string _stageKey = string.Format( "{0}" , cRoot._GetInst()._stageName);
 		// PlayerPrefs.GetString returns an empty string when the key was never saved. That is why
 		// the empty case below is treated the same as a stage that is open but not yet cleared.
-		string _GetString = PlayerPrefs.GetString( _stageKey );
+		string _stageState = PlayerPrefs.GetString( _stageKey );
 
 		// Stage gold is only counted while the stage has no clear record. Chapter 1 gives 300 plus
 		// 10 per stage, chapter 2 gives 500, and chapter 3 gives 700. For example, chapter 2,
 		// stage 7 gives 500 + 70 = 570. Any other chapter adds nothing.
-		if( _GetString == _eDateKey.StageOpen.ToString() || _GetString == string.Empty )
+		if( _stageState == _eDateKey.StageOpen.ToString() || _stageState == string.Empty )
 		{
 			switch( cRoot._GetInst()._chapter )
 			{
@@ -446,7 +446,7 @@ public class cGmaeFail : MonoBehaviour {
 				break;
 			}
 		}
-		else if( _GetString == _eDateKey.StageClear.ToString() )
+		else if( _stageState == _eDateKey.StageClear.ToString() )
 		{
 
 			// A plain clear greys out and checks only the regular reward, because the perfect
@@ -454,7 +454,7 @@ public class cGmaeFail : MonoBehaviour {
 			_listclearObj[1]._icon.color = new Color32( 120 , 120 , 120 , 255 );
 			_listclearObj[1]._objcheck.SetActive( true );
 		}
-		else if( _GetString == _eDateKey.StagePerfectClear.ToString() )
+		else if( _stageState == _eDateKey.StagePerfectClear.ToString() )
 		{
 			// A perfect clear greys out and checks both slots, since both rewards have been won.
 			_listclearObj[1]._icon.color = new Color32( 120 , 120 , 120 , 255 );

@@ -129,24 +129,24 @@ public class cHeadCoin : cCharacterObject
 
     private void _CreateBomb()
     {
-        GameObject obj = null;
+        GameObject bomb = null;
 
         if (_stackbomb.Count >= 1)
         {
             // A bomb back from the stack is reset and thrown again as a new one is in its Start.
-            obj = _stackbomb.Pop().gameObject;
-            obj.GetComponent<cSkillBoom>()._Init();
-            obj.GetComponent<Rigidbody2D>().velocity = new Vector2(Random.Range(-0.1f, 0.1f), 1) * 15;
-            obj.SetActive(true);
+            bomb = _stackbomb.Pop().gameObject;
+            bomb.GetComponent<cSkillBoom>()._Init();
+            bomb.GetComponent<Rigidbody2D>().velocity = new Vector2(Random.Range(-0.1f, 0.1f), 1) * 15;
+            bomb.SetActive(true);
         }
         else
-            obj = Instantiate(_bombBarteria);
+            bomb = Instantiate(_bombBarteria);
 
-        obj.transform.position = _respawnedTrans.position;
+        bomb.transform.position = _respawnedTrans.position;
         // The bomb keeps a reference back to this unit.
-        obj.GetComponent<cSkillBoom>()._headcoin = this;
+        bomb.GetComponent<cSkillBoom>()._headcoin = this;
         // The bomb deals _skillvalue, which is separate from the contact damage in _damager.
-        obj.GetComponent<cSkillBoom>()._Damager = _skillvalue;
+        bomb.GetComponent<cSkillBoom>()._Damager = _skillvalue;
     }
 
     /// <summary>

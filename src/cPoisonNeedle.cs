@@ -62,8 +62,8 @@ public class cPoisonNeedle : MonoBehaviour
             // An existing cSkillPoison keeps its damage, but the needle still hides.
             if (other.GetComponent<cSkillPoison>() == null)
             {
-                cSkillPoison obj = other.gameObject.AddComponent(typeof(cSkillPoison)) as cSkillPoison;
-                obj._SetDamager(_poison._GetDamager());
+                cSkillPoison skill = other.gameObject.AddComponent(typeof(cSkillPoison)) as cSkillPoison;
+                skill._SetDamager(_poison._GetDamager());
             }
 
 
