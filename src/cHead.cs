@@ -58,8 +58,7 @@ public class cHead : cCharacterObject
                 {
                     // Random.Range with ints excludes the upper bound, so this picks _isidle1 or
                     // _isidle2.
-                    string temp = string.Format("{0}{1}", "_isidle", Random.Range(1, 3).ToString());
-                    _animator.SetTrigger(temp);
+                    _animator.SetTrigger(string.Format("{0}{1}", "_isidle", Random.Range(1, 3).ToString()));
                     _time = 0;
                 }
             }

@@ -34,10 +34,7 @@ public class cLightning : cCharacterObject
 
                 if (_time >= _idletime)
                 {
-                    string temp = "";
-
-                    temp = string.Format("{0}", "_isidle1");
-                    _animator.SetTrigger(temp);
+                    _animator.SetTrigger(string.Format("{0}", "_isidle1"));
                     _time = 0;
                 }
             }
