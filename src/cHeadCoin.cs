@@ -35,9 +35,9 @@ public class cHeadCoin : cCharacterObject
     {
         base._Init();
 
-        // Contact damage is twice the skill value of mushroom info 0 at the level of mushroom info
-        // 12; a skill value of 3 gives 6.
-        _damager = cCharacterInfoManager._GetInst()._GetMushRoomInfo(0)._GetSkillValue(cCharacterInfoManager._GetInst()._GetMushRoomInfo(12)._GetLevel()) * 2;
+        // Contact damage is twice the skill value of the Head card at the level of the HeadCoin
+        // card; a skill value of 3 gives 6.
+        _damager = cCharacterInfoManager._GetInst()._GetMushRoomInfo((int)_eMushRoomNUMBER.Head)._GetSkillValue(cCharacterInfoManager._GetInst()._GetMushRoomInfo((int)_eMushRoomNUMBER.HeadCoin)._GetLevel()) * 2;
     }
 
     public override void _Delete()
