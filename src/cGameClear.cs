@@ -115,7 +115,7 @@ public class cGameClear : MonoBehaviour
 		public	override void	_FailedComplate(cClearObject obj)
 		{
 			obj._labelCount.text = "미획득";
-			obj._icon.color = new Color32((byte)120, (byte)120, (byte)120, (byte)255);
+			obj._icon.color = new Color32(120, 120, 120, 255);
 		}
 	}
 	
@@ -194,7 +194,7 @@ public class cGameClear : MonoBehaviour
 		public	override void	_FailedComplate(cClearObject obj)
 		{
 			obj._labelCount.text = "미획득";
-			obj._icon.color = new Color32((byte)120, (byte)120, (byte)120, (byte)255);
+			obj._icon.color = new Color32(120, 120, 120, 255);
 		}
 	}
 
@@ -257,7 +257,7 @@ public class cGameClear : MonoBehaviour
 		public	override void	_FailedComplate(cClearObject obj)
 		{
 			obj._labelCount.text = "미획득";
-			obj._icon.color = new Color32((byte)120, (byte)120, (byte)120, (byte)255);
+			obj._icon.color = new Color32(120, 120, 120, 255);
 		}
 	}
 
@@ -283,7 +283,7 @@ public class cGameClear : MonoBehaviour
 		}
 		public	override void	_FailedComplate(cClearObject obj)
 		{
-			obj._icon.color = new Color32((byte)120, (byte)120, (byte)120, (byte)255);
+			obj._icon.color = new Color32(120, 120, 120, 255);
 			obj._labelCount.text = "미획득";
 		}
 	}
@@ -312,7 +312,7 @@ public class cGameClear : MonoBehaviour
 		public	override void	_FailedComplate(cClearObject obj)
 		{
 			obj._labelCount.text = "미획득";
-			obj._icon.color = new Color32((byte)120, (byte)120, (byte)120, (byte)255);
+			obj._icon.color = new Color32(120, 120, 120, 255);
 		}
 	}
 
@@ -340,7 +340,7 @@ public class cGameClear : MonoBehaviour
 		public	override void	_FailedComplate(cClearObject obj)
 		{
 			obj._labelCount.text = "미획득";
-			obj._icon.color = new Color32((byte)120, (byte)120, (byte)120, (byte)255);
+			obj._icon.color = new Color32(120, 120, 120, 255);
 		}
 	}
 
@@ -368,7 +368,7 @@ public class cGameClear : MonoBehaviour
 		public	override void	_FailedComplate(cClearObject obj)
 		{
 			obj._labelCount.text = "미획득";
-			obj._icon.color = new Color32((byte)120, (byte)120, (byte)120, (byte)255);
+			obj._icon.color = new Color32(120, 120, 120, 255);
 		}
 	}
 
@@ -453,7 +453,7 @@ public class cGameClear : MonoBehaviour
 			_cleargold += cMainGame._GetInst()._GetBarteriaKillGold();
 			cRoot._GetInst()._SetCoin(_cleargold);
 
-			_listclearObj[1]._icon.color = new Color32((byte)120, (byte)120, (byte)120, (byte)255);
+			_listclearObj[1]._icon.color = new Color32(120, 120, 120, 255);
 			_listclearObj[1]._objcheck.SetActive(true);
 			if (cMainGame._GetInst()._GetLife() >= cRoot._GetInst()._GetLife())
 			{
@@ -471,9 +471,9 @@ public class cGameClear : MonoBehaviour
 			_cleargold += cMainGame._GetInst()._GetBarteriaKillGold();
 			cRoot._GetInst()._SetCoin(_cleargold);
 			_listclearObj[1]._objcheck.SetActive(true);
-			_listclearObj[1]._icon.color = new Color32((byte)120, (byte)120, (byte)120, (byte)255);
+			_listclearObj[1]._icon.color = new Color32(120, 120, 120, 255);
 			_listclearObj[2]._objcheck.SetActive(true);
-			_listclearObj[2]._icon.color = new Color32((byte)120, (byte)120, (byte)120, (byte)255);
+			_listclearObj[2]._icon.color = new Color32(120, 120, 120, 255);
 		}
 
 		// This value is overwritten at once by the formatted text below.
