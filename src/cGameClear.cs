@@ -4,8 +4,8 @@ using UnityEngine;
 public class cGameClear : MonoBehaviour
 {
     /// <summary>
-    /// Gold total for this clear. It is only ever added to and never reset in the shown code, so a
-    /// second OnEnable on the same instance starts from the previous total.
+    /// Gold total for this clear. It is only ever added to and never reset, so a second OnEnable
+    /// on the same instance starts from the previous total.
     /// </summary>
     private float                           _cleargold;
 
