@@ -31,7 +31,7 @@ public class cPopupTutorial : MonoBehaviour
 
         if (cMainGame._GetInst() != null)
         {
-            _tutorialsub._tutorial._ASD();
+            _tutorialsub._tutorial._NextStep();
         }
         _tutorialsub.enabled = true;
         cPopupAndBackKey._GetInst()._Close(gameObject);

@@ -29,14 +29,14 @@ public class cTutorial : MonoBehaviour
 
 
     /// <summary>
-    /// Step counter for the first-stage walkthrough. _ASD advances it by exactly one per call, and
+    /// Step counter for the first-stage walkthrough. _NextStep advances it by exactly one per call, and
     /// Update forces UI_2D input while it is 16 or 19.
     /// </summary>
     public int _index;
     public int _count;
     /// <summary>
     /// Markers built by _Initalization. In the menu scene only unseen screens are added. In the
-    /// stage every marker is added and _ASD re-activates element 0 on each step.
+    /// stage every marker is added and _NextStep re-activates element 0 on each step.
     /// </summary>
     public List<cTutorialBase> _list = new List<cTutorialBase>();
 
@@ -48,7 +48,7 @@ public class cTutorial : MonoBehaviour
         _Initalization();
         gameObject.AddComponent<cTutorialSub>()._tutorial = this;
         // No main-scene manager means this is the stage. Stage touch input stays off until step 15
-        // of _ASD turns it back on, so the player can only follow the markers.
+        // of _NextStep turns it back on, so the player can only follow the markers.
         if (cManagerMainScene._GetInst() == null)
         {
             cMainGame._GetInst()._gameTouchManager.gameObject.SetActive(false);
@@ -117,7 +117,7 @@ public class cTutorial : MonoBehaviour
     /// the wave with input paused. The _index checks are reached only through this switch, and
     /// values of 20 or more do nothing.
     /// </summary>
-    public void _ASD()
+    public void _NextStep()
     {
         switch (_index)
         {

@@ -27,7 +27,7 @@ public class cTutorialSub : MonoBehaviour {
                             _tutorial._index == 7 || _tutorial._index == 8 || _tutorial._index == 9 || _tutorial._index == 10 || _tutorial._index == 11) {
                             if (_tutorial._list.Remove(hit.collider.GetComponent<cTutorialinfo>()._base)) ;
                             DestroyObject(hit.collider.gameObject);
-                            _tutorial._ASD();
+                            _tutorial._NextStep();
                             return;
                         }
 
