@@ -130,10 +130,10 @@ public class cTutorial : MonoBehaviour
                 cMainGame._GetInst()._gameTouchManager._notslotManager._MapArea = cMainGame._GetInst()._mapManager._mapList[20];
                 // Converts the tile's world position into the NGUI camera's space, via viewport
                 // coordinates, so the slot menu is drawn over the tile.
-                Vector2 _asdd = Camera.main.WorldToViewportPoint(cMainGame._GetInst()._gameTouchManager._notslotManager._MapArea.transform.position);
-                _asdd = UICamera.mainCamera.ViewportToWorldPoint(_asdd);
+                Vector2 _slotPos = Camera.main.WorldToViewportPoint(cMainGame._GetInst()._gameTouchManager._notslotManager._MapArea.transform.position);
+                _slotPos = UICamera.mainCamera.ViewportToWorldPoint(_slotPos);
 
-                cMainGame._GetInst()._gameTouchManager._notslotManager.transform.position = _asdd;
+                cMainGame._GetInst()._gameTouchManager._notslotManager.transform.position = _slotPos;
                 cMainGame._GetInst()._gameTouchManager._notslotManager._CreateSlot.transform.localPosition = new Vector2(0, 0);
                 // Moves the delete button far off screen so only "create" can be pressed during
                 // the walkthrough.
@@ -160,10 +160,10 @@ public class cTutorial : MonoBehaviour
                 cMainGame._GetInst()._ManagerSound._PlaySoundGameMushSet();
               
                 cMainGame._GetInst()._gameTouchManager._notslotManager._MapArea = cMainGame._GetInst()._mapManager._mapList[18];
-                _asdd = Camera.main.WorldToViewportPoint(cMainGame._GetInst()._gameTouchManager._notslotManager._MapArea.transform.position);
-                _asdd = UICamera.mainCamera.ViewportToWorldPoint(_asdd);
+                _slotPos = Camera.main.WorldToViewportPoint(cMainGame._GetInst()._gameTouchManager._notslotManager._MapArea.transform.position);
+                _slotPos = UICamera.mainCamera.ViewportToWorldPoint(_slotPos);
 
-                cMainGame._GetInst()._gameTouchManager._notslotManager.transform.position = _asdd;
+                cMainGame._GetInst()._gameTouchManager._notslotManager.transform.position = _slotPos;
                 cMainGame._GetInst()._gameTouchManager._notslotManager._CreateSlot.transform.localPosition = new Vector2(0, 0);
                 cMainGame._GetInst()._gameTouchManager._notslotManager._DeleteSlot.transform.localPosition = new Vector2(1000, 500);
                 cMainGame._GetInst()._gameTouchManager._notslotManager._SlotOpen(cMainGame._GetInst()._gameTouchManager._notslotManager._MapArea.transform.localPosition, cNotUISlotManager._eSlotState.CreateOpen);
@@ -184,10 +184,10 @@ public class cTutorial : MonoBehaviour
                 cMainGame._GetInst()._ManagerSound._PlaySoundGameMushSet();
       
                 cMainGame._GetInst()._gameTouchManager._notslotManager._MapArea = cMainGame._GetInst()._mapManager._mapList[19];
-                _asdd = Camera.main.WorldToViewportPoint(cMainGame._GetInst()._gameTouchManager._notslotManager._MapArea.transform.position);
-                _asdd = UICamera.mainCamera.ViewportToWorldPoint(_asdd);
+                _slotPos = Camera.main.WorldToViewportPoint(cMainGame._GetInst()._gameTouchManager._notslotManager._MapArea.transform.position);
+                _slotPos = UICamera.mainCamera.ViewportToWorldPoint(_slotPos);
 
-                cMainGame._GetInst()._gameTouchManager._notslotManager.transform.position = _asdd;
+                cMainGame._GetInst()._gameTouchManager._notslotManager.transform.position = _slotPos;
                 cMainGame._GetInst()._gameTouchManager._notslotManager._CreateSlot.transform.localPosition = new Vector2(0, 0);
                 cMainGame._GetInst()._gameTouchManager._notslotManager._DeleteSlot.transform.localPosition = new Vector2(1000, 500);
                 cMainGame._GetInst()._gameTouchManager._notslotManager._SlotOpen(cMainGame._GetInst()._gameTouchManager._notslotManager._MapArea.transform.localPosition, cNotUISlotManager._eSlotState.CreateOpen);
@@ -208,10 +208,10 @@ public class cTutorial : MonoBehaviour
                 cMainGame._GetInst()._ManagerSound._PlaySoundGameMushSet();
        
                 cMainGame._GetInst()._gameTouchManager._notslotManager._MapArea = cMainGame._GetInst()._mapManager._mapList[21];
-                _asdd = Camera.main.WorldToViewportPoint(cMainGame._GetInst()._gameTouchManager._notslotManager._MapArea.transform.position);
-                _asdd = UICamera.mainCamera.ViewportToWorldPoint(_asdd);
+                _slotPos = Camera.main.WorldToViewportPoint(cMainGame._GetInst()._gameTouchManager._notslotManager._MapArea.transform.position);
+                _slotPos = UICamera.mainCamera.ViewportToWorldPoint(_slotPos);
 
-                cMainGame._GetInst()._gameTouchManager._notslotManager.transform.position = _asdd;
+                cMainGame._GetInst()._gameTouchManager._notslotManager.transform.position = _slotPos;
                 cMainGame._GetInst()._gameTouchManager._notslotManager._CreateSlot.transform.localPosition = new Vector2(0, 0);
                 cMainGame._GetInst()._gameTouchManager._notslotManager._DeleteSlot.transform.localPosition = new Vector2(1000, 500);
                 cMainGame._GetInst()._gameTouchManager._notslotManager._SlotOpen(cMainGame._GetInst()._gameTouchManager._notslotManager._MapArea.transform.localPosition, cNotUISlotManager._eSlotState.CreateOpen);
@@ -232,10 +232,10 @@ public class cTutorial : MonoBehaviour
                 cMainGame._GetInst()._ManagerSound._PlaySoundGameMushSet();
          
                 cMainGame._GetInst()._gameTouchManager._notslotManager._MapArea = cMainGame._GetInst()._mapManager._mapList[22];
-                _asdd = Camera.main.WorldToViewportPoint(cMainGame._GetInst()._gameTouchManager._notslotManager._MapArea.transform.position);
-                _asdd = UICamera.mainCamera.ViewportToWorldPoint(_asdd);
+                _slotPos = Camera.main.WorldToViewportPoint(cMainGame._GetInst()._gameTouchManager._notslotManager._MapArea.transform.position);
+                _slotPos = UICamera.mainCamera.ViewportToWorldPoint(_slotPos);
 
-                cMainGame._GetInst()._gameTouchManager._notslotManager.transform.position = _asdd;
+                cMainGame._GetInst()._gameTouchManager._notslotManager.transform.position = _slotPos;
                 cMainGame._GetInst()._gameTouchManager._notslotManager._CreateSlot.transform.localPosition = new Vector2(0, 0);
                 cMainGame._GetInst()._gameTouchManager._notslotManager._DeleteSlot.transform.localPosition = new Vector2(1000, 500);
                 cMainGame._GetInst()._gameTouchManager._notslotManager._SlotOpen(cMainGame._GetInst()._gameTouchManager._notslotManager._MapArea.transform.localPosition, cNotUISlotManager._eSlotState.CreateOpen);
@@ -256,10 +256,10 @@ public class cTutorial : MonoBehaviour
                 cMainGame._GetInst()._ManagerSound._PlaySoundGameMushSet();
               
                 cMainGame._GetInst()._gameTouchManager._notslotManager._MapArea = cMainGame._GetInst()._mapManager._mapList[23];
-                _asdd = Camera.main.WorldToViewportPoint(cMainGame._GetInst()._gameTouchManager._notslotManager._MapArea.transform.position);
-                _asdd = UICamera.mainCamera.ViewportToWorldPoint(_asdd);
+                _slotPos = Camera.main.WorldToViewportPoint(cMainGame._GetInst()._gameTouchManager._notslotManager._MapArea.transform.position);
+                _slotPos = UICamera.mainCamera.ViewportToWorldPoint(_slotPos);
 
-                cMainGame._GetInst()._gameTouchManager._notslotManager.transform.position = _asdd;
+                cMainGame._GetInst()._gameTouchManager._notslotManager.transform.position = _slotPos;
                 cMainGame._GetInst()._gameTouchManager._notslotManager._CreateSlot.transform.localPosition = new Vector2(0, 0);
                 cMainGame._GetInst()._gameTouchManager._notslotManager._DeleteSlot.transform.localPosition = new Vector2(1000, 500);
                 cMainGame._GetInst()._gameTouchManager._notslotManager._SlotOpen(cMainGame._GetInst()._gameTouchManager._notslotManager._MapArea.transform.localPosition, cNotUISlotManager._eSlotState.CreateOpen);
