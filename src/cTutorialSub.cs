@@ -25,7 +25,7 @@ public class cTutorialSub : MonoBehaviour {
                         // advances at once; this component stays enabled for the next tap.
                         if(_tutorial._index == 2 || _tutorial._index == 3 || _tutorial._index == 4 || _tutorial._index == 5 || _tutorial._index == 6 || 
                             _tutorial._index == 7 || _tutorial._index == 8 || _tutorial._index == 9 || _tutorial._index == 10 || _tutorial._index == 11) {
-                            if (_tutorial._list.Remove(hit.collider.GetComponent<cTutorialinfo>()._base)) ;
+                            _tutorial._list.Remove(hit.collider.GetComponent<cTutorialinfo>()._base);
                             DestroyObject(hit.collider.gameObject);
                             _tutorial._NextStep();
                             return;
@@ -35,14 +35,14 @@ public class cTutorialSub : MonoBehaviour {
                         // are ignored while the pop-up is open.
                         _CreatePopup(hit.collider.GetComponent<cTutorialinfo>()._base);
                         enabled = false;
-                        if (_tutorial._list.Remove(hit.collider.GetComponent<cTutorialinfo>()._base)) ;
+                        _tutorial._list.Remove(hit.collider.GetComponent<cTutorialinfo>()._base);
                         DestroyObject(hit.collider.gameObject);
                     } else {
                         // With no cMainGame instance the code takes the main-scene path, using
                         // that scene's audio source and switching NGUI events to 2D mode.
                         cManagerMainScene._GetInst()._GetAudioSource().PlayOneShot(_tutorial._uitutoclip);
                         _CreatePopup(hit.collider.GetComponent<cTutorialinfo>()._base);
-                        if (_tutorial._list.Remove(hit.collider.GetComponent<cTutorialinfo>()._base)) ;
+                        _tutorial._list.Remove(hit.collider.GetComponent<cTutorialinfo>()._base);
                         DestroyObject(hit.collider.gameObject);
 
                         UICamera.eventHandler.eventType = UICamera.EventType.UI_2D;
@@ -66,8 +66,8 @@ public class cTutorialSub : MonoBehaviour {
         call.SetActive(true);
         cPopupAndBackKey._GetInst()._stackObject.Push(call);
     }
-};
+}
 
 public class cTutorialinfo : MonoBehaviour {
     public cTutorialBase _base;
-};
+}
