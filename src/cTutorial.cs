@@ -345,7 +345,7 @@ public class cTutorial : MonoBehaviour
     void _Initalization()
     {
         ///////////////박테리아튜토리얼///////////////
-        string _st = _eDateKey.Tutorial.ToString() + _eScenePlace.Barteria.ToString();
+        string _key = _eDateKey.Tutorial.ToString() + _eScenePlace.Barteria.ToString();
         if (cManagerMainScene._GetInst() != null)
         {
             cTutorialBase _base = new cTutorialBase(
@@ -360,8 +360,8 @@ public class cTutorial : MonoBehaviour
                 new Vector2(-100f, 45), _eScenePlace.Barteria);
             // Same key format as cTutorialBase._KeyClear: the Tutorial key name plus the place
             // name. Any non-empty stored value counts as seen.
-            _st = _eDateKey.Tutorial.ToString() + _eScenePlace.Barteria.ToString();
-            if (PlayerPrefs.GetString(_st) != string.Empty)
+            _key = _eDateKey.Tutorial.ToString() + _eScenePlace.Barteria.ToString();
+            if (PlayerPrefs.GetString(_key) != string.Empty)
             {
                 Destroy(_base._exc._GetObj());
                 Destroy(_base2._exc._GetObj());
@@ -383,8 +383,8 @@ public class cTutorial : MonoBehaviour
                 " 박테리아를 더욱 쉽게 방어할 수 있습니다.",
                 cManagerMainScene._GetInst()._barManager._infoList[1].transform,
                 new Vector2(300, 30f), _eScenePlace.Bar);
-            _st = _eDateKey.Tutorial.ToString() + _eScenePlace.Bar.ToString();
-            if (PlayerPrefs.GetString(_st) != string.Empty)
+            _key = _eDateKey.Tutorial.ToString() + _eScenePlace.Bar.ToString();
+            if (PlayerPrefs.GetString(_key) != string.Empty)
             {
                 Destroy(_base3._exc._GetObj());
                 Destroy(_base4._exc._GetObj());
@@ -407,8 +407,8 @@ public class cTutorial : MonoBehaviour
                  " 현재 버섯의 위치를 확인할 수 있습니다.",
                 cManagerMainScene._GetInst()._mushroomWindow._CardTop.transform,
                 new Vector2(-450f, 0), _eScenePlace.MushRoom);
-            _st = _eDateKey.Tutorial.ToString() + _eScenePlace.MushRoom.ToString();
-            if (PlayerPrefs.GetString(_st) != string.Empty)
+            _key = _eDateKey.Tutorial.ToString() + _eScenePlace.MushRoom.ToString();
+            if (PlayerPrefs.GetString(_key) != string.Empty)
             {
                 Destroy(_base7._exc._GetObj());
                 Destroy(_base8._exc._GetObj());
@@ -431,8 +431,8 @@ public class cTutorial : MonoBehaviour
             cTutorialBase _base12 = new cTutorialBase("통나무를 구입하면 여러 개의 포자를 배양할 수 있어요.", cManagerMainScene._GetInst()._BottomButtonList[4]._listtween[1].transform,
               new Vector2(275f, 85f), _eScenePlace.Farm);
 
-            _st = _eDateKey.Tutorial.ToString() + _eScenePlace.Farm.ToString();
-            if (PlayerPrefs.GetString(_st) != string.Empty)
+            _key = _eDateKey.Tutorial.ToString() + _eScenePlace.Farm.ToString();
+            if (PlayerPrefs.GetString(_key) != string.Empty)
             {
                 Destroy(_base9._exc._GetObj());
                 Destroy(_base11._exc._GetObj());
@@ -449,8 +449,8 @@ public class cTutorial : MonoBehaviour
               new Vector2(-385f, 200), _eScenePlace.Job);
             cTutorialBase _base17 = new cTutorialBase("지정 버섯을 아르바이트에 보내면 추가 골드를 획득 합니다. 아르바이트하는 버섯은 전투에 참여할 수 없어요.", cManagerMainScene._GetInst()._BottomButtonList[5]._listtween[0].transform,
                 new Vector2(170f, 30f), _eScenePlace.Job);
-            _st = _eDateKey.Tutorial.ToString() + _eScenePlace.Job.ToString();
-            if (PlayerPrefs.GetString(_st) != string.Empty)
+            _key = _eDateKey.Tutorial.ToString() + _eScenePlace.Job.ToString();
+            if (PlayerPrefs.GetString(_key) != string.Empty)
             {
                 Destroy(_base16._exc._GetObj());
                 Destroy(_base17._exc._GetObj());
@@ -473,8 +473,8 @@ public class cTutorial : MonoBehaviour
             cTutorialBase _base22 = new cTutorialBase("버섯 마을의 HP 최대치를 올려줍니다." +
                 "박테리아 오염을 더욱 버틸 수 있어요.", cManagerMainScene._GetInst()._BottomButtonList[6]._listtween[2].transform,
                 new Vector2(-430, 80f), _eScenePlace.Shop);
-            _st = _eDateKey.Tutorial.ToString() + _eScenePlace.Shop.ToString();
-            if (PlayerPrefs.GetString(_st) != string.Empty)
+            _key = _eDateKey.Tutorial.ToString() + _eScenePlace.Shop.ToString();
+            if (PlayerPrefs.GetString(_key) != string.Empty)
             {
                 Destroy(_base20._exc._GetObj());
                 Destroy(_base21._exc._GetObj());

@@ -58,13 +58,13 @@ public class cTutorialSub : MonoBehaviour {
     /// reference to this component and to the hint.
     /// </summary>
     void _CreatePopup(cTutorialBase tutorial) {
-        GameObject call = Instantiate<GameObject>(_tutorial._popupTutorial.gameObject, tutorial._parent);
-        call.GetComponent<cPopupTutorial>()._labelstate.text = tutorial._tip;
-        call.GetComponent<cPopupTutorial>()._tutorialsub = this;
-        call.GetComponent<cPopupTutorial>()._tutorialbase = tutorial;
-        call.transform.localPosition = new Vector3(0, 0);
-        call.SetActive(true);
-        cPopupAndBackKey._GetInst()._stackObject.Push(call);
+        GameObject popup = Instantiate<GameObject>(_tutorial._popupTutorial.gameObject, tutorial._parent);
+        popup.GetComponent<cPopupTutorial>()._labelstate.text = tutorial._tip;
+        popup.GetComponent<cPopupTutorial>()._tutorialsub = this;
+        popup.GetComponent<cPopupTutorial>()._tutorialbase = tutorial;
+        popup.transform.localPosition = new Vector3(0, 0);
+        popup.SetActive(true);
+        cPopupAndBackKey._GetInst()._stackObject.Push(popup);
     }
 }
 
