@@ -208,10 +208,10 @@ public class cRoot : MonoBehaviour
         // when the key is empty.
         if (getcoupon != string.Empty)
         {
-            int num = int.Parse(getcoupon);
-            num += coupon;
+            int total = int.Parse(getcoupon);
+            total += coupon;
 
-            PlayerPrefs.SetString(couponkey, num.ToString());            
+            PlayerPrefs.SetString(couponkey, total.ToString());            
         }
         else if (getcoupon == string.Empty || getcoupon == "0")
         {
@@ -221,25 +221,25 @@ public class cRoot : MonoBehaviour
 
     public void _SetKind(cKind._eKindNumber number)
     {
-        int num = 0;
+        int count = 0;
         string key = string.Format("{0}{1}", _eDateKey.Kind, number.ToString());
-        string stage = PlayerPrefs.GetString(key);
+        string state = PlayerPrefs.GetString(key);
         // A missing counter is seeded to 0 and then incremented, so the first call stores 1.
-        if (stage == string.Empty)
+        if (state == string.Empty)
         {
-            num = 0;
-            PlayerPrefs.SetString(key, num.ToString());
-            stage = PlayerPrefs.GetString(key);
+            count = 0;
+            PlayerPrefs.SetString(key, count.ToString());
+            state = PlayerPrefs.GetString(key);
         }
 
-        num = int.Parse(stage);
-        num = num + 1 ;
-        PlayerPrefs.SetString(key, num.ToString());
+        count = int.Parse(state);
+        count = count + 1 ;
+        PlayerPrefs.SetString(key, count.ToString());
     }
 
     public void _SetAchievement(_eDateKey achnumber)
     {
-        int num = 0;
+        int count = 0;
 
         string ach = string.Format("{0}", achnumber);
 
@@ -250,17 +250,17 @@ public class cRoot : MonoBehaviour
         if (totalach == string.Empty)
         {
             // The first call on an empty key stores 1; later calls parse the value and add one.
-            num++;
-            PlayerPrefs.SetString(ach, num.ToString());
+            count++;
+            PlayerPrefs.SetString(ach, count.ToString());
             totalach = PlayerPrefs.GetString(ach);
 
           
         }
         else
         {
-            num = int.Parse(totalach);
-            num++;
-            PlayerPrefs.SetString(ach, num.ToString());
+            count = int.Parse(totalach);
+            count++;
+            PlayerPrefs.SetString(ach, count.ToString());
         }
     }
 
@@ -805,16 +805,16 @@ public class cRoot : MonoBehaviour
 
         public void _AddCount()
         {
-           int num = 0;
+           int maxcount = 0;
 
            // The cap is the sum of all tier thresholds: for pick, 50 + 150 + 300 = 500. Increments
            // past that are ignored.
            for( int i = 0; i < _listGift.Length; i++ )
            {
-               num += _listGift[i]._MaxCount;
+               maxcount += _listGift[i]._MaxCount;
            }
 
-           if (_Count >= num)
+           if (_Count >= maxcount)
                return;
 
 
@@ -914,10 +914,10 @@ public class cRoot : MonoBehaviour
                     GameObject star = Instantiate(Resources.Load("Exclamation_mark_effect/Exclamation_mark_effect_Obj_1")) as GameObject;
                     // Each entry must parse as an int and be a valid index into _infolist, or this
                     // loop throws partway through.
-                    int num = int.Parse(kind[i]);
+                    int number = int.Parse(kind[i]);
                    
 
-                    star.transform.parent = (cManagerMainScene._GetInst()._barteriamanager._barterias.GetChild(cManagerMainScene._GetInst()._barteriamanager._infolist[num]._childindex));
+                    star.transform.parent = (cManagerMainScene._GetInst()._barteriamanager._barterias.GetChild(cManagerMainScene._GetInst()._barteriamanager._infolist[number]._childindex));
 
                     star.transform.localPosition = new Vector2(-70, 70);
                     star.transform.localScale = new Vector2(75, 75);
