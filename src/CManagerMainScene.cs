@@ -260,11 +260,11 @@ public class cManagerMainScene : MonoBehaviour
 		this._mushroomWindow._Start();
 
 		//처음 스타트 했을때 1_1을 기준으로만 클리어 체크 하겟음. 
-		string some = PlayerPrefs.GetString("1_1");
+		string firststage = PlayerPrefs.GetString("1_1");
 
 		// Once stage 1_1 is stored as cleared or perfectly cleared, the hub keeps its bottom tabs,
 		// marks and top colliders active.
-		if(some == _eDateKey.StageClear.ToString() || some == _eDateKey.StagePerfectClear.ToString())
+		if(firststage == _eDateKey.StageClear.ToString() || firststage == _eDateKey.StagePerfectClear.ToString())
 		{
 			return;
 		}

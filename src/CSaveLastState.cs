@@ -12,7 +12,7 @@ public class cSaveLastState : MonoBehaviour
     public GameObject _ObjMapEffect;
 
     //초기 상태 는 1 로 초기화. 마지막 스테이지를 추적하기 위한 변수.
-    int _chpater = 1;
+    int _chapter = 1;
     int _stage = 1;
     Vector2 _OldPos = Vector2.zero;
 
@@ -31,7 +31,7 @@ public class cSaveLastState : MonoBehaviour
                 if (this._Chapters[i].GetChild(j).GetComponent<cStage>()._GetOpen())
                 {
                     //오픈되어있는 스테이지라면 인덱스를 저장
-                    this._chpater = i;
+                    this._chapter = i;
                     this._stage = j;
                 }
 
@@ -40,10 +40,10 @@ public class cSaveLastState : MonoBehaviour
 
         //마지막 스테이지일 때는 집과 맵 이펙트를 고정된 위치로 처리
         if ((cRoot._GetInst()._chapter == 3 && cRoot._GetInst()._stage == 30) ||
-            (_chpater == 2 && _stage == 29) )        
+            (_chapter == 2 && _stage == 29) )        
         {
-            base.GetComponent<UIScrollView>().MoveRelative(new Vector2(0, ((_Chapters[_chpater].transform.localPosition.y +
-                                   _Chapters[_chpater].GetChild(_stage).transform.localPosition.y)) * -1));
+            base.GetComponent<UIScrollView>().MoveRelative(new Vector2(0, ((_Chapters[_chapter].transform.localPosition.y +
+                                   _Chapters[_chapter].GetChild(_stage).transform.localPosition.y)) * -1));
             _ObjHouse.transform.localPosition = new Vector3(0, -(21050));
             _ObjMapEffect.transform.localPosition = new Vector3(0, -(21072));
         }
@@ -51,7 +51,7 @@ public class cSaveLastState : MonoBehaviour
         {
             // Index 0,0 is also the value when only the first stage is open, so the first stage is
             // given its marker directly.
-            if (_chpater == 0 && _stage == 0)
+            if (_chapter == 0 && _stage == 0)
             {
                 _ObjHouse.transform.localPosition = (_Chapters[0].transform.localPosition + _Chapters[0].GetChild(0).transform.localPosition) + new Vector3(0, 52);
                 _ObjMapEffect.transform.localPosition = (_Chapters[0].transform.localPosition + _Chapters[0].GetChild(0).transform.localPosition) + new Vector3(0, 30);
@@ -59,19 +59,19 @@ public class cSaveLastState : MonoBehaviour
             }
             else
             {
-                this._Chapters[this._chpater].GetChild(this._stage).GetComponent<cStage>()._NewOpenStage();
+                this._Chapters[this._chapter].GetChild(this._stage).GetComponent<cStage>()._NewOpenStage();
             }
 
 
-            if (cRoot._GetInst()._chapter != _chpater || cRoot._GetInst()._stage != _stage)
+            if (cRoot._GetInst()._chapter != _chapter || cRoot._GetInst()._stage != _stage)
             {
                 // cRoot's 0,0 is treated as having no stored stage, so the view centres on the
                 // last open stage. Otherwise the stored values are 1-based here, so 1 is
                 // subtracted from each.
                 if (cRoot._GetInst()._chapter == 0 && cRoot._GetInst()._stage == 0)
                 {
-                    base.GetComponent<UIScrollView>().MoveRelative(new Vector2(0, ((_Chapters[_chpater].transform.localPosition.y +
-                                    _Chapters[_chpater].GetChild(_stage).transform.localPosition.y)) * -1));
+                    base.GetComponent<UIScrollView>().MoveRelative(new Vector2(0, ((_Chapters[_chapter].transform.localPosition.y +
+                                    _Chapters[_chapter].GetChild(_stage).transform.localPosition.y)) * -1));
                 }
                 else
                 {
@@ -87,13 +87,13 @@ public class cSaveLastState : MonoBehaviour
             }
 
             // The house sits 52 units and the effect 30 units above the stage position.
-            _ObjHouse.transform.localPosition = (_Chapters[_chpater].transform.localPosition + _Chapters[_chpater].GetChild(_stage).transform.localPosition) + new Vector3(0, 52);
-            _ObjMapEffect.transform.localPosition = (_Chapters[_chpater].transform.localPosition + _Chapters[_chpater].GetChild(_stage).transform.localPosition) + new Vector3(0, 30);
+            _ObjHouse.transform.localPosition = (_Chapters[_chapter].transform.localPosition + _Chapters[_chapter].GetChild(_stage).transform.localPosition) + new Vector3(0, 52);
+            _ObjMapEffect.transform.localPosition = (_Chapters[_chapter].transform.localPosition + _Chapters[_chapter].GetChild(_stage).transform.localPosition) + new Vector3(0, 30);
         }
 
         // _OldPos is the current stage's position, used by the arrow to show whether it lies above
         // or below the view.
-        this._OldPos = _Chapters[_chpater].transform.localPosition + _Chapters[_chpater].GetChild(_stage).transform.localPosition;
+        this._OldPos = _Chapters[_chapter].transform.localPosition + _Chapters[_chapter].GetChild(_stage).transform.localPosition;
 
         this._ObjHouse.SetActive(true);
         this._ObjHouse.GetComponent<Animator>().SetInteger("_random", Random.Range(0, 3));
@@ -128,7 +128,7 @@ public class cSaveLastState : MonoBehaviour
     public void _ButtonPositionBack()
     {
         cManagerMainScene._GetInst()._GetAudioSource().PlayOneShot(cManagerMainScene._GetInst()._OkButton);
-        base.GetComponent<UIScrollView>()._MoveRelative(new Vector2(0, ((_Chapters[_chpater].transform.localPosition.y +
-                                   _Chapters[_chpater].GetChild(_stage).transform.localPosition.y)) * -1));
+        base.GetComponent<UIScrollView>()._MoveRelative(new Vector2(0, ((_Chapters[_chapter].transform.localPosition.y +
+                                   _Chapters[_chapter].GetChild(_stage).transform.localPosition.y)) * -1));
     }
 }

@@ -12,8 +12,8 @@ public class cPopupAchievement : MonoBehaviour
     {
         for (int i = 0; i < cRoot._GetInst()._listAch.Count; i++)
         {
-            GameObject obj = Instantiate(Resources.Load("Prefabs/0.MainScene/Popup/View (1)"), _scrollview.transform) as GameObject;
-            obj.GetComponent<cAchievement>()._Init(cRoot._GetInst()._listAch[i]);
+            GameObject row = Instantiate(Resources.Load("Prefabs/0.MainScene/Popup/View (1)"), _scrollview.transform) as GameObject;
+            row.GetComponent<cAchievement>()._Init(cRoot._GetInst()._listAch[i]);
         }
         // The grid is enabled only after all rows are created so it lays them out once.
         _scrollview.GetComponent<UIGrid>().enabled = true;
