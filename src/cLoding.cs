@@ -81,7 +81,7 @@ public class cLoding : MonoBehaviour {
         {
             // With no cRoot instance there is no target to read, so the game falls back to build
             // index 2.
-            UnityEngine.SceneManagement.SceneManager.LoadScene(2);
+            UnityEngine.SceneManagement.SceneManager.LoadScene((int)_eGameRule.MainScene);
         }
     }
 }
