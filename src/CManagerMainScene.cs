@@ -431,8 +431,7 @@ public class cManagerMainScene : MonoBehaviour
 	{ 
 		// The method is bound by name, so a renamed target method is only caught when the delegate
 		// fires.
-		EventDelegate OnChange = new EventDelegate( target, method );
-		EventDelegate.Add( btn.onClick, OnChange );
+		EventDelegate.Add( btn.onClick, new EventDelegate( target, method ) );
 	}
 
     //백버튼을 눌렀을 때 처리

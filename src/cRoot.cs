@@ -907,7 +907,7 @@ public class cRoot : MonoBehaviour
                 
                 _listnotice.Clear();
                 string[] kind = PlayerPrefs.GetString(key).Split(',');
-                for (int i = 0; i < (int)(kind.Length ); i++)
+                for (int i = 0; i < kind.Length; i++)
                 {
                     _listnotice.Add(kind[i]);
 
@@ -934,9 +934,7 @@ public class cRoot : MonoBehaviour
 
             // The whole list is rewritten on each add. No star is created here; stars appear only
             // on the next _Init.
-            string temp = string.Join(",", _listnotice.ToArray());
-
-            PlayerPrefs.SetString(key, temp);
+            PlayerPrefs.SetString(key, string.Join(",", _listnotice.ToArray()));
         }
     }
 

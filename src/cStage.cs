@@ -81,8 +81,7 @@ public class cStage : cButtonPress {
         cRoot._GetInst()._loadScene = _eGameRule.GameScene;
         cRoot._GetInst()._stageName = _stagename;
         char[] delimiterchars = { '_' };
-        string str = _stagename;
-        string[] array = str.Split(delimiterchars);
+        string[] array = _stagename.Split(delimiterchars);
         // Parsing relies on the "chapter_stage" format built in _Initialization.
         cRoot._GetInst()._chapter = int.Parse(array[0]);
         cRoot._GetInst()._stage = int.Parse(array[1]);
