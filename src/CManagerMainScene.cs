@@ -441,17 +441,11 @@ public class cManagerMainScene : MonoBehaviour
         switch(this._ePlace)
         {
             case _eScenePlace.MushRoom:
-                if(this._mushroomWindow._TouchRollBack())
-                { 
-                    
-                }
+                this._mushroomWindow._TouchRollBack();
                 break;
 
             case _eScenePlace.Farm:
-                if(this._farmManager._RollBack())
-                {
-                    
-                }
+                this._farmManager._RollBack();
                 break;
         }
     }

@@ -663,11 +663,6 @@ public class cRoot : MonoBehaviour
                     // reward stays in the current scene.
                     SceneManager.LoadScene(1);
                 }
-                else
-                {
- 
-
-                }
 
                 _isreawrd = false;
             }
@@ -688,11 +683,6 @@ public class cRoot : MonoBehaviour
                 {
                     cRoot._GetInst()._loadScene = _eGameRule.Defence;
                     SceneManager.LoadScene(1);
-                }
-                else
-                {
-            
-
                 }
 
                 _isreawrd = false;
