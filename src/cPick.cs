@@ -167,7 +167,7 @@ public class cPick : MonoBehaviour
     /// </summary>
     void _Event1()
     {
-        GameObject gObject = Instantiate(manager._PopupShopEffect, cManagerMainScene._GetInst()._shopManager.transform) as GameObject;
+        GameObject gObject = Instantiate(manager._PopupShopEffect, cManagerMainScene._GetInst()._shopManager.transform);
         cPopupAndBackKey._GetInst()._stackObject.Push(gObject);
         manager._managerstate = cPickManager._ePickState.NULL;
         gObject.GetComponent<cPopupShopEffectGift>()._CreateObjects(ref _spriteicon, ref _labelValue, _db);

@@ -18,7 +18,7 @@ public class cPopupShopDailyBuy : MonoBehaviour
 		_daily = daily;
 		_labelMoney.text = daily._labelCount.text;
 
-		GameObject slot = MonoBehaviour.Instantiate(card,_objects) as GameObject;
+		GameObject slot = MonoBehaviour.Instantiate(card,_objects);
 		slot.transform.localScale = new Vector2(1.25f,1.25f);
 		slot.transform.localPosition += new Vector3(0,35);
 	}

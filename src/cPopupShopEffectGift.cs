@@ -43,11 +43,11 @@ public class cPopupShopEffectGift : MonoBehaviour {
         _sprite = sprite;
         _label = label;
 
-        GameObject sprite_obj = GameObject.Instantiate(sprite.gameObject, _item.transform) as GameObject;
+        GameObject sprite_obj = GameObject.Instantiate(sprite.gameObject, _item.transform);
         sprite_obj.transform.localPosition = new Vector2(0.0f, 0.0f);
         sprite_obj.gameObject.SetActive(true);
 
-        GameObject label_obj = GameObject.Instantiate(label.gameObject, _item.transform) as GameObject;
+        GameObject label_obj = GameObject.Instantiate(label.gameObject, _item.transform);
         label_obj.transform.localPosition = new Vector2(0.0f, -45.0f);
         label_obj.gameObject.SetActive(true);
 
@@ -98,12 +98,12 @@ public class cPopupShopEffectGift : MonoBehaviour {
     /// coupons to 2.0.
     /// </summary>
     public void _CreateFirstObject(ref UISprite sprite, ref UILabel label, cPickManager.cPickDB db, cPickManager.cPickDB pickdb) {
-        GameObject sprite_obj = GameObject.Instantiate(sprite.gameObject, _FirstPrizeObject.transform) as GameObject;
+        GameObject sprite_obj = GameObject.Instantiate(sprite.gameObject, _FirstPrizeObject.transform);
         sprite_obj.transform.localPosition = new Vector2(0.0f, -10.0f);
         sprite_obj.GetComponent<UISprite>().depth = 5;
         sprite_obj.SetActive(true);
 
-        GameObject label_obj = GameObject.Instantiate(label.gameObject, _FirstPrizeObject.transform) as GameObject;
+        GameObject label_obj = GameObject.Instantiate(label.gameObject, _FirstPrizeObject.transform);
         label_obj.transform.localPosition = new Vector2(0.0f, -145.0f);
         label_obj.transform.localScale = new Vector3(4.0f, 3.8f, 1.0f);
         label_obj.GetComponent<UILabel>().depth = 6;

@@ -46,7 +46,7 @@ public class cShopDailyRoom : MonoBehaviour {
 
     /* 구매창 생성 */
     private void _PopupCreateBuy() {
-        GameObject buy = GameObject.Instantiate(cManagerMainScene._GetInst()._shopManager._popupDailyBuy, cManagerMainScene._GetInst()._shopManager.transform) as GameObject;
+        GameObject buy = GameObject.Instantiate(cManagerMainScene._GetInst()._shopManager._popupDailyBuy, cManagerMainScene._GetInst()._shopManager.transform);
         cPopupAndBackKey._GetInst()._stackObject.Push(buy);
 
         buy.GetComponent<cPopupShopDailyBuy>()._Initialization(_labelTitleName.text, _cardobject, this);
@@ -93,7 +93,7 @@ public class cShopDailyRoom : MonoBehaviour {
             _number = int.Parse(Numresult);
         }
         /* 버섯 정보 세팅 */
-        _cardobject = GameObject.Instantiate(cManagerMainScene._GetInst()._mushroomWindow._infomanager._Cardlist[_number].gameObject, this.transform) as GameObject;
+        _cardobject = GameObject.Instantiate(cManagerMainScene._GetInst()._mushroomWindow._infomanager._Cardlist[_number].gameObject, this.transform);
 
         cMushRoom mushroom = _cardobject.GetComponent<cMushRoom>();
         mushroom._Init();
@@ -136,7 +136,7 @@ public class cShopDailyRoom : MonoBehaviour {
         if(_cardobject != null)
             Destroy(_cardobject);
         
-        _cardobject = GameObject.Instantiate(cManagerMainScene._GetInst()._mushroomWindow._infomanager._Cardlist[_number].gameObject, this.transform) as GameObject;
+        _cardobject = GameObject.Instantiate(cManagerMainScene._GetInst()._mushroomWindow._infomanager._Cardlist[_number].gameObject, this.transform);
         // Hidden while it is being set up and shown only after the setup is complete.
         _cardobject.SetActive(false);
 
