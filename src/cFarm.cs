@@ -484,20 +484,20 @@ public class cFarm : MonoBehaviour {
         {
             cManagerMainScene.cExclamation obj = new cManagerMainScene.cExclamation();
             obj._place = _eScenePlace.Farm;
-            obj._GetObj().transform.parent = cManagerMainScene._GetInst()._BottomButtonList[4].transform; // Farm Button
+            obj._GetObj().transform.parent = cManagerMainScene._GetInst()._BottomButtonList[(int)_eScenePlace.Farm].transform; // Farm Button
             obj._GetObj().transform.localScale = new Vector3(50,50, 1);
             Vector3 pos = Vector2.zero;
-            if(cManagerMainScene._GetInst()._BottomButtonList[4]._onObj.activeSelf == true)
+            if(cManagerMainScene._GetInst()._BottomButtonList[(int)_eScenePlace.Farm]._onObj.activeSelf == true)
             {
                 // BottomButtonList[4]._onObj.localSize = Button Local size
-                pos = cManagerMainScene._GetInst()._BottomButtonList[4]._onObj.GetComponent<UISprite>().localSize / 9 * 3;
+                pos = cManagerMainScene._GetInst()._BottomButtonList[(int)_eScenePlace.Farm]._onObj.GetComponent<UISprite>().localSize / 9 * 3;
                 pos.x *= -1;
                 obj._GetObj().transform.localPosition = pos;
             }
             else
             {
                 // BottomButtonList[4]._offObj.localSize = Button Local size
-                pos = cManagerMainScene._GetInst()._BottomButtonList[4]._offObj.GetComponent<UISprite>().localSize / 9 * 3;
+                pos = cManagerMainScene._GetInst()._BottomButtonList[(int)_eScenePlace.Farm]._offObj.GetComponent<UISprite>().localSize / 9 * 3;
                 pos.x *= -1;
                 obj._GetObj().transform.localPosition = pos;
             }
