@@ -208,8 +208,7 @@ public class cFarm : MonoBehaviour {
 
                 // If the end time has already passed, this is negative; _timeProcess then skips
                 // its loop and gives the gift at once.
-                TimeSpan estimatedTime = finishTime - currentTime;
-                _timeCount = estimatedTime;
+                _timeCount = finishTime - currentTime;
 
                 _timeBorderObj.SetActive(true);
                 _ObjcompletionSign.SetActive(true);

@@ -126,8 +126,7 @@ public class cFarmManager : MonoBehaviour
         _RollBack();
         GameObject obj = Instantiate(_popupCulture, transform);
         cPopupAndBackKey._GetInst()._stackObject.Push(obj);
-        cFarmPopupCulture script = obj.GetComponent<cFarmPopupCulture>();
-        script._Init(kind._number, kind._GetCount());
+        obj.GetComponent<cFarmPopupCulture>()._Init(kind._number, kind._GetCount());
     }
 
     /// <summary>
@@ -136,8 +135,7 @@ public class cFarmManager : MonoBehaviour
     /// </summary>
     public GameObject _PopupGift()
     {
-        GameObject obj = Instantiate(_popupGift, transform);
-        return obj;
+        return Instantiate(_popupGift, transform);
     }
 
     /// <summary>
@@ -351,8 +349,7 @@ public class cFarmManager : MonoBehaviour
         /// </summary>
         public _eMushRoomNUMBER _GetReward()
         {
-            int random = UnityEngine.Random.Range(0, _numberList.Length);
-            return _numberList[random];
+            return _numberList[UnityEngine.Random.Range(0, _numberList.Length)];
         }
     }
 

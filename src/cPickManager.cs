@@ -537,9 +537,7 @@ public class cPickManager : MonoBehaviour {
 			PlayerPrefs.SetString(tagingTime,resetDaily.ToString("s"));
 
 
-			System.TimeSpan ts = resetDaily - System.DateTime.UtcNow.AddHours(9);
-
-			_timeCount = ts;
+			_timeCount = resetDaily - System.DateTime.UtcNow.AddHours(9);
 
 		}
 		else
@@ -554,9 +552,7 @@ public class cPickManager : MonoBehaviour {
 
 			// This is negative once the reset time has passed, which makes the countdown reset at
 			// once.
-			System.TimeSpan ts = lastDaily - now;
-			
-			_timeCount = ts;
+			_timeCount = lastDaily - now;
 		}
 	}
 

@@ -468,12 +468,9 @@ public class cShopManager : MonoBehaviour
 
             // Stored in the sortable form, which reads back the same under any culture.
             PlayerPrefs.SetString(date, saveDateTime.ToString("s"));
-            var copy1 = saveDateTime;
-
             var GetDate = DateTime.UtcNow.AddHours(9);
 
-            var time = copy1 - GetDate;
-            newDate = time;
+            newDate = saveDateTime - GetDate;
         }
         else
         {
@@ -484,8 +481,7 @@ public class cShopManager : MonoBehaviour
             
             var GetDate = DateTime.UtcNow.AddHours(9);
 
-            var time = loadDateTime - GetDate;
-            newDate = time;
+            newDate = loadDateTime - GetDate;
         }
 
         //pickcount reset
@@ -565,12 +561,9 @@ public class cShopManager : MonoBehaviour
             saveDateTime = saveDateTime.AddSeconds(-saveDateTime.Second);
 
             PlayerPrefs.SetString(date, saveDateTime.ToString("s"));
-            var copy1 = saveDateTime;
-
             var GetDate = DateTime.UtcNow.AddHours(9);
 
-            var time = copy1 - GetDate;
-            newDate = time;
+            newDate = saveDateTime - GetDate;
         }
         else
         {
@@ -580,8 +573,7 @@ public class cShopManager : MonoBehaviour
 
             var GetDate = DateTime.UtcNow.AddHours(9);
 
-            var time = loadDateTime - GetDate;
-            newDate = time;
+            newDate = loadDateTime - GetDate;
         }
         if (newDate.TotalSeconds <= 0)
         {
@@ -629,12 +621,9 @@ public class cShopManager : MonoBehaviour
             saveDateTime = saveDateTime.AddSeconds(-saveDateTime.Second);
 
             PlayerPrefs.SetString(date, saveDateTime.ToString("s"));
-            var copy1 = saveDateTime;
-
             var GetDate = DateTime.UtcNow.AddHours(9);
 
-            var time = copy1 - GetDate;
-            _timeCount = time;
+            _timeCount = saveDateTime - GetDate;
         }
         else
         {
@@ -643,8 +632,7 @@ public class cShopManager : MonoBehaviour
                 loadDateTime = Convert.ToDateTime(savedDate);
             var GetDate = DateTime.UtcNow.AddHours(9);
 
-            var time = loadDateTime - GetDate;
-            _timeCount = time;
+            _timeCount = loadDateTime - GetDate;
         }
     }
 
