@@ -481,27 +481,27 @@ public class cFarm : MonoBehaviour {
         // Only one exclamation mark is added to the farm button at a time.
         if (cManagerMainScene._GetInst()._IsExclamation(_eScenePlace.Farm) == false)
         {
-            cManagerMainScene.cExclamation obj = new cManagerMainScene.cExclamation();
-            obj._place = _eScenePlace.Farm;
-            obj._GetObj().transform.parent = cManagerMainScene._GetInst()._BottomButtonList[(int)_eScenePlace.Farm].transform; // Farm Button
-            obj._GetObj().transform.localScale = new Vector3(50,50, 1);
+            cManagerMainScene.cExclamation exclamation = new cManagerMainScene.cExclamation();
+            exclamation._place = _eScenePlace.Farm;
+            exclamation._GetObj().transform.parent = cManagerMainScene._GetInst()._BottomButtonList[(int)_eScenePlace.Farm].transform; // Farm Button
+            exclamation._GetObj().transform.localScale = new Vector3(50,50, 1);
             Vector3 pos = Vector2.zero;
             if(cManagerMainScene._GetInst()._BottomButtonList[(int)_eScenePlace.Farm]._onObj.activeSelf == true)
             {
                 // BottomButtonList[4]._onObj.localSize = Button Local size
                 pos = cManagerMainScene._GetInst()._BottomButtonList[(int)_eScenePlace.Farm]._onObj.GetComponent<UISprite>().localSize / 9 * 3;
                 pos.x *= -1;
-                obj._GetObj().transform.localPosition = pos;
+                exclamation._GetObj().transform.localPosition = pos;
             }
             else
             {
                 // BottomButtonList[4]._offObj.localSize = Button Local size
                 pos = cManagerMainScene._GetInst()._BottomButtonList[(int)_eScenePlace.Farm]._offObj.GetComponent<UISprite>().localSize / 9 * 3;
                 pos.x *= -1;
-                obj._GetObj().transform.localPosition = pos;
+                exclamation._GetObj().transform.localPosition = pos;
             }
             
-            cManagerMainScene._GetInst()._AddExclamation(obj);
+            cManagerMainScene._GetInst()._AddExclamation(exclamation);
         }
     }
 

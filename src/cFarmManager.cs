@@ -113,9 +113,9 @@ public class cFarmManager : MonoBehaviour
                 break;
         }
 
-        GameObject obj = Instantiate(_popupbuy, transform);
-        cPopupAndBackKey._GetInst()._stackObject.Push(obj);
-        obj.GetComponent<cPopupFarmBuy>()._Init(farm);
+        GameObject popup = Instantiate(_popupbuy, transform);
+        cPopupAndBackKey._GetInst()._stackObject.Push(popup);
+        popup.GetComponent<cPopupFarmBuy>()._Init(farm);
     }
 
     /// <summary>
@@ -124,9 +124,9 @@ public class cFarmManager : MonoBehaviour
     public void _PopupCultureCreate(cKind kind)
     {
         _RollBack();
-        GameObject obj = Instantiate(_popupCulture, transform);
-        cPopupAndBackKey._GetInst()._stackObject.Push(obj);
-        obj.GetComponent<cFarmPopupCulture>()._Init(kind._number, kind._GetCount());
+        GameObject popup = Instantiate(_popupCulture, transform);
+        cPopupAndBackKey._GetInst()._stackObject.Push(popup);
+        popup.GetComponent<cFarmPopupCulture>()._Init(kind._number, kind._GetCount());
     }
 
     /// <summary>
@@ -145,8 +145,8 @@ public class cFarmManager : MonoBehaviour
     public GameObject _PopupCompletion(cFarm farm)
     {
         cManagerMainScene._GetInst()._GetAudioSource().PlayOneShot(cManagerMainScene._GetInst()._OkButton);
-        GameObject obj = Instantiate(_popupCompletion, transform);
-        cPopupAndBackKey._GetInst()._stackObject.Push(obj);
+        GameObject popup = Instantiate(_popupCompletion, transform);
+        cPopupAndBackKey._GetInst()._stackObject.Push(popup);
         // The piece count identifies the grade: 10, 20, 50 and 100 match cCulture1 to cCulture4.
         // Any other value leaves the details part uninitialised.
         if (farm._GetCulture()._GetPices() == 10)
@@ -158,7 +158,7 @@ public class cFarmManager : MonoBehaviour
             {
                 count = int.Parse(data);
             }
-            obj.GetComponent<cFarmPopupCulture>()._Init(cKind._eKindNumber.LowClass, count);
+            popup.GetComponent<cFarmPopupCulture>()._Init(cKind._eKindNumber.LowClass, count);
         }
         else if (farm._GetCulture()._GetPices() == 20)
         {
@@ -169,7 +169,7 @@ public class cFarmManager : MonoBehaviour
             {
                 count = int.Parse(data);
             }
-            obj.GetComponent<cFarmPopupCulture>()._Init(cKind._eKindNumber.MiddleClass, count);
+            popup.GetComponent<cFarmPopupCulture>()._Init(cKind._eKindNumber.MiddleClass, count);
         }
         else if (farm._GetCulture()._GetPices() == 50)
         {
@@ -180,7 +180,7 @@ public class cFarmManager : MonoBehaviour
             {
                 count = int.Parse(data);
             }
-            obj.GetComponent<cFarmPopupCulture>()._Init(cKind._eKindNumber.UpperClass, count);
+            popup.GetComponent<cFarmPopupCulture>()._Init(cKind._eKindNumber.UpperClass, count);
         }
         else if (farm._GetCulture()._GetPices() == 100)
         {
@@ -191,23 +191,23 @@ public class cFarmManager : MonoBehaviour
             {
                 count = int.Parse(data);
             }
-            obj.GetComponent<cFarmPopupCulture>()._Init(cKind._eKindNumber.Special, count);
+            popup.GetComponent<cFarmPopupCulture>()._Init(cKind._eKindNumber.Special, count);
         }
 
         // _CompletionInit must fill the price label first, because cPopupCompletion._Init parses
         // that label as an integer.
-        farm._CompletionInit(obj.GetComponent<cPopupCompletion>()._LabelcompletionMoney);
-        obj.GetComponent<cPopupCompletion>()._Init(farm);
-        return obj;
+        farm._CompletionInit(popup.GetComponent<cPopupCompletion>()._LabelcompletionMoney);
+        popup.GetComponent<cPopupCompletion>()._Init(farm);
+        return popup;
     }
 
     public void _PopupDelete(cFarm farm)
     {
         _RollBack();
         cManagerMainScene._GetInst()._GetAudioSource().PlayOneShot(cManagerMainScene._GetInst()._OkButton);
-        GameObject obj = Instantiate(_popupDelete, transform);
-        cPopupAndBackKey._GetInst()._stackObject.Push(obj);
-        obj.GetComponent<cPopupFarmDelete>()._Init(farm);
+        GameObject popup = Instantiate(_popupDelete, transform);
+        cPopupAndBackKey._GetInst()._stackObject.Push(popup);
+        popup.GetComponent<cPopupFarmDelete>()._Init(farm);
     }
 
     /// <summary>

@@ -74,10 +74,10 @@ public class cPopupFarmGift : MonoBehaviour
         {
             if (_index < _listobj.Length)
             {
-                GameObject obj = _listobj[_index];
-                _labelName.text = NameSetting(obj.GetComponent<cMushRoom>()._number);
+                GameObject card = _listobj[_index];
+                _labelName.text = NameSetting(card.GetComponent<cMushRoom>()._number);
                 _labelName.gameObject.SetActive(true);
-                obj.SetActive(true);
+                card.SetActive(true);
                 _touchBackGround.enabled = true;
                 _index++;
                 cManagerMainScene._GetInst()._GetAudioSource().PlayOneShot(cManagerMainScene._GetInst()._UI_Get);

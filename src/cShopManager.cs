@@ -154,13 +154,13 @@ public class cShopManager : MonoBehaviour
     /// </summary>
     private void _PickInit()
     {
-        bool isnoon = cManagerMainScene._GetInst()._shopManager._IsAtMidNight();
+        bool isreset = cManagerMainScene._GetInst()._shopManager._IsAtMidNight();
 
         string date = _eDateKey.PickCount.ToString();
 
         var savedDate = PlayerPrefs.GetString(date);
 
-        if (isnoon)
+        if (isreset)
         {
             // Reset by re-reading the key, so the empty-string check below sees "3" and the count
             // is parsed from it.
