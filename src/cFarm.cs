@@ -59,7 +59,7 @@ public class cFarm : MonoBehaviour {
     private int remainder;
 
     // ------ StackObject-------- //
-    private Stack<GameObject> _StackCoroutinesobj = new Stack<GameObject>();
+    private Stack<GameObject> _StackGiftobj = new Stack<GameObject>();
 
     // TimeCount
     private TimeSpan _timeCount = new TimeSpan(1, 0, 0);
@@ -390,11 +390,11 @@ public class cFarm : MonoBehaviour {
                 break;
             case _FarmState.Gifting:
                 // Gift box cards are removed before the gift popup opens.
-                int cnt = _StackCoroutinesobj.Count;
+                int cnt = _StackGiftobj.Count;
 
                 for (int i = 0; i < cnt; i++)
                 {
-                    Destroy(_StackCoroutinesobj.Pop());
+                    Destroy(_StackGiftobj.Pop());
                 }
                 
                 GameObject farmgift = cManagerMainScene._GetInst()._farmManager._PopupGift();
@@ -469,7 +469,7 @@ public class cFarm : MonoBehaviour {
         _Objsign.SetActive(false);
         _ObjcompletionSign.SetActive(false);
 
-        _CreateCoroutinesCard(); // Create Card
+        _CreateGiftCard(); // Create Card
 
         // The state is set to Gifting before _RollBack, so a shown delete sign is hidden while the
         // plot stays Gifting.
@@ -532,19 +532,19 @@ public class cFarm : MonoBehaviour {
         cManagerMainScene._GetInst()._farmManager._DeleteReturn(); // Return Delete Money
     }
 
-    private void _CreateCoroutinesCard()
+    private void _CreateGiftCard()
     {
         // Gift Object Delete
-        int cnt = _StackCoroutinesobj.Count;
+        int cnt = _StackGiftobj.Count;
 
         for (int i = 0; i < cnt; i++)
         {
-            Destroy(_StackCoroutinesobj.Pop());
+            Destroy(_StackGiftobj.Pop());
         }
         // Create Obj
         GameObject card = Instantiate(cManagerMainScene._GetInst()._farmManager._GiftBox, _transgift);
         card.transform.localPosition = Vector3.zero;
         card.transform.localScale = new Vector3(75,75);
-        _StackCoroutinesobj.Push(card);
+        _StackGiftobj.Push(card);
     }
 }

@@ -147,7 +147,7 @@ public class cPick : MonoBehaviour
 
         _spritebackground.spriteName = "Shop_16";
         TweenPosition tp = TweenPosition.Begin(_spritebackground.gameObject, 0.3f, new Vector3(0, -35));
-        tp.AddOnFinished(new EventDelegate.Callback(_Event1));
+        tp.AddOnFinished(new EventDelegate.Callback(_CreatePopupEffect));
         TweenAlpha.Begin(_spritebackground.gameObject, 0.5f, 0);
         _spriteicon.gameObject.SetActive(false);
         _labelValue.gameObject.SetActive(false);
@@ -165,7 +165,7 @@ public class cPick : MonoBehaviour
     /// Runs when the slide tween ends. It clears OPENING so other cards accept clicks again and
     /// pushes the popup so the back key can close it.
     /// </summary>
-    void _Event1()
+    void _CreatePopupEffect()
     {
         GameObject gObject = Instantiate(manager._PopupShopEffect, cManagerMainScene._GetInst()._shopManager.transform);
         cPopupAndBackKey._GetInst()._stackObject.Push(gObject);

@@ -745,7 +745,7 @@ public class cPickManager : MonoBehaviour {
 		{
 			int k = Random.Range(0,saveIndex.Count);
 			
-			savedInfo = _isRandomSaveIndex(i);
+			savedInfo = _GetSavedIndex(i);
 			
 			if(savedInfo != -1)
 			{
@@ -885,7 +885,7 @@ public class cPickManager : MonoBehaviour {
 	/// <summary>
 	/// Returns -1 when the slot has no stored entry index. Otherwise it returns the parsed index.
 	/// </summary>
-	private int _isRandomSaveIndex(int index)
+	private int _GetSavedIndex(int index)
 	{
 		string tagingKey = string.Format("{0}{1}",_eDateKey.PickIndex,index.ToString());
 		
