@@ -195,7 +195,7 @@ public class cFarm : MonoBehaviour {
             if (culturetime != string.Empty) // Farm is working
             {
                 // The end time is saved in the sortable form, which reads back the same under any
-                // culture; one saved before that form is in the device culture's text.
+                // culture; a time not in that form is read in the device culture's text.
                 DateTime finishTime;
                 if (!DateTime.TryParseExact(culturetime, "s", CultureInfo.InvariantCulture, DateTimeStyles.None, out finishTime))
                     finishTime = Convert.ToDateTime(culturetime);

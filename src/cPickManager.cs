@@ -544,7 +544,7 @@ public class cPickManager : MonoBehaviour {
 		{
 			System.DateTime lastDaily;
 			
-			// A time saved before the sortable form is in the device culture's text.
+			// A time not in the sortable form is read in the device culture's text.
 			if(!System.DateTime.TryParseExact(nowTime,"s",System.Globalization.CultureInfo.InvariantCulture,System.Globalization.DateTimeStyles.None,out lastDaily))
 				lastDaily = System.Convert.ToDateTime(nowTime);
 			

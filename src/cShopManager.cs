@@ -475,7 +475,7 @@ public class cShopManager : MonoBehaviour
         else
         {
             DateTime loadDateTime;
-            // A time saved before the sortable form is in the device culture's text.
+            // A time not in the sortable form is read in the device culture's text.
             if (!DateTime.TryParseExact(savedDate, "s", CultureInfo.InvariantCulture, DateTimeStyles.None, out loadDateTime))
                 loadDateTime = Convert.ToDateTime(savedDate);
             
