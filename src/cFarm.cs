@@ -59,7 +59,7 @@ public class cFarm : MonoBehaviour {
     private int remainder;
 
     // ------ StackObject-------- //
-    private Stack<GameObject> _StackCoroutinesobj = new Stack<GameObject>();
+    private Stack<GameObject> _StackGiftobj = new Stack<GameObject>();
 
     // TimeCount
     private TimeSpan _timeCount = new TimeSpan(1, 0, 0);
@@ -195,7 +195,7 @@ public class cFarm : MonoBehaviour {
             if (culturetime != string.Empty) // Farm is working
             {
                 // The end time is saved in the sortable form, which reads back the same under any
-                // culture; one saved before that form is in the device culture's text.
+                // culture; a time not in that form is read in the device culture's text.
                 DateTime finishTime;
                 if (!DateTime.TryParseExact(culturetime, "s", CultureInfo.InvariantCulture, DateTimeStyles.None, out finishTime))
                     finishTime = Convert.ToDateTime(culturetime);
@@ -208,8 +208,7 @@ public class cFarm : MonoBehaviour {
 
                 // If the end time has already passed, this is negative; _timeProcess then skips
                 // its loop and gives the gift at once.
-                TimeSpan estimatedTime = finishTime - currentTime;
-                _timeCount = estimatedTime;
+                _timeCount = finishTime - currentTime;
 
                 _timeBorderObj.SetActive(true);
                 _ObjcompletionSign.SetActive(true);
@@ -391,11 +390,11 @@ public class cFarm : MonoBehaviour {
                 break;
             case _FarmState.Gifting:
                 // Gift box cards are removed before the gift popup opens.
-                int cnt = _StackCoroutinesobj.Count;
+                int cnt = _StackGiftobj.Count;
 
                 for (int i = 0; i < cnt; i++)
                 {
-                    Destroy(_StackCoroutinesobj.Pop());
+                    Destroy(_StackGiftobj.Pop());
                 }
                 
                 GameObject farmgift = cManagerMainScene._GetInst()._farmManager._PopupGift();
@@ -470,7 +469,7 @@ public class cFarm : MonoBehaviour {
         _Objsign.SetActive(false);
         _ObjcompletionSign.SetActive(false);
 
-        _CreateCoroutinesCard(); // Create Card
+        _CreateGiftCard(); // Create Card
 
         // The state is set to Gifting before _RollBack, so a shown delete sign is hidden while the
         // plot stays Gifting.
@@ -482,27 +481,27 @@ public class cFarm : MonoBehaviour {
         // Only one exclamation mark is added to the farm button at a time.
         if (cManagerMainScene._GetInst()._IsExclamation(_eScenePlace.Farm) == false)
         {
-            cManagerMainScene.cExclamation obj = new cManagerMainScene.cExclamation();
-            obj._place = _eScenePlace.Farm;
-            obj._GetObj().transform.parent = cManagerMainScene._GetInst()._BottomButtonList[4].transform; // Farm Button
-            obj._GetObj().transform.localScale = new Vector3(50,50, 1);
+            cManagerMainScene.cExclamation exclamation = new cManagerMainScene.cExclamation();
+            exclamation._place = _eScenePlace.Farm;
+            exclamation._GetObj().transform.parent = cManagerMainScene._GetInst()._BottomButtonList[(int)_eScenePlace.Farm].transform; // Farm Button
+            exclamation._GetObj().transform.localScale = new Vector3(50,50, 1);
             Vector3 pos = Vector2.zero;
-            if(cManagerMainScene._GetInst()._BottomButtonList[4]._onObj.activeSelf == true)
+            if(cManagerMainScene._GetInst()._BottomButtonList[(int)_eScenePlace.Farm]._onObj.activeSelf == true)
             {
                 // BottomButtonList[4]._onObj.localSize = Button Local size
-                pos = cManagerMainScene._GetInst()._BottomButtonList[4]._onObj.GetComponent<UISprite>().localSize / 9 * 3;
+                pos = cManagerMainScene._GetInst()._BottomButtonList[(int)_eScenePlace.Farm]._onObj.GetComponent<UISprite>().localSize / 9 * 3;
                 pos.x *= -1;
-                obj._GetObj().transform.localPosition = pos;
+                exclamation._GetObj().transform.localPosition = pos;
             }
             else
             {
                 // BottomButtonList[4]._offObj.localSize = Button Local size
-                pos = cManagerMainScene._GetInst()._BottomButtonList[4]._offObj.GetComponent<UISprite>().localSize / 9 * 3;
+                pos = cManagerMainScene._GetInst()._BottomButtonList[(int)_eScenePlace.Farm]._offObj.GetComponent<UISprite>().localSize / 9 * 3;
                 pos.x *= -1;
-                obj._GetObj().transform.localPosition = pos;
+                exclamation._GetObj().transform.localPosition = pos;
             }
             
-            cManagerMainScene._GetInst()._AddExclamation(obj);
+            cManagerMainScene._GetInst()._AddExclamation(exclamation);
         }
     }
 
@@ -533,19 +532,19 @@ public class cFarm : MonoBehaviour {
         cManagerMainScene._GetInst()._farmManager._DeleteReturn(); // Return Delete Money
     }
 
-    private void _CreateCoroutinesCard()
+    private void _CreateGiftCard()
     {
         // Gift Object Delete
-        int cnt = _StackCoroutinesobj.Count;
+        int cnt = _StackGiftobj.Count;
 
         for (int i = 0; i < cnt; i++)
         {
-            Destroy(_StackCoroutinesobj.Pop());
+            Destroy(_StackGiftobj.Pop());
         }
         // Create Obj
         GameObject card = Instantiate(cManagerMainScene._GetInst()._farmManager._GiftBox, _transgift);
         card.transform.localPosition = Vector3.zero;
         card.transform.localScale = new Vector3(75,75);
-        _StackCoroutinesobj.Push(card);
+        _StackGiftobj.Push(card);
     }
 }

@@ -537,16 +537,14 @@ public class cPickManager : MonoBehaviour {
 			PlayerPrefs.SetString(tagingTime,resetDaily.ToString("s"));
 
 
-			System.TimeSpan ts = resetDaily - System.DateTime.UtcNow.AddHours(9);
-
-			_timeCount = ts;
+			_timeCount = resetDaily - System.DateTime.UtcNow.AddHours(9);
 
 		}
 		else
 		{
 			System.DateTime lastDaily;
 			
-			// A time saved before the sortable form is in the device culture's text.
+			// A time not in the sortable form is read in the device culture's text.
 			if(!System.DateTime.TryParseExact(nowTime,"s",System.Globalization.CultureInfo.InvariantCulture,System.Globalization.DateTimeStyles.None,out lastDaily))
 				lastDaily = System.Convert.ToDateTime(nowTime);
 			
@@ -554,9 +552,7 @@ public class cPickManager : MonoBehaviour {
 
 			// This is negative once the reset time has passed, which makes the countdown reset at
 			// once.
-			System.TimeSpan ts = lastDaily - now;
-			
-			_timeCount = ts;
+			_timeCount = lastDaily - now;
 		}
 	}
 
@@ -749,7 +745,7 @@ public class cPickManager : MonoBehaviour {
 		{
 			int k = Random.Range(0,saveIndex.Count);
 			
-			savedInfo = _isRandomSaveIndex(i);
+			savedInfo = _GetSavedIndex(i);
 			
 			if(savedInfo != -1)
 			{
@@ -889,7 +885,7 @@ public class cPickManager : MonoBehaviour {
 	/// <summary>
 	/// Returns -1 when the slot has no stored entry index. Otherwise it returns the parsed index.
 	/// </summary>
-	private int _isRandomSaveIndex(int index)
+	private int _GetSavedIndex(int index)
 	{
 		string tagingKey = string.Format("{0}{1}",_eDateKey.PickIndex,index.ToString());
 		
