@@ -66,8 +66,7 @@ public class cBarInfo : MonoBehaviour {
                 _UseFalse.SetActive(false);
                 _UseTrue.SetActive(true);
                 _UseLabel.text = "장착중";
-                cBarInfomation barinfo = _barinfomation;
-                cRoot._GetInst()._bar = barinfo;
+                cRoot._GetInst()._bar = _barinfomation;
             } else {
                 _UseFalse.SetActive(true);
                 _UseTrue.SetActive(false);

@@ -63,8 +63,7 @@ public class cCharacterInfoBase
         }
         else
         {
-             int _num = int.Parse(_value);
-            _level = _num;
+            _level = int.Parse(_value);
         }
     }
 
@@ -82,8 +81,7 @@ public class cCharacterInfoBase
         }
         else
         {
-            int _num = int.Parse(_value);
-            _gauge = _num;
+            _gauge = int.Parse(_value);
             _isOpen = true;
         }
     }
@@ -126,8 +124,7 @@ public class cCharacterInfoBase
                 cRoot._GetInst()._listAch[10]._AddCount();
             }
 
-            int _num = int.Parse(_value);
-            _gauge = _num;
+            _gauge = int.Parse(_value);
         }
 
         // Adds to the saved count, or to 0 on first unlock, then saves it at once.
@@ -211,10 +208,9 @@ public class cCharacterInfoBase
         }
         else
         {
-             int _num = int.Parse(_value);
             // Uses the saved value rather than _level, so the stored count increases by exactly
             // one.
-            _level = (_num+1);
+            _level = (int.Parse(_value)+1);
 
 
             PlayerPrefs.SetString(_buffer, _level.ToString());

@@ -122,8 +122,7 @@ public class cJob : MonoBehaviour
             if (!System.DateTime.TryParseExact(data, "s", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out stopJobTime))
                 stopJobTime = System.Convert.ToDateTime(data);
             System.DateTime currentTime = System.DateTime.Now;
-            System.TimeSpan restartTime = stopJobTime - currentTime;
-            _timeCount = restartTime;
+            _timeCount = stopJobTime - currentTime;
             for (int i = 0; i < _listRoom.Count; i++)
             {
                 string datastr = _number.ToString() + _eDateKey.JobRoom.ToString() + _listRoom[i]._idx;

@@ -42,8 +42,7 @@ public class cJobManager : MonoBehaviour
         }
         public override int _GetCreateForce()
         {
-            int force = Random.Range(2, 4);
-            return force;
+            return Random.Range(2, 4);
         }
         public override cKind._eKindNumber _GetCreateSeed()
         {
@@ -82,8 +81,7 @@ public class cJobManager : MonoBehaviour
         }
         public override int _GetCreateForce()
         {
-            int force = Random.Range(4, 7);
-            return force;
+            return Random.Range(4, 7);
         }
         public override cKind._eKindNumber _GetCreateSeed()
         {
@@ -120,8 +118,7 @@ public class cJobManager : MonoBehaviour
         }
         public override int _GetCreateForce()
         {
-            int force = Random.Range(7, 10);
-            return force;
+            return Random.Range(7, 10);
         }
         public override cKind._eKindNumber _GetCreateSeed()
         {

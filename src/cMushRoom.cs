@@ -257,8 +257,7 @@ public class cMushRoom : MonoBehaviour
     /// </summary>
     public void AddOnClickEvent(MonoBehaviour target, UIButton btn, string method)
     {
-        EventDelegate e = new EventDelegate(target, method);
-        EventDelegate.Add(btn.onClick, e);
+        EventDelegate.Add(btn.onClick, new EventDelegate(target, method));
     }
     public void _DeckBattleAdd()
     {

@@ -481,8 +481,7 @@ public class cMushRoomWindows : MonoBehaviour {
 		}
 
 		_popupMushroominfo._originalbase = mushroom;
-		cMushRoom base_mushroom = card.GetComponent<cMushRoom> ();
-		_popupMushroominfo._base = base_mushroom;
+		_popupMushroominfo._base = card.GetComponent<cMushRoom> ();
 
 		_popupMushroominfo._Init();
 	}
@@ -505,9 +504,7 @@ public class cMushRoomWindows : MonoBehaviour {
 	/// </summary>
 	public AnimationCurve _GetAniCurve()
 	{
-		AnimationCurve result = new AnimationCurve(new Keyframe[] { new Keyframe(0, 0, _DegreesToTan(70.0f), 0), new Keyframe(1.0f, 1.0f, _DegreesToTan(10.0f), 0) });
-		
-		return result;
+		return new AnimationCurve(new Keyframe[] { new Keyframe(0, 0, _DegreesToTan(70.0f), 0), new Keyframe(1.0f, 1.0f, _DegreesToTan(10.0f), 0) });
 	}
 
 	TweenPosition _TweenPosition(GameObject obj, float time, Vector2 end)
