@@ -55,7 +55,7 @@ public class cMushRoomWindows : MonoBehaviour {
 			// buy button.
 			if( check == string.Empty)
 			{
-				GameObject obj = Instantiate(_ButtonBuy,_battleDeckList[i+4].transform) as GameObject;
+				GameObject obj = Instantiate(_ButtonBuy,_battleDeckList[i+4].transform);
 				obj.transform.localPosition = Vector2.zero;
 				obj.transform.localScale = new Vector2(1,1);
 				cBattleDeckPlace place = obj.GetComponent<cBattleDeckPlace>();
@@ -468,11 +468,11 @@ public class cMushRoomWindows : MonoBehaviour {
 	/// </summary>
 	public void _CreatePopup(cMushRoom mushroom)
 	{
-		GameObject pop = Instantiate (_popuproom.gameObject,this.transform) as GameObject;
+		GameObject pop = Instantiate (_popuproom.gameObject,this.transform);
 		cPopupAndBackKey._GetInst()._stackObject.Push(pop);
 
 		_popupMushroominfo = pop.GetComponent<cPopupMushRoom>();
-		GameObject card = Instantiate (mushroom.gameObject, _popupMushroominfo._EnterDeck) as GameObject;
+		GameObject card = Instantiate (mushroom.gameObject, _popupMushroominfo._EnterDeck);
 		card.transform.localPosition = Vector2.zero;
 
 		if(card.GetComponent<BoxCollider2D>())
