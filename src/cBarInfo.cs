@@ -193,4 +193,4 @@ public class cBarInfo : MonoBehaviour {
         _UseFalse.SetActive(false);
         _UseTrue.SetActive(true);
     }
-};
+}

@@ -6,4 +6,4 @@ using UnityEngine;
 public class cBarInfoHandOver {
     public _eBarNUMBER _barnumber;
     public int _value;
-};
+}
