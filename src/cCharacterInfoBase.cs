@@ -119,7 +119,7 @@ public class cCharacterInfoBase
         {
              //프리팹에 저장된 값으로 대입해줌.
 
-            if(_number == 0 && _GetGauge() == 0 && _GetLevel()== 0)   //0번 캐릭터를 처음 받았을때만.
+            if(_number == _eMushRoomNUMBER.Head && _GetGauge() == 0 && _GetLevel()== 0)   //0번 캐릭터를 처음 받았을때만.
             {
                 cRoot._GetInst()._listAch[10]._AddCount();
             }

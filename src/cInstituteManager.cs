@@ -108,10 +108,10 @@ public class cInstituteManager : MonoBehaviour {
         bool isnew = false;
         for (int j = 0; j < _infolist.Count; j++) {
             if (_infolist[j] == null) continue;
-            // The "c32" entry unlocks when mushroom 12 is open, not by stage clear, and it does
-            // not advance i.
+            // The "c32" entry unlocks when the HeadCoin mushroom is open, not by stage clear, and
+            // it does not advance i.
             if (_infolist[j]._stagekey.Equals("c32")) {
-                if (cCharacterInfoManager._GetInst()._GetMushRoomInfo(12)._Open()) {
+                if (cCharacterInfoManager._GetInst()._GetMushRoomInfo((int)_eMushRoomNUMBER.HeadCoin)._Open()) {
                     _barterias.GetChild(i).GetComponent<cInstituteBarteria>()._objectBarteria.SetActive(true);
                 } else {
                     _barterias.GetChild(i).GetComponent<cInstituteBarteria>()._objectBarteria.SetActive(false);
