@@ -40,7 +40,7 @@ public class cPopupJobCardDeck : MonoBehaviour {
 
             // The marker goes on the card whose mushroom number matches the current job; only the
             // first match is used.
-            if (_list[i]._mushroom._number == cManagerMainScene._GetInst()._jobManager._room._job._GetInformatrion()._GetMushroomNumber())
+            if (_list[i]._mushroom._number == cManagerMainScene._GetInst()._jobManager._room._job._GetInfomation()._GetMushroomNumber())
             {
                 // The position is set from grid and card offsets before re-parenting, and a plain
                 // parent assignment keeps world position.

@@ -73,7 +73,7 @@ public class cJob : MonoBehaviour
         _isupgread = false;
     }
 
-    public cJobManager.cJobInformation _GetInformatrion()
+    public cJobManager.cJobInformation _GetInfomation()
     {
         return _infomation;
     }

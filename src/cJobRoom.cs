@@ -47,7 +47,7 @@ public class cJobRoom : MonoBehaviour
         cManagerMainScene._GetInst()._mushroomWindow._infomanager._Cardlist[(int)_room._number]._LabelState.text = "대기중";
         cManagerMainScene._GetInst()._mushroomWindow._infomanager._Cardlist[(int)_room._number].gameObject.SetActive(true);
         Destroy(_room.gameObject);
-        if (_job._GetInformatrion()._GetMushroomNumber() == _room._number)
+        if (_job._GetInfomation()._GetMushroomNumber() == _room._number)
         {
             _job._NotUpGreadPay();
         }
@@ -72,7 +72,7 @@ public class cJobRoom : MonoBehaviour
         // The bonus is applied only once per job even if several matching cards are placed.
         if (!_job._isupgread)
         {
-            if (_job._GetInformatrion()._GetMushroomNumber() == _room._number)
+            if (_job._GetInfomation()._GetMushroomNumber() == _room._number)
                 _job._UpGreadPay();
         }
 
