@@ -291,8 +291,8 @@ public class cMushRoom : MonoBehaviour
             cManagerMainScene._GetInst()._mushroomWindow._oldClickCallObject = null;
         }
 
-        // When _IsThereMoreThanOneCard returns true, the card is kept in the battle deck.
-        if (cManagerMainScene._GetInst()._mushroomWindow._IsThereMoreThanOneCard())
+        // When _IsOneCardOrLess returns true, the card is kept in the battle deck.
+        if (cManagerMainScene._GetInst()._mushroomWindow._IsOneCardOrLess())
         {
             return;
         }

@@ -529,9 +529,9 @@ public class cMushRoomWindows : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// True when zero or one slot holds a card, despite the name.
+	/// True when zero or one slot holds a card.
 	/// </summary>
-	public bool _IsThereMoreThanOneCard()
+	public bool _IsOneCardOrLess()
 	{
 		int count = 0;
 		for(int i = 0; i  < _battleDeckList.Length; i ++)
