@@ -57,12 +57,12 @@ public class cBarInfo : MonoBehaviour {
             //열었으면 비활성화
             _OpenButton.SetActive(false);
             //해금 되었음.
-            string str = PlayerPrefs.GetString(_eDateKey.BarUseKey.ToString()); 
+            string equipped = PlayerPrefs.GetString(_eDateKey.BarUseKey.ToString()); 
            
             _UseLabel.gameObject.SetActive(true);
             // The equipped weapon is kept in PlayerPrefs as the enum's integer value in text form,
             // and it is also set as cRoot's current bar.
-            if (str == ((int)_number).ToString()) {
+            if (equipped == ((int)_number).ToString()) {
                 _UseFalse.SetActive(false);
                 _UseTrue.SetActive(true);
                 _UseLabel.text = "장착중";

@@ -45,12 +45,12 @@ public class cBarManager : MonoBehaviour
         else
         {
             // The prompt is pushed on the back-key stack so Back or Close pops it.
-            GameObject obj = Instantiate(_popupBuy, _scrollview.transform);
-            cPopupAndBackKey._GetInst()._stackObject.Push(obj);
+            GameObject popup = Instantiate(_popupBuy, _scrollview.transform);
+            cPopupAndBackKey._GetInst()._stackObject.Push(popup);
             // The popup is a child of the scroll view, so negating the scroll offset keeps it in
             // the same spot on screen.
-            obj.transform.localPosition = _scrollview.transform.localPosition * -1;
-            cPopupBarBuy buy = obj.GetComponent<cPopupBarBuy>();
+            popup.transform.localPosition = _scrollview.transform.localPosition * -1;
+            cPopupBarBuy buy = popup.GetComponent<cPopupBarBuy>();
             string text = string.Format("{0}{1}{2}{3}{4}{5}", info._GetBarInfomation()._OpenMoney().ToString(), "루비로 ", _GetBarName(info._number), "를", "\n", "잠금해제 하시겠습니까?");
             buy._Initialization(text, info._GetBarInfomation()._OpenMoney().ToString());
             buy._info = info;

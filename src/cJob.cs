@@ -95,8 +95,8 @@ public class cJob : MonoBehaviour
         {
             // Key pattern is job number + JobRoom + room index; the value is the card's enum
             // number as an int.
-            string number = _number.ToString() + _eDateKey.JobRoom.ToString() + _listRoom[i]._idx;
-            PlayerPrefs.SetString(number, ((int)_listRoom[i]._GetRoom()._number).ToString());
+            string roomkey = _number.ToString() + _eDateKey.JobRoom.ToString() + _listRoom[i]._idx;
+            PlayerPrefs.SetString(roomkey, ((int)_listRoom[i]._GetRoom()._number).ToString());
 
             _listRoom[i]._GetRoom()._StartWork();
         }
@@ -125,13 +125,13 @@ public class cJob : MonoBehaviour
             _timeCount = stopJobTime - currentTime;
             for (int i = 0; i < _listRoom.Count; i++)
             {
-                string datastr = _number.ToString() + _eDateKey.JobRoom.ToString() + _listRoom[i]._idx;
-                string str = PlayerPrefs.GetString(datastr);
+                string roomkey = _number.ToString() + _eDateKey.JobRoom.ToString() + _listRoom[i]._idx;
+                string savedcard = PlayerPrefs.GetString(roomkey);
                 // A missing room entry stops loading, so any rooms after the first gap stay empty.
-                if (str == string.Empty) break;
-                int cardnumber = int.Parse(str);
-                GameObject obj = Instantiate(cManagerMainScene._GetInst()._mushroomWindow._infomanager._Cardlist[cardnumber].gameObject);
-                _listRoom[i]._SetRoom(obj.GetComponent<cMushRoom>());
+                if (savedcard == string.Empty) break;
+                int cardnumber = int.Parse(savedcard);
+                GameObject card = Instantiate(cManagerMainScene._GetInst()._mushroomWindow._infomanager._Cardlist[cardnumber].gameObject);
+                _listRoom[i]._SetRoom(card.GetComponent<cMushRoom>());
                 _listRoom[i]._GetRoom()._StartWork();
             }
             StartCoroutine(_timeProcess());

@@ -217,12 +217,12 @@ public class cJobManager : MonoBehaviour
     /// <summary>
     /// Places the card only when the delegate returns true, then closes the top popup either way.
     /// </summary>
-    public void _CardSelected(_Selected dSelected, cMushRoom obj)
+    public void _CardSelected(_Selected dSelected, cMushRoom mushroom)
     {
 
         if (dSelected.Invoke())
         {
-            _room._SetRoom(obj);
+            _room._SetRoom(mushroom);
         }
 
         if (cPopupAndBackKey._GetInst()._stackObject.Count >= 1)
