@@ -120,8 +120,8 @@ public class cInstituteManager : MonoBehaviour {
                     Destroy(_barterias.GetChild(i).GetComponent<cInstituteBarteria>());
                 }
             } else {
-                string str = PlayerPrefs.GetString(_infolist[j]._stagekey);
-                if (str == _eDateKey.StageClear.ToString() || str == _eDateKey.StagePerfectClear.ToString()) {
+                string clearstate = PlayerPrefs.GetString(_infolist[j]._stagekey);
+                if (clearstate == _eDateKey.StageClear.ToString() || clearstate == _eDateKey.StagePerfectClear.ToString()) {
                     _barterias.GetChild(i).GetComponent<cInstituteBarteria>()._objectBarteria.SetActive(true);
                     // When a newly unlocked bacterium matches this slot, it is selected at once
                     // and the exclamation mark is added.

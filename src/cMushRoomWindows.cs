@@ -55,10 +55,10 @@ public class cMushRoomWindows : MonoBehaviour {
 			// buy button.
 			if( check == string.Empty)
 			{
-				GameObject obj = Instantiate(_ButtonBuy,_battleDeckList[i+4].transform);
-				obj.transform.localPosition = Vector2.zero;
-				obj.transform.localScale = new Vector2(1,1);
-				cBattleDeckPlace place = obj.GetComponent<cBattleDeckPlace>();
+				GameObject button = Instantiate(_ButtonBuy,_battleDeckList[i+4].transform);
+				button.transform.localPosition = Vector2.zero;
+				button.transform.localScale = new Vector2(1,1);
+				cBattleDeckPlace place = button.GetComponent<cBattleDeckPlace>();
 				place._gold = _BattleDeckGold[i];
 				place._index = i + 4;
 				_isbuys[i + 4] = false ;
@@ -134,26 +134,26 @@ public class cMushRoomWindows : MonoBehaviour {
 		if(cManagerMainScene._GetInst()._IsExclamation(_eScenePlace.MushRoom))
 			return;
 
-		cManagerMainScene.cExclamation explanation = new cManagerMainScene.cExclamation ();
-		explanation._place = _eScenePlace.MushRoom;
+		cManagerMainScene.cExclamation exclamation = new cManagerMainScene.cExclamation ();
+		exclamation._place = _eScenePlace.MushRoom;
 
 		// Parents the marker to the bottom button for this screen, picked by casting the scene
 		// enum to an index.
-		explanation._GetObj().transform.parent = cManagerMainScene._GetInst()._BottomButtonList[(int)explanation._place].transform;
-		explanation._GetObj().transform.localScale = new Vector3(50,50,1);
+		exclamation._GetObj().transform.parent = cManagerMainScene._GetInst()._BottomButtonList[(int)exclamation._place].transform;
+		exclamation._GetObj().transform.localScale = new Vector3(50,50,1);
 
 		Vector3 dif = Vector2.zero;
 		// Offset is a third of the button sprite size, with x mirrored below; a 90x90 sprite gives
 		// (-30, 30).
-		dif = cManagerMainScene._GetInst()._BottomButtonList[(int)explanation._place]._offObj.GetComponent<UISprite>().localSize / 9*3;
+		dif = cManagerMainScene._GetInst()._BottomButtonList[(int)exclamation._place]._offObj.GetComponent<UISprite>().localSize / 9*3;
 
 		dif.x *= -1;
 
 
-		explanation._GetObj().transform.localPosition = dif;
+		exclamation._GetObj().transform.localPosition = dif;
 
 
-		cManagerMainScene._GetInst ()._AddExclamation(explanation);
+		cManagerMainScene._GetInst ()._AddExclamation(exclamation);
 	}
 
 	/// <summary>
@@ -168,18 +168,18 @@ public class cMushRoomWindows : MonoBehaviour {
 		for(int i =0; i < _battleDeckList.Length; i ++ )
 		{
 			string key = string.Format("{0}{1}","BattleDeck_",i);
-			string val = PlayerPrefs.GetString(key);
+			string savedcard = PlayerPrefs.GetString(key);
 
-			if(val != string.Empty)
+			if(savedcard != string.Empty)
 			{
 				// The saved value is the card's number and is used as its index in _Cardlist, so
 				// that list's order must match the number enum.
-				int num =  int.Parse(val);
-				_infomanager._Cardlist[num]._belong = _MushRoomBelong.BattleDeck;
-				_infomanager._Cardlist[num].transform.parent = _battleDeckList[i].transform;
-				_infomanager._Cardlist[num].transform.localPosition = new Vector2(0,0);
-				_infomanager._Cardlist[num]._LabelState.text = "전투덱";
-				_battleDeckList[i]._base = _infomanager._Cardlist[num];
+				int cardnumber =  int.Parse(savedcard);
+				_infomanager._Cardlist[cardnumber]._belong = _MushRoomBelong.BattleDeck;
+				_infomanager._Cardlist[cardnumber].transform.parent = _battleDeckList[i].transform;
+				_infomanager._Cardlist[cardnumber].transform.localPosition = new Vector2(0,0);
+				_infomanager._Cardlist[cardnumber]._LabelState.text = "전투덱";
+				_battleDeckList[i]._base = _infomanager._Cardlist[cardnumber];
 
 			}
 		}

@@ -200,15 +200,15 @@ public class cPopupMushRoom : MonoBehaviour
                 // from the deck reflects the new level.
                 _Init();
 
-                GameObject obj = Instantiate(_PopupEvoObject, cManagerMainScene._GetInst()._mushroomWindow.transform);
+                GameObject popup = Instantiate(_PopupEvoObject, cManagerMainScene._GetInst()._mushroomWindow.transform);
                 // Pushed on the back-key stack so _Close or the back key removes the evolution
                 // popup first.
-                cPopupAndBackKey._GetInst()._stackObject.Push(obj);
+                cPopupAndBackKey._GetInst()._stackObject.Push(popup);
 
-                GameObject ob = Instantiate(_EnterDeck.GetChild(0).gameObject,
-                    obj.GetComponent<cPopupEvolution>()._createtransform);
+                GameObject card = Instantiate(_EnterDeck.GetChild(0).gameObject,
+                    popup.GetComponent<cPopupEvolution>()._createtransform);
 
-                ob.transform.localPosition = Vector2.zero;
+                card.transform.localPosition = Vector2.zero;
                 // Achievement 9 counts evolutions in order: count 0 at level 0 moves on only at
                 // level 3, count 1 only at level 6, so steps cannot be credited twice or out of
                 // order.
