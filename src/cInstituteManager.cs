@@ -53,7 +53,8 @@ public class cInstituteManager : MonoBehaviour {
     public List<cUIBarteriaInfo> _infolist = new List<cUIBarteriaInfo>();
 
     void Start() {
-        // i numbers the entries in creation order, but _childindex is not read in the code shown.
+        // i numbers the entries in creation order; cRoot reads _childindex to find an entry's child
+        // under _barterias.
         int i = 0;
         cUIBarteriaInfo infonull = null;
 

@@ -118,7 +118,7 @@ public class cJob : MonoBehaviour
         if (data != string.Empty)
         {
             System.DateTime stopJobTime;
-            // A time saved before the sortable form is in the device culture's text.
+            // A time not in the sortable form is read in the device culture's text.
             if (!System.DateTime.TryParseExact(data, "s", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out stopJobTime))
                 stopJobTime = System.Convert.ToDateTime(data);
             System.DateTime currentTime = System.DateTime.Now;
