@@ -179,22 +179,22 @@ public class cInstituteManager : MonoBehaviour {
             return;
         if (cManagerMainScene._GetInst()._IsExclamation(_eScenePlace.Barteria))
             return;
-        cManagerMainScene.cExclamation call = new cManagerMainScene.cExclamation();
-        call._place = _eScenePlace.Barteria;
-        call._GetObj().transform.parent = cManagerMainScene._GetInst()._BottomButtonList[(int)call._place].transform;
-        call._GetObj().transform.localScale = new Vector3(50.0f, 50.0f, 1.0f);
+        cManagerMainScene.cExclamation exclamation = new cManagerMainScene.cExclamation();
+        exclamation._place = _eScenePlace.Barteria;
+        exclamation._GetObj().transform.parent = cManagerMainScene._GetInst()._BottomButtonList[(int)exclamation._place].transform;
+        exclamation._GetObj().transform.localScale = new Vector3(50.0f, 50.0f, 1.0f);
         Vector3 target = Vector2.zero;
-        if (cManagerMainScene._GetInst()._BottomButtonList[(int)call._place]._onObj.activeSelf == true) {
+        if (cManagerMainScene._GetInst()._BottomButtonList[(int)exclamation._place]._onObj.activeSelf == true) {
             // The offset is one third of the button sprite size, with x negated. For example, a
             // 90x90 sprite gives (-30, 30).
-            target = cManagerMainScene._GetInst()._BottomButtonList[(int)call._place]._onObj.GetComponent<UISprite>().localSize / 9.0f * 3.0f;
+            target = cManagerMainScene._GetInst()._BottomButtonList[(int)exclamation._place]._onObj.GetComponent<UISprite>().localSize / 9.0f * 3.0f;
             target.x *= -1;
-            call._GetObj().transform.localPosition = target;
+            exclamation._GetObj().transform.localPosition = target;
         } else {
-            target = cManagerMainScene._GetInst()._BottomButtonList[(int)call._place]._offObj.GetComponent<UISprite>().localSize / 9.0f * 3.0f;
+            target = cManagerMainScene._GetInst()._BottomButtonList[(int)exclamation._place]._offObj.GetComponent<UISprite>().localSize / 9.0f * 3.0f;
             target.x *= -1;
-            call._GetObj().transform.localPosition = target;
+            exclamation._GetObj().transform.localPosition = target;
         }
-        cManagerMainScene._GetInst()._AddExclamation(call);
+        cManagerMainScene._GetInst()._AddExclamation(exclamation);
     }
 }
