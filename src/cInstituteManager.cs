@@ -53,7 +53,8 @@ public class cInstituteManager : MonoBehaviour {
     public List<cUIBarteriaInfo> _infolist = new List<cUIBarteriaInfo>();
 
     void Start() {
-        // i numbers the entries in creation order, but _childindex is not read in the code shown.
+        // i numbers the entries in creation order; cRoot reads _childindex to find an entry's child
+        // under _barterias.
         int i = 0;
         cUIBarteriaInfo infonull = null;
 
@@ -108,10 +109,10 @@ public class cInstituteManager : MonoBehaviour {
         bool isnew = false;
         for (int j = 0; j < _infolist.Count; j++) {
             if (_infolist[j] == null) continue;
-            // The "c32" entry unlocks when mushroom 12 is open, not by stage clear, and it does
-            // not advance i.
+            // The "c32" entry unlocks when the HeadCoin mushroom is open, not by stage clear, and
+            // it does not advance i.
             if (_infolist[j]._stagekey.Equals("c32")) {
-                if (cCharacterInfoManager._GetInst()._GetMushRoomInfo(12)._Open()) {
+                if (cCharacterInfoManager._GetInst()._GetMushRoomInfo((int)_eMushRoomNUMBER.HeadCoin)._Open()) {
                     _barterias.GetChild(i).GetComponent<cInstituteBarteria>()._objectBarteria.SetActive(true);
                 } else {
                     _barterias.GetChild(i).GetComponent<cInstituteBarteria>()._objectBarteria.SetActive(false);
@@ -120,8 +121,8 @@ public class cInstituteManager : MonoBehaviour {
                     Destroy(_barterias.GetChild(i).GetComponent<cInstituteBarteria>());
                 }
             } else {
-                string str = PlayerPrefs.GetString(_infolist[j]._stagekey);
-                if (str == _eDateKey.StageClear.ToString() || str == _eDateKey.StagePerfectClear.ToString()) {
+                string clearstate = PlayerPrefs.GetString(_infolist[j]._stagekey);
+                if (clearstate == _eDateKey.StageClear.ToString() || clearstate == _eDateKey.StagePerfectClear.ToString()) {
                     _barterias.GetChild(i).GetComponent<cInstituteBarteria>()._objectBarteria.SetActive(true);
                     // When a newly unlocked bacterium matches this slot, it is selected at once
                     // and the exclamation mark is added.
@@ -178,22 +179,22 @@ public class cInstituteManager : MonoBehaviour {
             return;
         if (cManagerMainScene._GetInst()._IsExclamation(_eScenePlace.Barteria))
             return;
-        cManagerMainScene.cExclamation call = new cManagerMainScene.cExclamation();
-        call._place = _eScenePlace.Barteria;
-        call._GetObj().transform.parent = cManagerMainScene._GetInst()._BottomButtonList[(int)call._place].transform;
-        call._GetObj().transform.localScale = new Vector3(50.0f, 50.0f, 1.0f);
+        cManagerMainScene.cExclamation exclamation = new cManagerMainScene.cExclamation();
+        exclamation._place = _eScenePlace.Barteria;
+        exclamation._GetObj().transform.parent = cManagerMainScene._GetInst()._BottomButtonList[(int)exclamation._place].transform;
+        exclamation._GetObj().transform.localScale = new Vector3(50.0f, 50.0f, 1.0f);
         Vector3 target = Vector2.zero;
-        if (cManagerMainScene._GetInst()._BottomButtonList[(int)call._place]._onObj.activeSelf == true) {
+        if (cManagerMainScene._GetInst()._BottomButtonList[(int)exclamation._place]._onObj.activeSelf == true) {
             // The offset is one third of the button sprite size, with x negated. For example, a
             // 90x90 sprite gives (-30, 30).
-            target = cManagerMainScene._GetInst()._BottomButtonList[(int)call._place]._onObj.GetComponent<UISprite>().localSize / 9.0f * 3.0f;
+            target = cManagerMainScene._GetInst()._BottomButtonList[(int)exclamation._place]._onObj.GetComponent<UISprite>().localSize / 9.0f * 3.0f;
             target.x *= -1;
-            call._GetObj().transform.localPosition = target;
+            exclamation._GetObj().transform.localPosition = target;
         } else {
-            target = cManagerMainScene._GetInst()._BottomButtonList[(int)call._place]._offObj.GetComponent<UISprite>().localSize / 9.0f * 3.0f;
+            target = cManagerMainScene._GetInst()._BottomButtonList[(int)exclamation._place]._offObj.GetComponent<UISprite>().localSize / 9.0f * 3.0f;
             target.x *= -1;
-            call._GetObj().transform.localPosition = target;
+            exclamation._GetObj().transform.localPosition = target;
         }
-        cManagerMainScene._GetInst()._AddExclamation(call);
+        cManagerMainScene._GetInst()._AddExclamation(exclamation);
     }
 }

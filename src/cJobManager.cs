@@ -42,8 +42,7 @@ public class cJobManager : MonoBehaviour
         }
         public override int _GetCreateForce()
         {
-            int force = Random.Range(2, 4);
-            return force;
+            return Random.Range(2, 4);
         }
         public override cKind._eKindNumber _GetCreateSeed()
         {
@@ -82,8 +81,7 @@ public class cJobManager : MonoBehaviour
         }
         public override int _GetCreateForce()
         {
-            int force = Random.Range(4, 7);
-            return force;
+            return Random.Range(4, 7);
         }
         public override cKind._eKindNumber _GetCreateSeed()
         {
@@ -120,8 +118,7 @@ public class cJobManager : MonoBehaviour
         }
         public override int _GetCreateForce()
         {
-            int force = Random.Range(7, 10);
-            return force;
+            return Random.Range(7, 10);
         }
         public override cKind._eKindNumber _GetCreateSeed()
         {
@@ -220,12 +217,12 @@ public class cJobManager : MonoBehaviour
     /// <summary>
     /// Places the card only when the delegate returns true, then closes the top popup either way.
     /// </summary>
-    public void _CardSelected(_Selected dSelected, cMushRoom obj)
+    public void _CardSelected(_Selected dSelected, cMushRoom mushroom)
     {
 
         if (dSelected.Invoke())
         {
-            _room._SetRoom(obj);
+            _room._SetRoom(mushroom);
         }
 
         if (cPopupAndBackKey._GetInst()._stackObject.Count >= 1)

@@ -257,8 +257,7 @@ public class cMushRoom : MonoBehaviour
     /// </summary>
     public void AddOnClickEvent(MonoBehaviour target, UIButton btn, string method)
     {
-        EventDelegate e = new EventDelegate(target, method);
-        EventDelegate.Add(btn.onClick, e);
+        EventDelegate.Add(btn.onClick, new EventDelegate(target, method));
     }
     public void _DeckBattleAdd()
     {
@@ -292,8 +291,8 @@ public class cMushRoom : MonoBehaviour
             cManagerMainScene._GetInst()._mushroomWindow._oldClickCallObject = null;
         }
 
-        // When _IsThereMoreThanOneCard returns true, the card is kept in the battle deck.
-        if (cManagerMainScene._GetInst()._mushroomWindow._IsThereMoreThanOneCard())
+        // When _IsOneCardOrLess returns true, the card is kept in the battle deck.
+        if (cManagerMainScene._GetInst()._mushroomWindow._IsOneCardOrLess())
         {
             return;
         }
