@@ -21,8 +21,7 @@ public class cBarteriaAir : cBarteriaBase
     {
         if (other.gameObject.layer == LayerMask.NameToLayer("MiniGame_Layer"))
         {
-            GameObject boom = null;
-            boom = cObjectPool.SharedInstance.GetPooledObject("Air_boom");
+            GameObject boom = cObjectPool.SharedInstance.GetPooledObject("Air_boom");
             if (boom != null)
             {
                 boom.transform.position = transform.position;

@@ -18,8 +18,7 @@ public class cBlockObject : MonoBehaviour
     {
         if (other.gameObject.layer == LayerMask.NameToLayer("MiniGame_Layer"))
         {
-            cBall tempBall = other.gameObject.GetComponent<cBall>();
-            tempBall._AddPorce(15);
+            other.gameObject.GetComponent<cBall>()._AddPorce(15);
             _animator.SetTrigger("_isattack");
         }
     }

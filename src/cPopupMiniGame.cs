@@ -70,7 +70,7 @@ public class cPopupMiniGame : MonoBehaviour
             _ObjBallGame.SetActive(false);
             // On open the defence panel slides to y 375 in 0.2 seconds to make room for its
             // clear-info rows.
-            TweenPosition t = TweenPosition.Begin(_ObjDefenceGame, 0.2f, new Vector3(0, 375));
+            TweenPosition.Begin(_ObjDefenceGame, 0.2f, new Vector3(0, 375));
             _ObjDefenceGameClearInfo.SetActive(true);
 
             for (int i = 0; i < _TPDefenceGameClearInfos.Count; i++)

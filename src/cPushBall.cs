@@ -11,8 +11,7 @@ public class cPushBall : MonoBehaviour
     {
         if (other.gameObject.layer == LayerMask.NameToLayer("MiniGame_Layer"))
         {
-            cBall tempBall = other.gameObject.GetComponent<cBall>();
-            tempBall._AddPorce(_bouncePower);
+            other.gameObject.GetComponent<cBall>()._AddPorce(_bouncePower);
         }
     }
 }

@@ -69,14 +69,12 @@ public class cSoundManager : MonoBehaviour {
 	public AudioClip _BacInPipeOut()
 	{
 		// Unity's int Random.Range excludes the upper bound, so this returns index 0 to 3.
-		int index = Random.Range(0,4);
-		return _bacInPipeOut[index];
+		return _bacInPipeOut[Random.Range(0,4)];
 	}
 	public AudioClip _Bac_DeathRandom()
 	{
 		// Returns index 0 or 1. The upper bound is exclusive.
-		int index = Random.Range(0,2);
-		return _dieClip[index];
+		return _dieClip[Random.Range(0,2)];
 	}
 	public void _PlaySoundGameMushSet()
 	{
