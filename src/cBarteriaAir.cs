@@ -25,26 +25,26 @@ public class cBarteriaAir : cBarteriaBase
             if (boom != null)
             {
                 boom.transform.position = transform.position;
-                cSpriteRenders temp = boom.GetComponent<cSpriteRenders>();
+                cSpriteRenders renders = boom.GetComponent<cSpriteRenders>();
                 // Types not listed keep whatever tint the pooled burst had from its last use.
                 switch (_number)
                 {
                     case eBarteriaNUMBER.air_1:
-                        for (int i = 0; i < temp._render.Count; i++)
+                        for (int i = 0; i < renders._render.Count; i++)
                         {
-                            temp._render[i].color = new Color32(255, 233, 71, 255);
+                            renders._render[i].color = new Color32(255, 233, 71, 255);
                         }
                         break;
                     case eBarteriaNUMBER.air_2:
-                        for (int i = 0; i < temp._render.Count; i++)
+                        for (int i = 0; i < renders._render.Count; i++)
                         {
-                            temp._render[i].color = new Color32(14, 177, 234, 255);
+                            renders._render[i].color = new Color32(14, 177, 234, 255);
                         }
                         break;
                     case eBarteriaNUMBER.air_3:
-                        for (int i = 0; i < temp._render.Count; i++)
+                        for (int i = 0; i < renders._render.Count; i++)
                         {
-                            temp._render[i].color = new Color32(235, 27, 17, 255);
+                            renders._render[i].color = new Color32(235, 27, 17, 255);
                         }
                         break;
                 }

@@ -37,26 +37,26 @@ public class cFallingStar : MonoBehaviour
     /// The rotation points local up from start to end; the warning marker is placed at the landing
     /// point.
     /// </summary>
-    public void _TweenSetting(Vector2 start, Vector2 end, GameObject warring)
+    public void _TweenSetting(Vector2 start, Vector2 end, GameObject warning)
     {
         transform.position = start;
         _tweenpos.ResetToBeginning();
         _tweenpos.from = start;
         _tweenpos.to = end;
         _tweenpos.enabled = true;
-        Vector2 temp = end - start;
-        transform.rotation = Quaternion.Euler(new Vector3(0, 0, -Mathf.Atan2(temp.normalized.x, temp.normalized.y) * Mathf.Rad2Deg));
-        _normalized = temp.normalized;
-        warring.transform.position = end;
-        _warning = warring;
+        Vector2 direction = end - start;
+        transform.rotation = Quaternion.Euler(new Vector3(0, 0, -Mathf.Atan2(direction.normalized.x, direction.normalized.y) * Mathf.Rad2Deg));
+        _normalized = direction.normalized;
+        warning.transform.position = end;
+        _warning = warning;
     }
 
     /// <summary>
     /// Must follow _TweenSetting, which supplies the warning shown here.
     /// </summary>
-    public void _GetObject(GameObject obj, GameObject effect)
+    public void _GetObject(GameObject ball, GameObject effect)
     {
-        _ball = obj.GetComponent<CircleCollider2D>();
+        _ball = ball.GetComponent<CircleCollider2D>();
         _ball.enabled = false;
         _ball.transform.parent = transform;
         _ball.transform.localPosition = Vector3.zero;

@@ -57,11 +57,11 @@ public class cPopupMiniGame : MonoBehaviour
             _ObjBallGame.SetActive(true);
             _ObjDefenceGameClearInfo.SetActive(false);
             // On close the defence panel slides back from 375 to -135.
-            TweenPosition tr = _ObjDefenceGame.GetComponent<TweenPosition>();
-            tr.from = new Vector2(0, 375);
-            tr.to = new Vector2(0, -135);
-            tr.ResetToBeginning();
-            tr.enabled = true;
+            TweenPosition tween = _ObjDefenceGame.GetComponent<TweenPosition>();
+            tween.from = new Vector2(0, 375);
+            tween.to = new Vector2(0, -135);
+            tween.ResetToBeginning();
+            tween.enabled = true;
             _isOpen = false;
         }
         else
