@@ -43,7 +43,7 @@ public class cBallGameUI : MonoBehaviour
         }
 
         // For example, 45 seconds left gives a fill of 1 - 45/180 = 0.75.
-        this._processbar.fillAmount = 1f - (float)((time.TotalSeconds / _constTime));
+        this._processbar.fillAmount = 1f - (float)(time.TotalSeconds / _constTime);
 
         // Less time left gives a higher clear level: 0 from 120 to 180 seconds, 1 from 60 to 120,
         // 2 up to 60, and 3 at 0. Above 180 seconds nothing is set.

@@ -38,7 +38,7 @@ public class cDefenceGameUI : MonoBehaviour
         }
 
         // For example, 120 seconds left gives a fill of 1 - 120/180 ≈ 0.33.
-        this._processbar.fillAmount = 1f - (float)((time.TotalSeconds / _constTime));
+        this._processbar.fillAmount = 1f - (float)(time.TotalSeconds / _constTime);
 
         // The same time bands as the ball game: 3 at 0 seconds, 2 up to 60, 1 up to 120, 0 up to
         // 180.
