@@ -57,11 +57,11 @@ public class cPopupMiniGame : MonoBehaviour
             _ObjBallGame.SetActive(true);
             _ObjDefenceGameClearInfo.SetActive(false);
             // On close the defence panel slides back from 375 to -135.
-            TweenPosition tr = _ObjDefenceGame.GetComponent<TweenPosition>();
-            tr.from = new Vector2(0, 375);
-            tr.to = new Vector2(0, -135);
-            tr.ResetToBeginning();
-            tr.enabled = true;
+            TweenPosition tween = _ObjDefenceGame.GetComponent<TweenPosition>();
+            tween.from = new Vector2(0, 375);
+            tween.to = new Vector2(0, -135);
+            tween.ResetToBeginning();
+            tween.enabled = true;
             _isOpen = false;
         }
         else
@@ -70,7 +70,7 @@ public class cPopupMiniGame : MonoBehaviour
             _ObjBallGame.SetActive(false);
             // On open the defence panel slides to y 375 in 0.2 seconds to make room for its
             // clear-info rows.
-            TweenPosition t = TweenPosition.Begin(_ObjDefenceGame, 0.2f, new Vector3(0, 375));
+            TweenPosition.Begin(_ObjDefenceGame, 0.2f, new Vector3(0, 375));
             _ObjDefenceGameClearInfo.SetActive(true);
 
             for (int i = 0; i < _TPDefenceGameClearInfos.Count; i++)
