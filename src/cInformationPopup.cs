@@ -46,9 +46,9 @@ public class cInformationPopup : MonoBehaviour
 			// Rows whose BaseType is "-" hold no monster and are skipped.
 			if (ListStageDateRead [i] ["BaseType"].Equals ("-"))
 				continue;
-			var new_string = ListStageDateRead [i] ["BaseType"].ToString ();
+			var basetype = ListStageDateRead [i] ["BaseType"].ToString ();
 			string[] seperators = { "/" };
-			var seperate = new_string.Split (seperators, StringSplitOptions.RemoveEmptyEntries);
+			var seperate = basetype.Split (seperators, StringSplitOptions.RemoveEmptyEntries);
 			cBaseType inow = new cBaseType ();
 			//몬스터 넘버를 준다
 			eBarteriaNUMBER enum_num = eBarteriaNUMBER.NULL;

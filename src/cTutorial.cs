@@ -125,7 +125,7 @@ public class cTutorial : MonoBehaviour
                 UICamera.eventHandler.eventType = UICamera.EventType.UI_3D;
                 cMainGame._GetInst()._ManagerSound._PlaySoundGameMushSet();
        
-                // Tile indices 20, 18, 19, 21 and 22 are used in that order. They must exist in
+                // Tile indices 20, 18, 19, 21, 22 and 23 are used in that order. They must exist in
                 // _mapList or this throws.
                 cMainGame._GetInst()._gameTouchManager._notslotManager._MapArea = cMainGame._GetInst()._mapManager._mapList[20];
                 // Converts the tile's world position into the NGUI camera's space, via viewport
@@ -150,7 +150,7 @@ public class cTutorial : MonoBehaviour
 
                 break;
             case 1:
-                cMainGame._GetInst()._gameTouchManager._notslotManager._uiSlotList[0]._TestTutorial();
+                cMainGame._GetInst()._gameTouchManager._notslotManager._uiSlotList[0]._TutorialClick();
                 _index++;
                 _list[0]._exc._GetObj().SetActive(true);
                 UICamera.eventHandler.eventType = UICamera.EventType.UI_3D;
@@ -175,7 +175,7 @@ public class cTutorial : MonoBehaviour
 
                 break;
             case 3:
-                cMainGame._GetInst()._gameTouchManager._notslotManager._uiSlotList[0]._TestTutorial();
+                cMainGame._GetInst()._gameTouchManager._notslotManager._uiSlotList[0]._TutorialClick();
                 _index++;
                 _list[0]._exc._GetObj().SetActive(true);
                 break;
@@ -199,7 +199,7 @@ public class cTutorial : MonoBehaviour
 
                 break;
             case 5:
-                cMainGame._GetInst()._gameTouchManager._notslotManager._uiSlotList[0]._TestTutorial();
+                cMainGame._GetInst()._gameTouchManager._notslotManager._uiSlotList[0]._TutorialClick();
                 _index++;
                 _list[0]._exc._GetObj().SetActive(true);
                 break;
@@ -223,7 +223,7 @@ public class cTutorial : MonoBehaviour
 
                 break;
             case 7:
-                cMainGame._GetInst()._gameTouchManager._notslotManager._uiSlotList[0]._TestTutorial();
+                cMainGame._GetInst()._gameTouchManager._notslotManager._uiSlotList[0]._TutorialClick();
                 _index++;
                 _list[0]._exc._GetObj().SetActive(true);
                 break;
@@ -247,7 +247,7 @@ public class cTutorial : MonoBehaviour
 
                 break;
             case 9:
-                cMainGame._GetInst()._gameTouchManager._notslotManager._uiSlotList[0]._TestTutorial();
+                cMainGame._GetInst()._gameTouchManager._notslotManager._uiSlotList[0]._TutorialClick();
                 _index++;
                 _list[0]._exc._GetObj().SetActive(true);
                 break;
@@ -271,7 +271,7 @@ public class cTutorial : MonoBehaviour
 
                 break;
             case 11:
-                cMainGame._GetInst()._gameTouchManager._notslotManager._uiSlotList[0]._TestTutorial();
+                cMainGame._GetInst()._gameTouchManager._notslotManager._uiSlotList[0]._TutorialClick();
                 _index++;
                 _list[0]._exc._GetObj().SetActive(true);
                 break;

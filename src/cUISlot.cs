@@ -36,7 +36,7 @@ public class cUISlot : MonoBehaviour
     /// <summary>
     /// The tutorial presses the slot itself.
     /// </summary>
-    public void _TestTutorial()
+    public void _TutorialClick()
     {
         OnClick();
     }

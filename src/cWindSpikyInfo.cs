@@ -1,5 +1,5 @@
 /// <summary>
-/// Unique card, the only one here with that class. It uses prefab 19 and sprite prefix "14-".
+/// Card data for the WindSpiky unit: Unique class. It uses prefab 19 and sprite prefix "14-".
 /// </summary>
 public class cWindSpikyInfo : cCharacterInfoBase
 {
