@@ -356,7 +356,7 @@ public class cTutorial : MonoBehaviour
             cTutorialBase _base2 = new cTutorialBase(
                 "스테이지에서 등장했던 박테리아를 수집할 수 있습니다." +
                 " 모든 박테리아를 수집해보세요.",
-                cManagerMainScene._GetInst()._BottomButtonList[0]._listtween[0].transform,
+                cManagerMainScene._GetInst()._BottomButtonList[(int)_eScenePlace.Barteria]._listtween[0].transform,
                 new Vector2(-100f, 45), _eScenePlace.Barteria);
             // Same key format as cTutorialBase._KeyClear: the Tutorial key name plus the place
             // name. Any non-empty stored value counts as seen.
@@ -421,14 +421,14 @@ public class cTutorial : MonoBehaviour
 
             ///////////////농장튜토리얼////////////
 
-            cTutorialBase _base9 = new cTutorialBase("현재 보유중인 포자를 알려줍니다. 포자를 선택하면 자세한 정보를 알 수 있어요.", cManagerMainScene._GetInst()._BottomButtonList[4]._listtween[0].transform,
+            cTutorialBase _base9 = new cTutorialBase("현재 보유중인 포자를 알려줍니다. 포자를 선택하면 자세한 정보를 알 수 있어요.", cManagerMainScene._GetInst()._BottomButtonList[(int)_eScenePlace.Farm]._listtween[0].transform,
                 new Vector2(-385f, -115f), _eScenePlace.Farm);
 
             // Both farm markers after the first attach to the same tween and differ only in
             // offset.
-            cTutorialBase _base11 = new cTutorialBase("포자를 설치해서 버섯을 획득 할 수 있습니다. 등급이 높은 포자는 더욱 많은 버섯을 얻을 수 있습니다.", cManagerMainScene._GetInst()._BottomButtonList[4]._listtween[1].transform,
+            cTutorialBase _base11 = new cTutorialBase("포자를 설치해서 버섯을 획득 할 수 있습니다. 등급이 높은 포자는 더욱 많은 버섯을 얻을 수 있습니다.", cManagerMainScene._GetInst()._BottomButtonList[(int)_eScenePlace.Farm]._listtween[1].transform,
                new Vector2(-20f, 85f), _eScenePlace.Farm);
-            cTutorialBase _base12 = new cTutorialBase("통나무를 구입하면 여러 개의 포자를 배양할 수 있어요.", cManagerMainScene._GetInst()._BottomButtonList[4]._listtween[1].transform,
+            cTutorialBase _base12 = new cTutorialBase("통나무를 구입하면 여러 개의 포자를 배양할 수 있어요.", cManagerMainScene._GetInst()._BottomButtonList[(int)_eScenePlace.Farm]._listtween[1].transform,
               new Vector2(275f, 85f), _eScenePlace.Farm);
 
             _key = _eDateKey.Tutorial.ToString() + _eScenePlace.Farm.ToString();
@@ -445,9 +445,9 @@ public class cTutorial : MonoBehaviour
                 _list.Add(_base12);
             }
             ///////////////알바튜토리얼/////////////
-            cTutorialBase _base16 = new cTutorialBase("전투에 참여하지 않는 버섯은 아르바이트로 골드를 획득 할 수 있어요. 스테이지 클리어하면 획득할 수 있어요.", cManagerMainScene._GetInst()._BottomButtonList[5]._listtween[0].transform,
+            cTutorialBase _base16 = new cTutorialBase("전투에 참여하지 않는 버섯은 아르바이트로 골드를 획득 할 수 있어요. 스테이지 클리어하면 획득할 수 있어요.", cManagerMainScene._GetInst()._BottomButtonList[(int)_eScenePlace.Job]._listtween[0].transform,
               new Vector2(-385f, 200), _eScenePlace.Job);
-            cTutorialBase _base17 = new cTutorialBase("지정 버섯을 아르바이트에 보내면 추가 골드를 획득 합니다. 아르바이트하는 버섯은 전투에 참여할 수 없어요.", cManagerMainScene._GetInst()._BottomButtonList[5]._listtween[0].transform,
+            cTutorialBase _base17 = new cTutorialBase("지정 버섯을 아르바이트에 보내면 추가 골드를 획득 합니다. 아르바이트하는 버섯은 전투에 참여할 수 없어요.", cManagerMainScene._GetInst()._BottomButtonList[(int)_eScenePlace.Job]._listtween[0].transform,
                 new Vector2(170f, 30f), _eScenePlace.Job);
             _key = _eDateKey.Tutorial.ToString() + _eScenePlace.Job.ToString();
             if (PlayerPrefs.GetString(_key) != string.Empty)
@@ -465,13 +465,13 @@ public class cTutorial : MonoBehaviour
 
             cTutorialBase _base20 = new cTutorialBase("루비를 이용해서 판매중인 버섯을 바로 구입할 수 있습니다." +
                 " 판매시간이 지나면 새로운 버섯을 판매합니다.",
-                cManagerMainScene._GetInst()._BottomButtonList[6]._listtween[0].transform,
+                cManagerMainScene._GetInst()._BottomButtonList[(int)_eScenePlace.Shop]._listtween[0].transform,
                 new Vector2(-333f, -125), _eScenePlace.Shop);
             cTutorialBase _base21 = new cTutorialBase("하루에 3번 공짜로 뽑기를 할 수 있습니다. 1등 당첨의 주인공은 당신입니다.",
-                cManagerMainScene._GetInst()._BottomButtonList[6]._listtween[1].transform,
+                cManagerMainScene._GetInst()._BottomButtonList[(int)_eScenePlace.Shop]._listtween[1].transform,
                 new Vector2(-365, 80f), _eScenePlace.Shop);
             cTutorialBase _base22 = new cTutorialBase("버섯 마을의 HP 최대치를 올려줍니다." +
-                "박테리아 오염을 더욱 버틸 수 있어요.", cManagerMainScene._GetInst()._BottomButtonList[6]._listtween[2].transform,
+                "박테리아 오염을 더욱 버틸 수 있어요.", cManagerMainScene._GetInst()._BottomButtonList[(int)_eScenePlace.Shop]._listtween[2].transform,
                 new Vector2(-430, 80f), _eScenePlace.Shop);
             _key = _eDateKey.Tutorial.ToString() + _eScenePlace.Shop.ToString();
             if (PlayerPrefs.GetString(_key) != string.Empty)
